@@ -1,0 +1,1422 @@
+using BD_DAQ.GUI;
+using Beldazo.Forms;
+using Beldazo.PressureDevices;
+using DevExpress.XtraCharts;
+using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Views.Grid;
+using DevExpress.XtraTreeList;
+using NLog;
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Reflection;
+using System.Windows.Forms;
+
+namespace Beldazo.Helpers
+{
+	internal class UILanguageFormatter
+	{
+		private Logger clLog = LogManager.GetCurrentClassLogger();
+
+		private static object _lockSingleton = new object();
+
+		private static UILanguageFormatter instance = null;
+
+		private ClassDm01 dm01;
+
+		private int currentLanguage = 0;
+
+		private const string DATALOGGER_MODE_ITEMS_DE = "Aus;Linear;Ring;Einzel";
+
+		private const string DATALOGGER_MODE_ITEMS_EN = "Off;Linear;Loop;Single";
+
+		private const string LEFT_MENUKEY_FUNCTION_ITEMS_DE = "Minimum;Maximum;Licht;Nullierung;Nullierung aufheben;Aus;Start;Stop";
+
+		private const string LEFT_MENUKEY_FUNCTION_ITEMS_EN = "Minimum;Maximum;Light;Set Zero;Reset Zero;Off;Start;Stop";
+
+		private const string RIGHT_MENUKEY_FUNCTION_ITEMS_DE = "Minimum;Maximum;Licht;Nullierung;Nullierung aufheben;Aus;Start;Stop";
+
+		private const string RIGHT_MENUKEY_FUNCTION_ITEMS_EN = "Minimum;Maximum;Light;Set Zero;Reset Zero;Off;Start;Stop";
+
+		private const string TABCONTROL_TABPAGE_HEADERS_EN = "Communication;Configuration;Table;Diagram";
+
+		private const string TABCONTROL_TABPAGE_HEADERS_DE = "Kommunikation;Konfiguration;Tabelle;Diagramm";
+
+		private const string DATALOGGER_INTERVAL_ITEMS_EN = "Second;Minunte;Hour;Day;Millisecond";
+
+		private const string DATALOGGER_INTERVAL_ITEMS_DE = "Sekunde;Minunte;Stunde;Tag;Millisekunde";
+
+		private const string DELETE_DATALOGGER_VALUES_ITEMS_EN = "No;Yes";
+
+		private const string DELETE_DATALOGGER_VALUES_ITEMS_DE = "Nein;Ja";
+
+		private const string INTERFACE_LANGUAGE_ITEMS_DE = "Englisch;Deutsch";
+
+		private const string INTERFACE_LANGUAGE_ITEMS_EN = "english;german";
+
+		private const string TREELIST_COLUMN_HEADERS_EN = "Start;End;Count;Serial number (modul);Range";
+
+		private const string TREELIST_COLUMN_HEADERS_DE = "Anfang;Ende;Anzahl;Seriennummer (Module);Druckbereich";
+
+		private const string GRIDCONTROL_COLUMN_HEADERS_EN = "Timestamp;Pressure;Temperature";
+
+		private const string GRIDCONTROL_COLUMN_HEADERS_DE = "Zeit;Druck;Temperatur";
+
+		private const string CHARTCONTROL_SERIES_HEADERS_EN = "Pressure;Temperature";
+
+		private const string CHARTCONTROL_SERIES_HEADERS_DE = "Druck;Temperatur";
+
+		private const string CMS_EXTRA_OPTIONS_PROPS_DE = "Schriftart;Farbe";
+
+		private const string CMS_EXTRA_OPTIONS_PROPS_EN = "Font;Color";
+
+		public const int GERMAN = 1;
+
+		public const int ENGLISH = 0;
+
+		/// <summary>
+		/// The lock makes sure that only one instance is ever created, even when the first calls
+		/// come from several threads.
+		/// </summary>
+		public static UILanguageFormatter Instance
+		{
+			get
+			{
+				lock (_lockSingleton)
+				{
+					if (instance == null)
+					{
+						instance = new UILanguageFormatter();
+					}
+				}
+				return instance;
+			}
+		}
+
+		public int CurrentLanguage => currentLanguage;
+
+		/// <summary>
+		/// Asks the device manager for the device service once. All firmware checks later read from
+		/// that one reference.
+		/// </summary>
+		private UILanguageFormatter()
+		{
+			dm01 = ClassDeviceManager.Default.GetService(typeof(ClassDl01)) as ClassDl01;
+		}
+
+		/// <summary>
+		/// Decodes three bytes starting at spezStartIndex. For dates they are day, month and year
+		/// since 2000, so 15, 6, 23 gives 15 June 2023. Otherwise they are hours, minutes and
+		/// seconds on today's date. The array must hold at least spezStartIndex + 3 bytes.
+		/// </summary>
+		public DateTime ParseDateTime(byte[] spezArray, int spezStartIndex, bool spezDate)
+		{
+			if (spezDate)
+			{
+				ushort spezDay = spezArray[spezStartIndex];
+				ushort spezMonth = spezArray[spezStartIndex + 1];
+				ushort spezYear = (ushort)(2000 + spezArray[spezStartIndex + 2]);
+				return Parse(spezDay, spezMonth, spezYear);
+			}
+			return Parse(spezArray[spezStartIndex], spezArray[spezStartIndex + 1], spezArray[spezStartIndex + 2]);
+		}
+
+		/// <summary>
+		/// Reads hours and minutes only; seconds are always 0.
+		/// </summary>
+		public DateTime ParseShortTime(byte[] spezArray, int spezStartIndex)
+		{
+			return Parse(spezArray[spezStartIndex], spezArray[spezStartIndex + 1], 0);
+		}
+
+		/// <summary>
+		/// Builds a time string with the culture's separator and parses it. For example, 9, 5, 0
+		/// becomes "09:05:00" under a culture whose separator is ':'. DateTime.Parse gives today's
+		/// date at that time and throws FormatException for values such as hour 24.
+		/// </summary>
+		public DateTime Parse(byte spezHours, byte spezMinutes, byte spezSeconds)
+		{
+			return DateTime.Parse(((int)spezHours).ToString("00") + System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.TimeSeparator + ((int)spezMinutes).ToString("00") + System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.TimeSeparator + ((int)spezSeconds).ToString("00"));
+		}
+
+		/// <summary>
+		/// Writes the numbers in the culture's own short-date order, so the parse accepts them. For
+		/// example, "dd.MM.yyyy" with '.' turns 15, 6, 2023 into "15.06.2023", and "M/d/yyyy" turns
+		/// it into "6/15/2023". A separator goes between parts but never after the last one. A
+		/// pattern part not listed adds nothing but still gets its separator.
+		/// </summary>
+		public DateTime Parse(ushort spezDay, ushort spezMonth, ushort spezYear)
+		{
+			string text = "";
+			string[] array = System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.ShortDatePattern.Split(System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.DateSeparator.ToCharArray());
+			int num = 1;
+			string[] array2 = array;
+			foreach (string text2 in array2)
+			{
+				if (text2 == "dd")
+				{
+					text += ((int)spezDay).ToString("00");
+				}
+				if (text2 == "d")
+				{
+					text += ((int)spezDay).ToString("0");
+				}
+				if (text2 == "M")
+				{
+					text += ((int)spezMonth).ToString("0");
+				}
+				if (text2 == "MM")
+				{
+					text += ((int)spezMonth).ToString("00");
+				}
+				if (text2 == "yyyy")
+				{
+					text += ((int)spezYear).ToString("00");
+				}
+				if (text2 == "yy")
+				{
+					text += ((int)spezYear).ToString("00");
+				}
+				if (num < array.Length)
+				{
+					text += System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.DateSeparator;
+				}
+				num++;
+			}
+			return DateTime.Parse(text);
+		}
+
+		/// <summary>
+		/// Always writes two-digit day and month, whether the pattern says d or dd. This keeps the
+		/// text the same width as the mask from ShortDatePatternForMaskedTextBox. For example,
+		/// "M/d/yyyy" turns 5 June 2023 into "06/05/2023".
+		/// </summary>
+		public string ShortDateForMaskedTextBox(DateTime spezDateTime)
+		{
+			string text = "";
+			string[] array = System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.ShortDatePattern.Split(System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.DateSeparator.ToCharArray());
+			int num = 1;
+			string[] array2 = array;
+			foreach (string text2 in array2)
+			{
+				if (text2 == "dd")
+				{
+					text += spezDateTime.Day.ToString("00");
+				}
+				if (text2 == "d")
+				{
+					text += spezDateTime.Day.ToString("00");
+				}
+				if (text2 == "MM")
+				{
+					text += spezDateTime.Month.ToString("00");
+				}
+				if (text2 == "M")
+				{
+					text += spezDateTime.Month.ToString("00");
+				}
+				if (text2 == "yyyy")
+				{
+					text += spezDateTime.Year.ToString("0000");
+				}
+				if (text2 == "yy")
+				{
+					text += spezDateTime.Year.ToString("00");
+				}
+				if (num < array.Length)
+				{
+					text += System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.DateSeparator;
+				}
+				num++;
+			}
+			return text;
+		}
+
+		/// <summary>
+		/// Splits the short-time pattern on the time separator. A 12-hour pattern such as "h:mm tt"
+		/// gives the parts "h" and "mm tt", so the AM/PM designator is dropped. The hour is always
+		/// written as its 0–23 value with two digits.
+		/// </summary>
+		public string ShortTimeForMaskedTextBox(DateTime spezDateTime)
+		{
+			string text = "";
+			string[] array = System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.ShortTimePattern.Split(System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.TimeSeparator.ToCharArray());
+			int num = 1;
+			string[] array2 = array;
+			foreach (string text2 in array2)
+			{
+				if (text2 == "HH")
+				{
+					text += spezDateTime.Hour.ToString("00");
+				}
+				if (text2 == "H")
+				{
+					text += spezDateTime.Hour.ToString("00");
+				}
+				if (text2 == "hh")
+				{
+					text += spezDateTime.Hour.ToString("00");
+				}
+				if (text2 == "h")
+				{
+					text += spezDateTime.Hour.ToString("00");
+				}
+				if (text2 == "mm")
+				{
+					text += spezDateTime.Minute.ToString("00");
+				}
+				if (text2 == "m")
+				{
+					text += spezDateTime.Minute.ToString("00");
+				}
+				if (text2 == "mm tt")
+				{
+					text += spezDateTime.Minute.ToString("00");
+				}
+				if (text2 == "m tt")
+				{
+					text += spezDateTime.Minute.ToString("00");
+				}
+				if (text2 == "ss")
+				{
+					text += spezDateTime.Second.ToString("00");
+				}
+				if (text2 == "s")
+				{
+					text += spezDateTime.Second.ToString("00");
+				}
+				if (num < array.Length)
+				{
+					text += System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.TimeSeparator;
+				}
+				num++;
+			}
+			return text;
+		}
+
+		/// <summary>
+		/// Returns a mask of 0 digits in the culture's date order. For example, "dd.MM.yyyy" gives
+		/// "00.00.0000". A year part, whether yy or yyyy, always gets four mask digits.
+		/// </summary>
+		public string ShortDatePatternForMaskedTextBox()
+		{
+			string text = "";
+			string[] array = System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.ShortDatePattern.Split(System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.DateSeparator.ToCharArray());
+			int num = 1;
+			string[] array2 = array;
+			foreach (string text2 in array2)
+			{
+				if (text2 == "dd")
+				{
+					text += "00";
+				}
+				if (text2 == "d")
+				{
+					text += "00";
+				}
+				if (text2 == "MM")
+				{
+					text += "00";
+				}
+				if (text2 == "M")
+				{
+					text += "00";
+				}
+				if (text2 == "yyyy")
+				{
+					text += "0000";
+				}
+				if (text2 == "yy")
+				{
+					text += "0000";
+				}
+				if (num < array.Length)
+				{
+					text += System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.DateSeparator;
+				}
+				num++;
+			}
+			return text;
+		}
+
+		/// <summary>
+		/// Returns a mask with two 0 digits per time part. For example, "HH:mm" gives "00:00", and
+		/// "h:mm tt" also gives "00:00".
+		/// </summary>
+		public string ShortTimePatternForMaskedTextBox()
+		{
+			string text = "";
+			string[] array = System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.ShortTimePattern.Split(System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.TimeSeparator.ToCharArray());
+			int num = 1;
+			string[] array2 = array;
+			foreach (string text2 in array2)
+			{
+				if (text2 == "HH")
+				{
+					text += "00";
+				}
+				if (text2 == "H")
+				{
+					text += "00";
+				}
+				if (text2 == "hh")
+				{
+					text += "00";
+				}
+				if (text2 == "h")
+				{
+					text += "00";
+				}
+				if (text2 == "mm")
+				{
+					text += "00";
+				}
+				if (text2 == "mm tt")
+				{
+					text += "00";
+				}
+				if (text2 == "m")
+				{
+					text += "00";
+				}
+				if (text2 == "m tt")
+				{
+					text += "00";
+				}
+				if (text2 == "ss")
+				{
+					text += "00";
+				}
+				if (text2 == "s")
+				{
+					text += "00";
+				}
+				if (num < array.Length)
+				{
+					text += System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.TimeSeparator;
+				}
+				num++;
+			}
+			return text;
+		}
+
+		public DateTime Parse(string spezDateString)
+		{
+			return DateTime.Parse(spezDateString);
+		}
+
+		/// <summary>
+		/// Re-runs only the four firmware-dependent combo boxes, in the current language, after the
+		/// device settings are known. No other text is touched, and any combo that is missing or is
+		/// not a ComboBox is skipped.
+		/// </summary>
+		public void CorrectFirmwareVersionDifferences(int spezLanguage, Control spezControl)
+		{
+			List<Control> controls = GetControls(spezControl);
+			if (FindControl("comboBoxDataloggerMode", controls) is ComboBox spezComboBox)
+			{
+				TranslateDataloggerModeCombo(spezLanguage, spezComboBox);
+			}
+			if (FindControl("comboBoxDataloggerIntervall", controls) is ComboBox spezComboBox2)
+			{
+				TranslateDataloggerIntervalCombo(spezLanguage, spezComboBox2);
+			}
+			if (FindControl("comboBoxFunctionLeftButton", controls) is ComboBox spezComboBox3)
+			{
+				TranslateLeftButtonCombo(spezLanguage, spezComboBox3);
+			}
+			if (FindControl("comboBoxFunctionRightButton", controls) is ComboBox spezComboBox4)
+			{
+				TranslateRightButtonCombo(spezLanguage, spezComboBox4);
+			}
+		}
+
+		/// <summary>
+		/// Relabels the whole tree under spezControl. The language is stored first, so the tooltip,
+		/// caption and option getters answer in the new language even while this runs. Apart from
+		/// the combos, grid and chart, which are guarded by type checks, every control name used
+		/// below must exist under spezControl, or a NullReferenceException or InvalidCastException
+		/// stops the switch halfway.
+		/// </summary>
+		public void ChangeLanguage(int spezLanguage, Control spezControl)
+		{
+			currentLanguage = spezLanguage;
+			List<Control> controls = GetControls(spezControl);
+			// Combos, tabs, grid and chart are only rebuilt for these two control types. The
+			// group-box texts below apply to every caller.
+			if (spezControl is MainForm || spezControl is UCDm01)
+			{
+				if (FindControl("tabControlView", controls) != null)
+				{
+					TabControl spezTabs = (TabControl)FindControl("tabControlView", controls);
+					TranslateTabControlView(spezLanguage, spezTabs);
+				}
+				if (FindControl("comboBoxDeleteLoggedValues", controls) is ComboBox spezComboBox)
+				{
+					TranslateDataloggerClearCombo(spezLanguage, spezComboBox);
+				}
+				if (FindControl("comboBoxDataloggerIntervall", controls) is ComboBox spezComboBox2)
+				{
+					TranslateDataloggerIntervalCombo(spezLanguage, spezComboBox2);
+				}
+				if (FindControl("comboBoxLanguage", controls) is ComboBox spezComboBox3)
+				{
+					TranslateLanguagesCombo(spezLanguage, spezComboBox3);
+				}
+				if (FindControl("comboBoxFunctionLeftButton", controls) is ComboBox spezComboBox4)
+				{
+					TranslateLeftButtonCombo(spezLanguage, spezComboBox4);
+				}
+				if (FindControl("comboBoxFunctionRightButton", controls) is ComboBox spezComboBox5)
+				{
+					TranslateRightButtonCombo(spezLanguage, spezComboBox5);
+				}
+				if (FindControl("comboBoxDataloggerMode", controls) is ComboBox spezComboBox6)
+				{
+					TranslateDataloggerModeCombo(spezLanguage, spezComboBox6);
+				}
+				if (FindControl("gridControlLoadedValues", controls) is GridControl spezGrid)
+				{
+					TranslateDataloggerValuesView(spezLanguage, spezGrid);
+				}
+				if (FindControl("chartControlView", controls) is ChartControl spezChart)
+				{
+					TranslateDataloggerDiagramView(spezLanguage, spezChart);
+				}
+			}
+			((DateTimePicker)FindControl("dateTimePickerLogTime", controls)).CustomFormat = System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.ShortTimePattern;
+			((DateTimePicker)FindControl("dateTimePickerTime", controls)).CustomFormat = System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.ShortTimePattern;
+			TranslateGroupBoxModuleInfo(spezLanguage, controls);
+			TranslateGroupBoxEntriesDevice(spezLanguage, controls);
+			TranslateGroupBoxEntriesPC(spezLanguage, controls);
+			TranslateGroupBoxMenuSettings(spezLanguage, controls);
+			TranslateGroupBoxCalibration(spezLanguage, controls);
+			TranslateGroupBoxSettings(spezLanguage, controls);
+			TranslateGroupBoxComPort(spezLanguage, controls);
+			TranslateGroupBoxFactorySettings(spezLanguage, controls);
+			TranslateGroupBoxExtraInfo(spezLanguage, controls);
+			// Only MainForm gets its menus, radio buttons, "off" labels and serial captions
+			// rewritten. Other callers skip this switch.
+			switch (spezLanguage)
+			{
+			case 0:
+				if (spezControl is MainForm)
+				{
+					if (FindControl("msMain", controls) is MenuStrip)
+					{
+						MenuStrip obj = (MenuStrip)FindControl("msMain", controls);
+						(obj.Items[0] as ToolStripMenuItem).Text = "File";
+						((obj.Items[0] as ToolStripMenuItem).DropDownItems[0] as ToolStripMenuItem).Text = "Exit";
+						(obj.Items[1] as ToolStripMenuItem).Text = "Info";
+					}
+					// Items 2 and 4 are not relabelled.
+					if (FindControl("contextMenuView", controls) is ContextMenuStrip)
+					{
+						ContextMenuStrip obj2 = (ContextMenuStrip)FindControl("contextMenuView", controls);
+						(obj2.Items[0] as ToolStripMenuItem).Text = "Pressure";
+						(obj2.Items[1] as ToolStripMenuItem).Text = "Temperature";
+						(obj2.Items[3] as ToolStripMenuItem).Text = "Save as...";
+						(obj2.Items[5] as ToolStripMenuItem).Text = "Show date";
+						(obj2.Items[6] as ToolStripMenuItem).Text = "Show time grid";
+					}
+					((RadioButton)FindControl("radioButtonEnglish", controls)).Text = "english";
+					((RadioButton)FindControl("radioButtonGerman", controls)).Text = "german";
+					((Label)FindControl("labelDampingOff", controls)).Text = "off";
+					((Label)FindControl("labelBacklightTimeOff", controls)).Text = "off";
+					((Label)FindControl("labelSwitchOffTimeOff", controls)).Text = "off";
+					// Keeps only the text after the last space and puts the localized
+					// serial-number prefix in front of it. For example, "Serial number module
+					// 12345" becomes the prefix followed by "12345". A caption with no space is
+					// written back unchanged.
+					string text = FindControl("groupBoxDataloggerValues", controls).Text;
+					if (text.LastIndexOf(' ') > -1)
+					{
+						text = text.Substring(text.LastIndexOf(' ') + 1);
+						text = ErrorMessageGenerator.Instance.SerialNumberModule + text;
+					}
+					FindControl("groupBoxDataloggerValues", controls).Text = text;
+					text = FindControl("groupBoxDataloggerView", controls).Text;
+					if (text.LastIndexOf(' ') > -1)
+					{
+						text = text.Substring(text.LastIndexOf(' ') + 1);
+						text = ErrorMessageGenerator.Instance.SerialNumberModule + text;
+					}
+					FindControl("groupBoxDataloggerView", controls).Text = text;
+				}
+				break;
+			case 1:
+				if (spezControl is MainForm)
+				{
+					if (FindControl("msMain", controls) is MenuStrip)
+					{
+						MenuStrip obj3 = (MenuStrip)FindControl("msMain", controls);
+						(obj3.Items[0] as ToolStripMenuItem).Text = "Datei";
+						((obj3.Items[0] as ToolStripMenuItem).DropDownItems[0] as ToolStripMenuItem).Text = "Beenden";
+						(obj3.Items[1] as ToolStripMenuItem).Text = "Info";
+					}
+					if (FindControl("contextMenuView", controls) is ContextMenuStrip)
+					{
+						ContextMenuStrip obj4 = (ContextMenuStrip)FindControl("contextMenuView", controls);
+						(obj4.Items[0] as ToolStripMenuItem).Text = "Druck";
+						(obj4.Items[1] as ToolStripMenuItem).Text = "Temperatur";
+						(obj4.Items[3] as ToolStripMenuItem).Text = "Speichern als...";
+						(obj4.Items[5] as ToolStripMenuItem).Text = "Datum anzeigen";
+						(obj4.Items[6] as ToolStripMenuItem).Text = "Zeitraster anzeigen";
+					}
+					((RadioButton)FindControl("radioButtonEnglish", controls)).Text = "Englisch";
+					((RadioButton)FindControl("radioButtonGerman", controls)).Text = "Deutsch";
+					((Label)FindControl("labelDampingOff", controls)).Text = "aus";
+					((Label)FindControl("labelBacklightTimeOff", controls)).Text = "aus";
+					((Label)FindControl("labelSwitchOffTimeOff", controls)).Text = "aus";
+					string text2 = FindControl("groupBoxDataloggerValues", controls).Text;
+					if (text2.LastIndexOf(' ') > -1)
+					{
+						text2 = text2.Substring(text2.LastIndexOf(' ') + 1);
+						text2 = ErrorMessageGenerator.Instance.SerialNumberModule + text2;
+					}
+					FindControl("groupBoxDataloggerValues", controls).Text = text2;
+					text2 = FindControl("groupBoxDataloggerView", controls).Text;
+					if (text2.LastIndexOf(' ') > -1)
+					{
+						text2 = text2.Substring(text2.LastIndexOf(' ') + 1);
+						text2 = ErrorMessageGenerator.Instance.SerialNumberModule + text2;
+					}
+					FindControl("groupBoxDataloggerView", controls).Text = text2;
+				}
+				break;
+			}
+			// Error messages switch language only after every label has been rewritten.
+			ErrorMessageGenerator.Language = spezLanguage;
+			// Lets the form repaint the new texts before the caller goes on.
+			Application.DoEvents();
+		}
+
+		/// <summary>
+		/// Pressure kind code 241 is shown as absolute; every other code is shown as gauge or
+		/// relativ. Any language other than 0 or 1 gives an empty string.
+		/// </summary>
+		public string PressureKindFormated
+		{
+			get
+			{
+				switch (currentLanguage)
+				{
+				case 0:
+					if ((int)dm01.ModuleInfo.PressureKind == 241)
+					{
+						return "absolute";
+					}
+					return "gauge";
+				case 1:
+					if ((int)dm01.ModuleInfo.PressureKind == 241)
+					{
+						return "absolut";
+					}
+					return "relativ";
+				default:
+					return string.Empty;
+				}
+			}
+		}
+
+		/// <summary>
+		/// A day above 0 in the module info selects the calibration caption; otherwise the
+		/// production caption is used. An unknown language gives an empty string.
+		/// </summary>
+		public string ProductionDateCaption
+		{
+			get
+			{
+				if (dm01.ModuleInfo.Day > 0)
+				{
+					switch (currentLanguage)
+					{
+					case 0:
+						return "Date of Calibration:";
+					case 1:
+						return "Kalibrierdatum:";
+					}
+				}
+				else
+				{
+					switch (currentLanguage)
+					{
+					case 0:
+						return "Date of Production:";
+					case 1:
+						return "Herstelldatum:";
+					}
+				}
+				return string.Empty;
+			}
+		}
+
+		private void TranslateGroupBoxComPort(int spezLanguage, List<Control> spezControls)
+		{
+			if (spezLanguage == 0)
+			{
+				FindControl("groupBoxComport", spezControls).Text = "Interface";
+				FindControl("buttonOpenPort", spezControls).Text = "Open";
+				FindControl("buttonClosePort", spezControls).Text = "Close";
+				FindControl("labelPortBaudrate", spezControls).Text = "Baud rate:";
+				FindControl("labelPortName", spezControls).Text = "Port name:";
+			}
+			else
+			{
+				FindControl("groupBoxComport", spezControls).Text = "Schnittstelle";
+				FindControl("buttonOpenPort", spezControls).Text = "Öffnen";
+				FindControl("buttonClosePort", spezControls).Text = "Schließen";
+				FindControl("labelPortBaudrate", spezControls).Text = "Baudrate:";
+				FindControl("labelPortName", spezControls).Text = "Portname:";
+			}
+		}
+
+		private void TranslateGroupBoxFactorySettings(int spezLanguage, List<Control> spezControls)
+		{
+			if (spezLanguage == 0)
+			{
+				FindControl("groupBoxFactorySettings", spezControls).Text = "Factory settings";
+				FindControl("buttonWriteFC", spezControls).Text = "Write factory settings";
+				FindControl("labelFCSerialNr", spezControls).Text = "Serial number:";
+				FindControl("labelFCDate", spezControls).Text = "Date:";
+			}
+			else
+			{
+				FindControl("groupBoxFactorySettings", spezControls).Text = "Werkseinstellungen";
+				FindControl("buttonWriteFC", spezControls).Text = "Werkseinstellungen schreiben";
+				FindControl("labelFCSerialNr", spezControls).Text = "Seriennummer:";
+				FindControl("labelFCDate", spezControls).Text = "Datum:";
+			}
+		}
+
+		private void TranslateGroupBoxModuleInfo(int spezLanguage, List<Control> spezControls)
+		{
+			if (spezLanguage == 0)
+			{
+				FindControl("groupBoxModuleInfo", spezControls).Text = "Device And Module Information";
+				FindControl("labelLoggerSerial", spezControls).Text = "Serial Number Device:";
+				FindControl("labelModuleSerial", spezControls).Text = "Serial Number Module:";
+				FindControl("labelPressureRange", spezControls).Text = "Pressure Range:";
+				FindControl("labelPressureKind", spezControls).Text = "Pressure Kind:";
+				FindControl("labelTemperatureRange", spezControls).Text = "Temperature Range:";
+				FindControl("labelLoggerValuesCount", spezControls).Text = "Stored Items Count:";
+				FindControl("labelProductionDate", spezControls).Text = "Date Of Production:";
+			}
+			else
+			{
+				FindControl("groupBoxModuleInfo", spezControls).Text = "Geräte- u. Modulinformationen";
+				FindControl("labelLoggerSerial", spezControls).Text = "Seriennummer Gerät:";
+				FindControl("labelModuleSerial", spezControls).Text = "Seriennummer Modul:";
+				FindControl("labelPressureRange", spezControls).Text = "Druckbereich:";
+				FindControl("labelPressureKind", spezControls).Text = "Messgröße:";
+				FindControl("labelTemperatureRange", spezControls).Text = "Temperaturbereich:";
+				FindControl("labelLoggerValuesCount", spezControls).Text = "Datenloggereinträge:";
+				FindControl("labelProductionDate", spezControls).Text = "Produktionsdatum:";
+			}
+			// Translates the context menu of labelModuleSerial. That menu must exist and hold at
+			// most two items, font and colour.
+			Control control = FindControl("labelModuleSerial", spezControls);
+			TranslateExtraOptionPropsCMS(spezLanguage, control.ContextMenuStrip);
+		}
+
+		/// <summary>
+		/// Both branches end up with the same captions, because the local and device lists share
+		/// one caption set.
+		/// </summary>
+		private void TranslateGroupBoxEntriesPC(int spezLanguage, List<Control> spezControls)
+		{
+			if (spezLanguage == 0)
+			{
+				FindControl("groupBoxEntriesPC", spezControls).Text = "Entries stored on PC";
+				FindControl("buttonBrowseLocalStorage", spezControls).Text = "Browse";
+				FindControl("buttonOpenPath", spezControls).Text = "Open";
+				FindControl("buttonShowCurve", spezControls).Text = "Show";
+				FindControl("buttonDeleteFrom", spezControls).Text = "Delete";
+				FindControl("buttonStopLoading", spezControls).Text = "Stop";
+				if (FindControl("treeListLocalStorage", spezControls) is DevExpress.XtraTreeList.TreeList treeList)
+				{
+					TranslateLocalStorageList(spezLanguage, treeList);
+				}
+			}
+			else
+			{
+				FindControl("groupBoxEntriesPC", spezControls).Text = "Auf dem PC gespeicherte Einträge";
+				FindControl("buttonBrowseLocalStorage", spezControls).Text = "Durchsuchen";
+				FindControl("buttonOpenPath", spezControls).Text = "Öffnen";
+				FindControl("buttonShowCurve", spezControls).Text = "Anzeigen";
+				FindControl("buttonDeleteFrom", spezControls).Text = "Löschen";
+				FindControl("buttonStopLoading", spezControls).Text = "Anhalten";
+				if (FindControl("treeListLocalStorage", spezControls) is DevExpress.XtraTreeList.TreeList treeList2)
+				{
+					TranslateDeviceStorageList(spezLanguage, treeList2);
+				}
+			}
+		}
+
+		private void TranslateGroupBoxEntriesDevice(int spezLanguage, List<Control> spezControls)
+		{
+			if (spezLanguage == 0)
+			{
+				FindControl("groupBoxEntriesDevice", spezControls).Text = "Entries available on logger";
+				FindControl("buttonReadEntries", spezControls).Text = "Read entries";
+				FindControl("buttonDownload", spezControls).Text = "Download (.bin)";
+				FindControl("buttonExportCsv", spezControls).Text = "Export (.csv)";
+				FindControl("buttonDelete", spezControls).Text = "Delete all";
+				FindControl("buttonStopDeviceLoading", spezControls).Text = "Stop";
+				FindControl("buttonReadFlash", spezControls).Text = "Read flash";
+				FindControl("buttonWriteSerial", spezControls).Text = "Set serial";
+				FindControl("checkBoxTestOrigin", spezControls).Text = "backward";
+				if (FindControl("treeListDeviceStorage", spezControls) is DevExpress.XtraTreeList.TreeList treeList)
+				{
+					TranslateDeviceStorageList(spezLanguage, treeList);
+				}
+			}
+			else
+			{
+				FindControl("groupBoxEntriesDevice", spezControls).Text = "Im Logger gespeicherte Einträge";
+				FindControl("buttonReadEntries", spezControls).Text = "Einträge lesen";
+				FindControl("buttonDownload", spezControls).Text = "Herunterladen";
+				FindControl("buttonExportCsv", spezControls).Text = "Als .csv speichern";
+				FindControl("buttonDelete", spezControls).Text = "Alle löschen";
+				FindControl("buttonStopDeviceLoading", spezControls).Text = "Anhalten";
+				FindControl("buttonReadFlash", spezControls).Text = "Flash lesen";
+				FindControl("buttonWriteSerial", spezControls).Text = "SN schreiben";
+				FindControl("checkBoxTestOrigin", spezControls).Text = "rückwärts";
+				if (FindControl("treeListDeviceStorage", spezControls) is DevExpress.XtraTreeList.TreeList treeList2)
+				{
+					TranslateDeviceStorageList(spezLanguage, treeList2);
+				}
+			}
+		}
+
+		private void TranslateGroupBoxSettings(int spezLanguage, List<Control> spezControls)
+		{
+			if (spezLanguage == 0)
+			{
+				FindControl("groupBoxSettings", spezControls).Text = "Settings";
+				FindControl("labelSynchTime", spezControls).Text = "Date/Time";
+				FindControl("labelSynchronize", spezControls).Text = "Synchronize";
+				FindControl("labelLanguage", spezControls).Text = "Language";
+				FindControl("checkBoxSynchronize", spezControls).Text = "PC-synchronization";
+			}
+			else
+			{
+				FindControl("groupBoxSettings", spezControls).Text = "Einstellungen";
+				FindControl("labelSynchTime", spezControls).Text = "Datum/Zeit";
+				FindControl("labelSynchronize", spezControls).Text = "Synchronisiere";
+				FindControl("labelLanguage", spezControls).Text = "Sprache";
+				FindControl("checkBoxSynchronize", spezControls).Text = "PC-Synchronisation";
+			}
+		}
+
+		private void TranslateGroupBoxMenuSettings(int spezLanguage, List<Control> spezControls)
+		{
+			if (spezLanguage == 0)
+			{
+				FindControl("groupBoxMenuSettings", spezControls).Text = "Settings";
+				FindControl("labelDateTime", spezControls).Text = "Date/Time:";
+				FindControl("labelUnitPressure", spezControls).Text = "Pressure Unit:";
+				FindControl("labelUnitTemperature", spezControls).Text = "Temperature Unit:";
+				FindControl("labelLoggerLanguage", spezControls).Text = "Language:";
+				FindControl("labelMeasurementRate", spezControls).Text = "Measurement Rate:";
+				FindControl("labelSwitchOffTime", spezControls).Text = "Auto Off Time:";
+				FindControl("labelDataloggerMode", spezControls).Text = "Data Logger:";
+				FindControl("labelDataloggerIntervall", spezControls).Text = "Interval:";
+				FindControl("labelDataloggerTime", spezControls).Text = "Day time:";
+				FindControl("labelDeleteLoggedItems", spezControls).Text = "Delete Logged Items:";
+				FindControl("labelLeakageTag", spezControls).Text = "Leakage Tag:";
+				FindControl("labelLeakageLength", spezControls).Text = "Length:";
+				FindControl("labelLeakageLowerLimitInPercent", spezControls).Text = "Leakage Lower Limit %:";
+				FindControl("labelLeakageUpperLimitInPercent", spezControls).Text = "Leakage Upper Limit %:";
+				FindControl("labelFunctionLeftButton", spezControls).Text = "Function Left Button:";
+				FindControl("labelFunctionRightButton", spezControls).Text = "Function Right Button:";
+				FindControl("labelBacklightOnTime", spezControls).Text = "Backlight On Time:";
+				FindControl("labelBacklightBrightness", spezControls).Text = "Backlight Brightness:";
+				FindControl("labelDampingTime", spezControls).Text = "Damping:";
+				FindControl("buttonReadMenuSettings", spezControls).Text = "Read";
+				FindControl("buttonWriteMenuSettings", spezControls).Text = "Write";
+			}
+			else
+			{
+				FindControl("groupBoxMenuSettings", spezControls).Text = "Einstellungen";
+				FindControl("labelDateTime", spezControls).Text = "Datum/Zeit:";
+				FindControl("labelUnitPressure", spezControls).Text = "Druckeinheit:";
+				FindControl("labelUnitTemperature", spezControls).Text = "Temperatureinheit:";
+				FindControl("labelLoggerLanguage", spezControls).Text = "Sprache:";
+				FindControl("labelMeasurementRate", spezControls).Text = "Abtastrate:";
+				FindControl("labelSwitchOffTime", spezControls).Text = "Ausschaltzeit:";
+				FindControl("labelDataloggerMode", spezControls).Text = "Datalogger:";
+				FindControl("labelDataloggerIntervall", spezControls).Text = "Intervall:";
+				FindControl("labelDataloggerTime", spezControls).Text = "Tageszeit:";
+				FindControl("labelDeleteLoggedItems", spezControls).Text = "Datensätze löschen:";
+				FindControl("labelLeakageTag", spezControls).Text = "Leckage Tag:";
+				FindControl("labelLeakageLength", spezControls).Text = "Länge:";
+				FindControl("labelLeakageLowerLimitInPercent", spezControls).Text = "Leckage unteres Limit%:";
+				FindControl("labelLeakageUpperLimitInPercent", spezControls).Text = "Leckage oberes Limit %:";
+				FindControl("labelFunctionLeftButton", spezControls).Text = "Funktion linke Taste:";
+				FindControl("labelFunctionRightButton", spezControls).Text = "Funktion rechte Taste:";
+				FindControl("labelBacklightOnTime", spezControls).Text = "Beleuchtung:";
+				FindControl("labelBacklightBrightness", spezControls).Text = "Helligkeit:";
+				FindControl("labelDampingTime", spezControls).Text = "Dämpfungszeit:";
+				FindControl("buttonReadMenuSettings", spezControls).Text = "Lesen";
+				FindControl("buttonWriteMenuSettings", spezControls).Text = "Schreiben";
+			}
+		}
+
+		private void TranslateGroupBoxExtraInfo(int spezLanguage, List<Control> spezControls)
+		{
+			if (spezLanguage == 0)
+			{
+				FindControl("groupBoxExtraInfo", spezControls).Text = "Extra information";
+				FindControl("labelComment", spezControls).Text = "Notes:";
+				FindControl("labelTestPoint", spezControls).Text = "Test point:";
+				FindControl("labelUserName", spezControls).Text = "User name:";
+				FindControl("labelRangeCaption", spezControls).Text = "Pressure range:";
+				FindControl("labelTestDate", spezControls).Text = "Test date:";
+				FindControl("checkBoxShowInChart", spezControls).Text = "show in chart";
+				FindControl("checkBoxVertLayout", spezControls).Text = "show as list";
+				FindControl("buttonExportGridAsPdf", spezControls).Text = "Save .pdf";
+			}
+			else
+			{
+				FindControl("groupBoxExtraInfo", spezControls).Text = "Zusatzinformationen";
+				FindControl("labelComment", spezControls).Text = "Kommentar:";
+				FindControl("labelTestPoint", spezControls).Text = "Messstelle:";
+				FindControl("labelUserName", spezControls).Text = "Benutzer:";
+				FindControl("labelRangeCaption", spezControls).Text = "Druckbereich:";
+				FindControl("labelTestDate", spezControls).Text = "Messdatum:";
+				FindControl("checkBoxShowInChart", spezControls).Text = "Im Diag. anz.";
+				FindControl("checkBoxVertLayout", spezControls).Text = "als Liste anz.";
+				FindControl("buttonExportGridAsPdf", spezControls).Text = ".pdf speichern";
+			}
+		}
+
+		private void TranslateGroupBoxCalibration(int spezLanguage, List<Control> spezControls)
+		{
+			if (spezLanguage == 0)
+			{
+				FindControl("groupBoxCalibZero", spezControls).Text = "Set Zero";
+				FindControl("buttonSetZero", spezControls).Text = "Set Zero";
+				FindControl("buttonResetZero", spezControls).Text = "Reset Zero";
+				FindControl("groupBoxUserUnit", spezControls).Text = "User unit";
+				FindControl("labelUserUnitCaption", spezControls).Text = "Caption:";
+				FindControl("labelHintUserUnitCaption", spezControls).Text = "(max. 8 characters)";
+				FindControl("labelUserUnitFactor", spezControls).Text = "Factor:";
+				FindControl("labelHintUserUnitFactor", spezControls).Text = "(from bar into user unit)";
+				FindControl("buttonReadUserUnit", spezControls).Text = "Read";
+				FindControl("buttonWriteUserUnit", spezControls).Text = "Write";
+				FindControl("groupBoxTag", spezControls).Text = "Tag:";
+				FindControl("labelHintTagCaption", spezControls).Text = "(max. 10 characters)";
+				FindControl("buttonReadTag", spezControls).Text = "Read";
+				FindControl("buttonWriteTag", spezControls).Text = "Write";
+			}
+			else
+			{
+				FindControl("groupBoxCalibZero", spezControls).Text = "Null setzen";
+				FindControl("buttonSetZero", spezControls).Text = "Nullierung durchführen";
+				FindControl("buttonResetZero", spezControls).Text = "Nullierung rücksetzen";
+				FindControl("groupBoxUserUnit", spezControls).Text = "Benutzereinheit";
+				FindControl("labelUserUnitCaption", spezControls).Text = "Text:";
+				FindControl("labelHintUserUnitCaption", spezControls).Text = "(max. 8 Zeichen)";
+				FindControl("labelUserUnitFactor", spezControls).Text = "Faktor:";
+				FindControl("labelHintUserUnitFactor", spezControls).Text = "(von bar in Benutzereinheit)";
+				FindControl("buttonReadUserUnit", spezControls).Text = "Lesen";
+				FindControl("buttonWriteUserUnit", spezControls).Text = "Schreiben";
+				FindControl("groupBoxTag", spezControls).Text = "Tag:";
+				FindControl("labelHintTagCaption", spezControls).Text = "(max. 10 Zeichen)";
+				FindControl("buttonReadTag", spezControls).Text = "Lesen";
+				FindControl("buttonWriteTag", spezControls).Text = "Schreiben";
+			}
+		}
+
+		/// <summary>
+		/// Captions are given by position and expect at most three columns: time, pressure and
+		/// temperature. A fourth column fails the array index.
+		/// </summary>
+		private void TranslateDataloggerValuesView(int spezLanguage, GridControl spezGrid)
+		{
+			string[] array = ((spezLanguage != 0) ? "Zeit;Druck;Temperatur".Split(';') : "Timestamp;Pressure;Temperature".Split(';'));
+			GridView gridView = spezGrid.MainView as GridView;
+			for (int i = 0; i < gridView.Columns.Count; i++)
+			{
+				gridView.Columns[i].Caption = array[i];
+			}
+			// Column 0 shows the culture's short date followed by its long time.
+			gridView.Columns[0].DisplayFormat.FormatString = System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.ShortDatePattern + " " + System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.LongTimePattern;
+			gridView.InvalidateRows();
+		}
+
+		/// <summary>
+		/// Captions are given by position, so series 0 is pressure and series 1 is temperature. Any
+		/// series beyond the second fails the array index, and the empty catch skips it.
+		/// </summary>
+		private void TranslateDataloggerDiagramView(int spezLanguage, ChartControl spezChart)
+		{
+			if (spezChart.Series.Count <= 0)
+			{
+				return;
+			}
+			string[] array = ((spezLanguage != 0) ? "Druck;Temperatur".Split(';') : "Pressure;Temperature".Split(';'));
+			for (int i = 0; i < spezChart.Series.Count; i++)
+			{
+				try
+				{
+					spezChart.Series[i].LegendText = array[i];
+					spezChart.Series[i].Name = array[i];
+				}
+				catch
+				{
+				}
+			}
+			// Annotations are cleared first so that the image added below is always
+			// Annotations[0].
+			spezChart.Annotations.Clear();
+			// The legend is drawn from a clone, with its pane hidden, into a 100×50 bitmap. Only
+			// the translated legend ends up in the image, and the visible chart's own settings are
+			// left as they are. The clone is disposed, while the bitmap stays with the annotation.
+			Bitmap bitmap = new Bitmap(100, 50);
+			using (ChartControl chartControl = (ChartControl)spezChart.Clone())
+			{
+				chartControl.Legend.Visible = true;
+				chartControl.BorderOptions.Visibility = DevExpress.Utils.DefaultBoolean.False;
+				chartControl.Padding.All = 0;
+				chartControl.Legend.Border.Visibility = DevExpress.Utils.DefaultBoolean.False;
+				chartControl.Legend.Margins.All = 0;
+				chartControl.Legend.Padding.All = 0;
+				chartControl.Legend.BackColor = Color.Transparent;
+				chartControl.Legend.AlignmentHorizontal = LegendAlignmentHorizontal.LeftOutside;
+				chartControl.Legend.AlignmentVertical = LegendAlignmentVertical.TopOutside;
+				((SwiftPlotDiagram)chartControl.Diagram).DefaultPane.Visible = false;
+				((Control)chartControl).DrawToBitmap(bitmap, new Rectangle(Point.Empty, bitmap.Size));
+			}
+			spezChart.Annotations.AddImageAnnotation("Legend", bitmap);
+			spezChart.Annotations[0].RuntimeMoving = true;
+			spezChart.Annotations[0].Border.Thickness = 2;
+			spezChart.Annotations[0].Border.Color = Color.Gray;
+			spezChart.Annotations[0].ConnectorStyle = AnnotationConnectorStyle.None;
+		}
+
+		/// <summary>
+		/// Rebuilds the left-key list in the chosen language, then drops the entries the connected
+		/// firmware lacks. The removals run in order, and each one sees the list the previous one
+		/// left behind. Firmware 2.5 on a first-generation device goes from 8 items, to 7 (Minimum
+		/// removed), to 6 (Stop removed), to 4 (Light and Start removed). That leaves Maximum, Set
+		/// Zero, Reset Zero and Off.
+		/// </summary>
+		private void TranslateLeftButtonCombo(int spezLanguage, ComboBox spezComboBox)
+		{
+			// The index is read before Clear because clearing resets the selection. It is restored
+			// by position, not by text, so the same function stays selected whatever the language.
+			// If the restored index is past the end of the shortened list, the setter throws
+			// ArgumentOutOfRangeException; -1 leaves nothing selected.
+			int selectedIndex = spezComboBox.SelectedIndex;
+			spezComboBox.Items.Clear();
+			if (spezLanguage == 0)
+			{
+				spezComboBox.Items.AddRange("Minimum;Maximum;Light;Set Zero;Reset Zero;Off;Start;Stop".Split(';'));
+			}
+			else
+			{
+				spezComboBox.Items.AddRange("Minimum;Maximum;Licht;Nullierung;Nullierung aufheben;Aus;Start;Stop".Split(';'));
+			}
+			// Without device settings, the full eight-entry list is kept.
+			if (dm01.DeviceSettings != null)
+			{
+				if (dm01.DeviceSettings.FirmwareRevisionMajor < 3)
+				{
+					spezComboBox.Items.RemoveAt(0);
+				}
+				if (dm01.DeviceSettings.FirmwareRevisionMajor == 2 && dm01.DeviceSettings.FirmwareRevisionMinor < 8)
+				{
+					spezComboBox.Items.RemoveAt(spezComboBox.Items.Count - 1);
+				}
+				if (dm01.IsGenFirst)
+				{
+					spezComboBox.Items.RemoveAt(1);
+					spezComboBox.Items.RemoveAt(spezComboBox.Items.Count - 1);
+				}
+			}
+			spezComboBox.SelectedIndex = selectedIndex;
+		}
+
+		/// <summary>
+		/// The filtering matches the left key except for the first-generation step, which removes
+		/// index 0 here and index 1 there. Firmware 2.5 on a first-generation device first keeps
+		/// Maximum, Light, Set Zero, Reset Zero, Off and Start. It then ends with Light, Set Zero,
+		/// Reset Zero and Off.
+		/// </summary>
+		private void TranslateRightButtonCombo(int spezLanguage, ComboBox spezComboBox)
+		{
+			int selectedIndex = spezComboBox.SelectedIndex;
+			spezComboBox.Items.Clear();
+			if (spezLanguage == 0)
+			{
+				spezComboBox.Items.AddRange("Minimum;Maximum;Light;Set Zero;Reset Zero;Off;Start;Stop".Split(';'));
+			}
+			else
+			{
+				spezComboBox.Items.AddRange("Minimum;Maximum;Licht;Nullierung;Nullierung aufheben;Aus;Start;Stop".Split(';'));
+			}
+			if (dm01.DeviceSettings != null)
+			{
+				if (dm01.DeviceSettings.FirmwareRevisionMajor < 3)
+				{
+					spezComboBox.Items.RemoveAt(0);
+				}
+				if (dm01.DeviceSettings.FirmwareRevisionMajor == 2 && dm01.DeviceSettings.FirmwareRevisionMinor < 8)
+				{
+					spezComboBox.Items.RemoveAt(spezComboBox.Items.Count - 1);
+				}
+				if (dm01.IsGenFirst)
+				{
+					spezComboBox.Items.RemoveAt(0);
+					spezComboBox.Items.RemoveAt(spezComboBox.Items.Count - 1);
+				}
+			}
+			spezComboBox.SelectedIndex = selectedIndex;
+		}
+
+		/// <summary>
+		/// Firmware 2.0 to 2.7 loses the last mode, Single or Einzel. All other firmware, and the
+		/// case with no settings, keeps all four modes.
+		/// </summary>
+		private void TranslateDataloggerModeCombo(int spezLanguage, ComboBox spezComboBox)
+		{
+			int selectedIndex = spezComboBox.SelectedIndex;
+			spezComboBox.Items.Clear();
+			if (spezLanguage == 0)
+			{
+				spezComboBox.Items.AddRange("Off;Linear;Loop;Single".Split(';'));
+			}
+			else
+			{
+				spezComboBox.Items.AddRange("Aus;Linear;Ring;Einzel".Split(';'));
+			}
+			if (dm01.DeviceSettings != null && dm01.DeviceSettings.FirmwareRevisionMajor == 2 && dm01.DeviceSettings.FirmwareRevisionMinor < 8)
+			{
+				spezComboBox.Items.RemoveAt(spezComboBox.Items.Count - 1);
+			}
+			spezComboBox.SelectedIndex = selectedIndex;
+		}
+
+		/// <summary>
+		/// Firmware below major 3 loses the last entry, Millisecond or Millisekunde, so the list
+		/// has four entries.
+		/// </summary>
+		private void TranslateDataloggerIntervalCombo(int spezLanguage, ComboBox spezComboBox)
+		{
+			int selectedIndex = spezComboBox.SelectedIndex;
+			spezComboBox.Items.Clear();
+			if (spezLanguage == 0)
+			{
+				spezComboBox.Items.AddRange("Second;Minunte;Hour;Day;Millisecond".Split(';'));
+			}
+			else
+			{
+				spezComboBox.Items.AddRange("Sekunde;Minunte;Stunde;Tag;Millisekunde".Split(';'));
+			}
+			if (dm01.DeviceSettings != null && dm01.DeviceSettings.FirmwareRevisionMajor < 3)
+			{
+				spezComboBox.Items.RemoveAt(spezComboBox.Items.Count - 1);
+			}
+			spezComboBox.SelectedIndex = selectedIndex;
+		}
+
+		/// <summary>
+		/// The second language entry is removed only when major is 1 or 2 and minor is above 0.
+		/// Major 0 keeps both entries, and so does any x.0 release.
+		/// </summary>
+		private void TranslateLanguagesCombo(int spezLanguage, ComboBox spezComboBox)
+		{
+			int selectedIndex = spezComboBox.SelectedIndex;
+			spezComboBox.Items.Clear();
+			if (spezLanguage == 0)
+			{
+				spezComboBox.Items.AddRange("english;german".Split(';'));
+			}
+			else
+			{
+				spezComboBox.Items.AddRange("Englisch;Deutsch".Split(';'));
+			}
+			if (dm01.DeviceSettings != null && dm01.DeviceSettings.FirmwareRevisionMajor > 0 && dm01.DeviceSettings.FirmwareRevisionMinor > 0 && dm01.DeviceSettings.FirmwareRevisionMajor < 3)
+			{
+				spezComboBox.Items.RemoveAt(spezComboBox.Items.Count - 1);
+			}
+			spezComboBox.SelectedIndex = selectedIndex;
+		}
+
+		/// <summary>
+		/// This list is translated only, with no firmware filtering, and the selection is restored
+		/// by index.
+		/// </summary>
+		private void TranslateDataloggerClearCombo(int spezLanguage, ComboBox spezComboBox)
+		{
+			int selectedIndex = spezComboBox.SelectedIndex;
+			spezComboBox.Items.Clear();
+			if (spezLanguage == 0)
+			{
+				spezComboBox.Items.AddRange("No;Yes".Split(';'));
+			}
+			else
+			{
+				spezComboBox.Items.AddRange("Nein;Ja".Split(';'));
+			}
+			spezComboBox.SelectedIndex = selectedIndex;
+		}
+
+		/// <summary>
+		/// Tab texts are given by position, and only four captions exist. A fifth tab throws
+		/// IndexOutOfRangeException.
+		/// </summary>
+		private void TranslateTabControlView(int spezLanguage, TabControl spezTabs)
+		{
+			string[] array = ((spezLanguage != 0) ? "Kommunikation;Konfiguration;Tabelle;Diagramm".Split(';') : "Communication;Configuration;Table;Diagram".Split(';'));
+			for (int i = 0; i < spezTabs.TabCount; i++)
+			{
+				spezTabs.TabPages[i].Text = array[i];
+			}
+		}
+
+		/// <summary>
+		/// Column captions are given by position for at most five columns.
+		/// </summary>
+		private void TranslateDeviceStorageList(int spezLanguage, DevExpress.XtraTreeList.TreeList spezList)
+		{
+			string[] array = ((spezLanguage != 0) ? "Anfang;Ende;Anzahl;Seriennummer (Module);Druckbereich".Split(';') : "Start;End;Count;Serial number (modul);Range".Split(';'));
+			for (int i = 0; i < spezList.Columns.Count; i++)
+			{
+				spezList.Columns[i].Caption = array[i];
+			}
+		}
+
+		private void TranslateLocalStorageList(int spezLanguage, DevExpress.XtraTreeList.TreeList spezList)
+		{
+			string[] array = ((spezLanguage != 0) ? "Anfang;Ende;Anzahl;Seriennummer (Module);Druckbereich".Split(';') : "Start;End;Count;Serial number (modul);Range".Split(';'));
+			for (int i = 0; i < spezList.Columns.Count; i++)
+			{
+				spezList.Columns[i].Caption = array[i];
+			}
+		}
+
+		private void TranslateExtraOptionPropsCMS(int spezLanguage, ContextMenuStrip spezStrip)
+		{
+			string[] array = ((spezLanguage != 0) ? "Schriftart;Farbe".Split(';') : "Font;Color".Split(';'));
+			for (int i = 0; i < spezStrip.Items.Count; i++)
+			{
+				spezStrip.Items[i].Text = array[i];
+			}
+		}
+
+		/// <summary>
+		/// Returns the first control whose Name matches exactly, using ordinal and case-sensitive
+		/// comparison. Returns null when nothing matches. Most callers dereference the result at
+		/// once, so every name they use must exist under the control passed in.
+		/// </summary>
+		private Control FindControl(string spezName, List<Control> spezControls)
+		{
+			Control result = null;
+			foreach (Control spezControl in spezControls)
+			{
+				if (spezControl.Name.Equals(spezName))
+				{
+					result = spezControl;
+					break;
+				}
+			}
+			return result;
+		}
+
+		/// <summary>
+		/// Collects every descendant depth-first, and each container's children come before the
+		/// container itself. FindControl stops at the first name match, so a nested control wins
+		/// over an outer one with the same name. The list also holds two context menus that
+		/// Controls never contains.
+		/// </summary>
+		private List<Control> GetControls(Control spezControl)
+		{
+			List<Control> list = new List<Control>();
+			foreach (Control control2 in spezControl.Controls)
+			{
+				if (control2.Controls.Count > 0)
+				{
+					list.AddRange(GetControls(control2));
+				}
+				list.Add(control2);
+				// The context menu of labelComment is added to the list so that the menu can be
+				// found by name as well.
+				if (control2 is Label && control2.Name.Equals("labelComment") && control2.ContextMenuStrip != null)
+				{
+					list.Add(control2.ContextMenuStrip);
+				}
+			}
+			// contextMenuView belongs to UCChartView but is not a child control, so it is added by
+			// hand. This lets ChangeLanguage find it through FindControl.
+			if (spezControl is UCChartView)
+			{
+				list.Add(((UCChartView)spezControl).contextMenuView);
+			}
+			return list;
+		}
+
+		/// <summary>
+		/// Returns a run of repeated characters whose length depends on the control and the
+		/// language. For example, the caption labels get 't' × 90 in English and 't' × 50 in
+		/// German. Unknown names, null and other languages give an empty string.
+		/// </summary>
+		public string GetDefaultToolTipText(string spezControlName)
+		{
+			string result = string.Empty;
+			if (currentLanguage != 0)
+			{
+				if (currentLanguage == 1 && spezControlName != null)
+				{
+					switch (spezControlName)
+					{
+					case "labelModuleSerial":
+					case "labelComment":
+					case "labelTestDate":
+					case "labelTestPoint":
+					case "labelUserName":
+					case "labelRangeCaption":
+						result = new string('t', 50);
+						break;
+					case "pictureBoxShowInAnnotation":
+						result = new string('o', 60);
+						break;
+					case "pictureBoxShowInHeader":
+						result = new string('o', 70);
+						break;
+					}
+				}
+			}
+			else if (spezControlName != null)
+			{
+				switch (spezControlName)
+				{
+				case "labelModuleSerial":
+				case "labelComment":
+				case "labelTestDate":
+				case "labelTestPoint":
+				case "labelUserName":
+				case "labelRangeCaption":
+					result = new string('t', 90);
+					break;
+				case "pictureBoxShowInAnnotation":
+				case "pictureBoxShowInHeader":
+					result = new string('o', 50);
+					break;
+				}
+			}
+			return result;
+		}
+
+		/// <summary>
+		/// Names not listed, null and languages other than 0 or 1 give an empty string.
+		/// </summary>
+		public string GetToolTipText(string spezControlName)
+		{
+			string result = string.Empty;
+			if (currentLanguage != 0)
+			{
+				if (currentLanguage == 1 && spezControlName != null)
+				{
+					switch (spezControlName)
+					{
+					case "labelModuleSerial":
+					case "labelComment":
+					case "labelTestDate":
+					case "labelTestPoint":
+					case "labelUserName":
+					case "labelRangeCaption":
+						result = "RMT um Schriftart und Farbe auszuwählen";
+						break;
+					case "pictureBoxShowInAnnotation":
+						result = "Anklicken um benutzerdefinierte Texte in Legende anzuzeigen";
+						break;
+					case "pictureBoxShowInHeader":
+						result = "Anklicken um benutzerdefinierte Texte in Kopfzeile anzuzeigen";
+						break;
+					}
+				}
+			}
+			else if (spezControlName != null)
+			{
+				switch (spezControlName)
+				{
+				case "labelModuleSerial":
+				case "labelComment":
+				case "labelTestDate":
+				case "labelTestPoint":
+				case "labelUserName":
+				case "labelRangeCaption":
+					result = "RMK to setup font or color for aperiance in chart or report header or chart annotation";
+					break;
+				case "pictureBoxShowInAnnotation":
+					result = "Set check to show custom text in chart annotation";
+					break;
+				case "pictureBoxShowInHeader":
+					result = "Set check to show custom text in chart header";
+					break;
+				}
+			}
+			return result;
+		}
+
+		/// <summary>
+		/// Looks up the enum field named by the value's ToString and reads the caption attribute
+		/// for the language. The result is null when the attribute is absent or the language is not
+		/// 0 or 1. The value must be a single named member so that the field exists.
+		/// </summary>
+		public string GetOptionCaption(int spezLanguage, OptionTarget spezOption)
+		{
+			string result = null;
+			FieldInfo field = spezOption.GetType().GetField(((object)spezOption).ToString());
+			switch (spezLanguage)
+			{
+			case 0:
+				OptionTargetCptEn[] array2 = field.GetCustomAttributes(typeof(OptionTargetCptEn), inherit: false) as OptionTargetCptEn[];
+				if (array2.Length > 0)
+				{
+					result = array2[0].Caption;
+				}
+				break;
+			case 1:
+				OptionTargetCptDe[] array = field.GetCustomAttributes(typeof(OptionTargetCptDe), inherit: false) as OptionTargetCptDe[];
+				if (array.Length > 0)
+				{
+					result = array[0].Caption;
+				}
+				break;
+			}
+			return result;
+		}
+
+		/// <summary>
+		/// Same lookup as the overload above, but it uses the language most recently set by
+		/// ChangeLanguage.
+		/// </summary>
+		public string GetOptionCaption(OptionTarget spezOption)
+		{
+			string result = null;
+			FieldInfo field = spezOption.GetType().GetField(((object)spezOption).ToString());
+			switch (currentLanguage)
+			{
+			case 0:
+				OptionTargetCptEn[] array2 = field.GetCustomAttributes(typeof(OptionTargetCptEn), inherit: false) as OptionTargetCptEn[];
+				if (array2.Length > 0)
+				{
+					result = array2[0].Caption;
+				}
+				break;
+			case 1:
+				OptionTargetCptDe[] array = field.GetCustomAttributes(typeof(OptionTargetCptDe), inherit: false) as OptionTargetCptDe[];
+				if (array.Length > 0)
+				{
+					result = array[0].Caption;
+				}
+				break;
+			}
+			return result;
+		}
+	}
+}
