@@ -1,0 +1,4 @@
+namespace Beldazo.Helpers
+{
+    public delegate void CommunicationEventHandler(object sender, CommunicationEventArgs e);
+}

@@ -1,0 +1,40 @@
+// Stand-in for DevExpress: writes the pages that the grid and chart exports draw as pictures into a PDF file.
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using PdfSharp.Drawing;
+using PdfSharp.Pdf;
+
+namespace DevExpress.XtraPrinting
+{
+    /// <summary>
+    /// Puts each drawn page on a PDF page of its own size (96 dpi pictures, 72 points an inch).
+    /// </summary>
+    internal static class PdfPages
+    {
+        internal static void Write(string spezPath, IEnumerable<Image> spezPages)
+        {
+            using (var document = new PdfDocument())
+            {
+                foreach (var page in spezPages)
+                {
+                    using (var stream = new MemoryStream())
+                    {
+                        page.Save(stream, ImageFormat.Png);
+                        stream.Position = 0;
+                        var pdfPage = document.AddPage();
+                        pdfPage.Width = XUnit.FromPoint(page.Width * 72.0 / 96.0);
+                        pdfPage.Height = XUnit.FromPoint(page.Height * 72.0 / 96.0);
+                        using (var graphics = XGraphics.FromPdfPage(pdfPage))
+                        using (var image = XImage.FromStream(stream))
+                        {
+                            graphics.DrawImage(image, 0, 0, pdfPage.Width.Point, pdfPage.Height.Point);
+                        }
+                    }
+                }
+                document.Save(spezPath);
+            }
+        }
+    }
+}
