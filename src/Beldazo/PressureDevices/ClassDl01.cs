@@ -6,7 +6,6 @@ using System.Diagnostics;
 using System.IO.Ports;
 using NLog;
 using Beldazo.Helpers;
-using Beldazo.Sensors;
 using Beldazo.Dataframes;
 using Beldazo.Datalogger;
 
