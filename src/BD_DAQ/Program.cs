@@ -53,7 +53,16 @@ namespace BD_DAQ
 
             // Device types are registered before the main window is built, so they are known when
             // it opens.
-            ClassDeviceManager.Default.Register<ClassCommunicationDevice>();
+            // An argument containing "mock" in any letter case replays the recordings in MockPort
+            // instead of using the serial port.
+            if (!string.IsNullOrEmpty(args.FirstOrDefault(arg => arg.ToLower().Contains("mock"))))
+            {
+                ClassDeviceManager.Default.Register<ClassMockCommDevice>();
+            }
+            else
+            {
+                ClassDeviceManager.Default.Register<ClassCommunicationDevice>();
+            }
             ClassDeviceManager.Default.Register<ClassExtraOptions>();
             ClassDeviceManager.Default.Register<ClassDl01>();
             

@@ -218,9 +218,9 @@ namespace BD_DAQ.GUI
         {
             // Before any device settings have been read, the controls keep their current state.
             if (dm01.DeviceSettings == null) { return; }
-            // Controls are enabled only after a UserUnitRead event while DataloggerMode is 0.
-            // Every other communication type, CommunicationStoped included, disables them.
-            bool enabled = ((spezCommType == CommunicationType.UserUnitRead) && (dm01.DeviceSettings.DataloggerMode == 0));
+            // Controls are enabled after a UserUnitRead event or when the communication stopped,
+            // while DataloggerMode is 0. Every other communication type disables them.
+            bool enabled = ((spezCommType == CommunicationType.UserUnitRead || spezCommType == CommunicationType.CommunicationStoped) && (dm01.DeviceSettings.DataloggerMode == 0));
 
             this.clLog.Trace("Try to set controls {0}abled", (enabled == true ? "en" : "dis"));
 
@@ -257,8 +257,7 @@ namespace BD_DAQ.GUI
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message, ErrorMessageGenerator.Instance.CommunicationError);
-                // Reporting CommunicationStoped disables the controls. They come back only with a
-                // later UserUnitRead event.
+                // Reporting CommunicationStoped enables the controls again.
                 this.SetControlsStateAfterCommunicationStateChanged(CommunicationType.CommunicationStoped);
             }
             #endregion

@@ -585,7 +585,7 @@ namespace BD_DAQ.GUI
 
 		private void backgroundWorkerFlashReader_DoWork(object sender, DoWorkEventArgs e)
 		{
-			uint endAddr = dm01.ADR_START_DATALOGGER_VALUES + 15360;
+			uint endAddr = (uint)(dm01.ADR_START_DATALOGGER_VALUES + 15360);
 			if (!dm01.IsGenFirst)
 			{
 				endAddr -= 512; // letzte Page löschen
@@ -593,7 +593,7 @@ namespace BD_DAQ.GUI
 				endAddr -= 12; // am Adressende entsteht ein kleiner überhang, der abgezogen wird!					
 			}
 			// die Adresse für den Start der lesenden Adresse auf den Datalogger-Value Start setzen!
-			var startAddr = dm01.ADR_START_DATALOGGER_VALUES;
+			uint startAddr = dm01.ADR_START_DATALOGGER_VALUES;
 			clLog.Debug("Try to read from address [0x{0:X6}] {0}", startAddr);
 			if (!dm01.IsGenFirst)
 			{

@@ -738,7 +738,7 @@ namespace BD_DAQ.GUI
             this.toolTipInfo.SetToolTip(this.labelTestPoint, UILanguageFormatter.Instance.GetDefaultToolTipText(this.labelTestPoint.Name));
             this.toolTipInfo.SetToolTip(this.labelUserName, UILanguageFormatter.Instance.GetDefaultToolTipText(this.labelUserName.Name));
             // device must be set before the port handlers run, because they read device.IsOpened.
-            this.device = Beldazo.PressureDevices.ClassDeviceManager.Default.GetService(typeof(Beldazo.Helpers.ClassCommunicationDevice)) as Beldazo.Helpers.ClassCommunicationDevice;
+            this.device = Beldazo.PressureDevices.ClassDeviceManager.Default.GetService(typeof(Beldazo.Helpers.ICommunicationDevice)) as Beldazo.Helpers.ICommunicationDevice;
             clLog.Info("Communication device created");
         }
 

@@ -510,6 +510,7 @@ namespace Beldazo.PressureDevices
                             )
                         );
                 }
+                CallOnCommunication(new CommunicationEventArgs(CommunicationType.CommunicationStoped));
             }
         }
 

@@ -1,0 +1,71 @@
+// Stand-in for DevExpress.Utils: the option values and the display format that the grid columns use.
+using System;
+using System.Globalization;
+
+namespace DevExpress.Utils
+{
+    /// <summary>
+    /// A yes/no option that can also be left to the control's own default.
+    /// </summary>
+    public enum DefaultBoolean
+    {
+        True,
+        False,
+        Default
+    }
+
+    /// <summary>
+    /// How a FormatInfo reads its FormatString.
+    /// </summary>
+    public enum FormatType
+    {
+        None,
+        Numeric,
+        DateTime,
+        Custom
+    }
+
+    /// <summary>
+    /// Turns a cell value into the text that a column shows and exports.
+    /// </summary>
+    public class FormatInfo
+    {
+        public FormatType FormatType { get; set; }
+
+        /// <summary>
+        /// A .NET format pattern such as "##0.000", "t" or "HH\:mm", or a composite pattern
+        /// such as "{0:F2} bar".
+        /// </summary>
+        public string FormatString { get; set; } = string.Empty;
+
+        /// <summary>
+        /// With FormatType None or an empty FormatString the value's own text in the current
+        /// culture is used; a pattern that does not fit the value falls back to that text too.
+        /// </summary>
+        internal string Format(object spezValue)
+        {
+            if (spezValue == null || spezValue is DBNull)
+            {
+                return string.Empty;
+            }
+            if (FormatType != FormatType.None && !string.IsNullOrEmpty(FormatString))
+            {
+                try
+                {
+                    if (FormatString.Contains("{"))
+                    {
+                        return string.Format(CultureInfo.CurrentCulture, FormatString, spezValue);
+                    }
+                    if (spezValue is IFormattable formattable)
+                    {
+                        return formattable.ToString(FormatString, CultureInfo.CurrentCulture);
+                    }
+                }
+                catch (FormatException)
+                {
+                }
+            }
+            return Convert.ToString(spezValue, CultureInfo.CurrentCulture);
+        }
+    }
+}

@@ -1,0 +1,251 @@
+// Stand-in for DevExpress XtraPrinting: the link, area events and brick graphics that the grid's PDF export draws page margins with.
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Text;
+
+namespace DevExpress.XtraPrinting
+{
+    /// <summary>
+    /// Sides of a brick that get a border line.
+    /// </summary>
+    [Flags]
+    public enum BorderSide
+    {
+        None = 0,
+        Left = 1,
+        Top = 2,
+        Right = 4,
+        Bottom = 8,
+        All = 15
+    }
+
+    public enum BrickAlignment
+    {
+        None,
+        Near,
+        Center,
+        Far
+    }
+
+    /// <summary>
+    /// What a page info brick shows.
+    /// </summary>
+    public enum PageInfo
+    {
+        None,
+        Number,
+        NumberOfTotal,
+        DateTime
+    }
+
+    /// <summary>
+    /// Text drawn into a page area. Font, colours and alignment may still be changed after
+    /// BrickGraphics.DrawString has returned the brick: bricks are drawn onto the pages later.
+    /// </summary>
+    public class TextBrick
+    {
+        public string Text { get; set; }
+        public Font Font { get; set; }
+        public Color ForeColor { get; set; }
+        public Color BorderColor { get; set; } = Color.Black;
+        public BorderSide Sides { get; set; }
+
+        /// <summary>
+        /// Place in the area, in pixels at 96 dpi.
+        /// </summary>
+        public RectangleF Rect { get; set; }
+        public BrickAlignment Alignment { get; set; }
+        public BrickAlignment LineAlignment { get; set; }
+
+        /// <summary>
+        /// The text as it appears on page spezPage (counted from 1) of spezPageCount.
+        /// </summary>
+        internal virtual string GetText(int spezPage, int spezPageCount) => Text ?? string.Empty;
+
+        internal void Draw(Graphics spezGraphics, PointF spezOffset, int spezPage, int spezPageCount)
+        {
+            var rect = new RectangleF(Rect.X + spezOffset.X, Rect.Y + spezOffset.Y, Rect.Width, Rect.Height);
+            using (var brush = new SolidBrush(ForeColor))
+            using (var format = new StringFormat())
+            {
+                format.Alignment = ToStringAlignment(Alignment);
+                format.LineAlignment = ToStringAlignment(LineAlignment);
+                spezGraphics.DrawString(GetText(spezPage, spezPageCount), Font, brush, rect, format);
+            }
+            if (Sides != BorderSide.None)
+            {
+                using (var pen = new Pen(BorderColor))
+                {
+                    if ((Sides & BorderSide.Left) != 0) spezGraphics.DrawLine(pen, rect.Left, rect.Top, rect.Left, rect.Bottom);
+                    if ((Sides & BorderSide.Top) != 0) spezGraphics.DrawLine(pen, rect.Left, rect.Top, rect.Right, rect.Top);
+                    if ((Sides & BorderSide.Right) != 0) spezGraphics.DrawLine(pen, rect.Right, rect.Top, rect.Right, rect.Bottom);
+                    if ((Sides & BorderSide.Bottom) != 0) spezGraphics.DrawLine(pen, rect.Left, rect.Bottom, rect.Right, rect.Bottom);
+                }
+            }
+        }
+
+        private static StringAlignment ToStringAlignment(BrickAlignment spezAlignment)
+        {
+            switch (spezAlignment)
+            {
+                case BrickAlignment.Center: return StringAlignment.Center;
+                case BrickAlignment.Far: return StringAlignment.Far;
+                default: return StringAlignment.Near;
+            }
+        }
+    }
+
+    /// <summary>
+    /// Text that depends on the page it is drawn on. NumberOfTotal shows "page / pages" unless
+    /// Format gives another pattern ({0} the page, {1} the page count).
+    /// </summary>
+    public class PageInfoBrick : TextBrick
+    {
+        public PageInfo PageInfo { get; set; }
+        public string Format { get; set; }
+
+        internal override string GetText(int spezPage, int spezPageCount)
+        {
+            string format = Format;
+            if (string.IsNullOrEmpty(format))
+            {
+                switch (PageInfo)
+                {
+                    case PageInfo.Number: format = "{0}"; break;
+                    case PageInfo.NumberOfTotal: format = "{0} / {1}"; break;
+                    case PageInfo.DateTime: format = "{2}"; break;
+                    default: return string.Empty;
+                }
+            }
+            return string.Format(format, spezPage, spezPageCount, DateTime.Now);
+        }
+    }
+
+    /// <summary>
+    /// Collects the bricks a CreateArea handler draws into one page area. Units are pixels of
+    /// a 96 dpi page; ClientPageSize is the page less its margins.
+    /// </summary>
+    public class BrickGraphics
+    {
+        private readonly List<TextBrick> bricks = new List<TextBrick>();
+
+        internal BrickGraphics(SizeF spezClientPageSize, Font spezFont)
+        {
+            ClientPageSize = spezClientPageSize;
+            Font = spezFont;
+        }
+
+        /// <summary>
+        /// The font of the next DrawString or DrawPageInfo, and of MeasureString.
+        /// </summary>
+        public Font Font { get; set; }
+
+        public SizeF ClientPageSize { get; }
+
+        internal IList<TextBrick> Bricks => bricks;
+
+        /// <summary>
+        /// The lowest edge of all bricks, 0 when there are none.
+        /// </summary>
+        internal float UsedHeight
+        {
+            get
+            {
+                float height = 0;
+                foreach (TextBrick brick in bricks)
+                {
+                    height = Math.Max(height, brick.Rect.Bottom);
+                }
+                return height;
+            }
+        }
+
+        public TextBrick DrawString(string spezText, Color spezForeColor, RectangleF spezRect, BorderSide spezSides)
+        {
+            var brick = new TextBrick { Text = spezText, ForeColor = spezForeColor, Rect = spezRect, Sides = spezSides, Font = Font };
+            bricks.Add(brick);
+            return brick;
+        }
+
+        public PageInfoBrick DrawPageInfo(PageInfo spezPageInfo, string spezFormat, Color spezForeColor, RectangleF spezRect, BorderSide spezSides)
+        {
+            var brick = new PageInfoBrick { PageInfo = spezPageInfo, Format = spezFormat, ForeColor = spezForeColor, Rect = spezRect, Sides = spezSides, Font = Font };
+            bricks.Add(brick);
+            return brick;
+        }
+
+        /// <summary>
+        /// The size of spezText in Font when wrapped at spezWidth pixels.
+        /// </summary>
+        public SizeF MeasureString(string spezText, int spezWidth)
+        {
+            using (var bitmap = new Bitmap(1, 1))
+            {
+                bitmap.SetResolution(96, 96);
+                using (Graphics graphics = Graphics.FromImage(bitmap))
+                {
+                    graphics.TextRenderingHint = TextRenderingHint.AntiAliasGridFit;
+                    return graphics.MeasureString(spezText ?? string.Empty, Font, spezWidth);
+                }
+            }
+        }
+
+        internal void DrawBricks(Graphics spezGraphics, PointF spezOffset, int spezPage, int spezPageCount)
+        {
+            foreach (TextBrick brick in bricks)
+            {
+                brick.Draw(spezGraphics, spezOffset, spezPage, spezPageCount);
+            }
+        }
+    }
+
+    /// <summary>
+    /// Hands a CreateArea handler the graphics of the area it draws.
+    /// </summary>
+    public class CreateAreaEventArgs : EventArgs
+    {
+        public CreateAreaEventArgs(BrickGraphics spezGraph)
+        {
+            Graph = spezGraph;
+        }
+
+        public BrickGraphics Graph { get; }
+    }
+
+    public delegate void CreateAreaEventHandler(object sender, CreateAreaEventArgs e);
+
+    /// <summary>
+    /// Builds one printed document; its area events let the caller draw the page margins. Each
+    /// area event is raised once per document and what it draws repeats on every page.
+    /// </summary>
+    public class LinkBase
+    {
+        public event CreateAreaEventHandler CreateMarginalHeaderArea;
+
+        public event CreateAreaEventHandler CreateMarginalFooterArea;
+
+        internal void RaiseCreateMarginalHeaderArea(BrickGraphics spezGraph)
+        {
+            CreateMarginalHeaderArea?.Invoke(this, new CreateAreaEventArgs(spezGraph));
+        }
+
+        internal void RaiseCreateMarginalFooterArea(BrickGraphics spezGraph)
+        {
+            CreateMarginalFooterArea?.Invoke(this, new CreateAreaEventArgs(spezGraph));
+        }
+    }
+
+    /// <summary>
+    /// Hands a PrintInitialize handler the link of the document about to be built.
+    /// </summary>
+    public class PrintInitializeEventArgs : EventArgs
+    {
+        public PrintInitializeEventArgs(LinkBase spezLink)
+        {
+            Link = spezLink;
+        }
+
+        public LinkBase Link { get; }
+    }
+}

@@ -1,0 +1,75 @@
+// Stand-in for DevExpress XtraPrintingLinks: prints a chart onto a page and exports that page as image or PDF.
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using DevExpress.XtraCharts;
+using DevExpress.XtraPrinting;
+
+namespace DevExpress.XtraPrintingLinks
+{
+    /// <summary>
+    /// Prints a component, here a ChartControl, onto an A4 page (landscape if asked) with 10 mm
+    /// margins, fitted as the chart's OptionsPrint.SizeMode says, and exports that page.
+    /// </summary>
+    public class PrintableComponentLink
+    {
+        /// <summary>
+        /// A4 at 96 dpi: 210 x 297 mm.
+        /// </summary>
+        private static readonly Size portraitPage = new Size(794, 1123);
+
+        private const int MARGIN = 38;
+
+        /// <summary>
+        /// The printing system holds nothing the chart export needs.
+        /// </summary>
+        public PrintableComponentLink(PrintingSystem spezPrintingSystem)
+        {
+        }
+
+        public IComponent Component { get; set; }
+
+        public bool Landscape { get; set; }
+
+        /// <summary>
+        /// Writes the page as picture in the options' format.
+        /// </summary>
+        public void ExportToImage(string spezPath, ImageExportOptions spezOptions)
+        {
+            using (var page = CreatePage())
+            {
+                page.Save(spezPath, (spezOptions ?? new ImageExportOptions()).Format);
+            }
+        }
+
+        /// <summary>
+        /// Writes a PDF with the page.
+        /// </summary>
+        public void ExportToPdf(string spezPath)
+        {
+            using (var page = CreatePage())
+            {
+                PdfPages.Write(spezPath, new Image[] { page });
+            }
+        }
+
+        private Bitmap CreatePage()
+        {
+            var chart = Component as ChartControl;
+            if (chart == null)
+            {
+                throw new InvalidOperationException("PrintableComponentLink can only print a ChartControl.");
+            }
+
+            var size = Landscape ? new Size(portraitPage.Height, portraitPage.Width) : portraitPage;
+            var page = new Bitmap(size.Width, size.Height);
+            using (var graphics = Graphics.FromImage(page))
+            {
+                graphics.Clear(Color.White);
+                chart.Print(graphics, new Rectangle(MARGIN, MARGIN, size.Width - 2 * MARGIN, size.Height - 2 * MARGIN));
+            }
+
+            return page;
+        }
+    }
+}
