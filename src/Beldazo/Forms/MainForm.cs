@@ -36,6 +36,8 @@ namespace Beldazo.Forms
         private void MainFormLoad(object sender, EventArgs e)
         {
             ucDm01.ShowMainView(true);
+            // Sized after ShowMainView has hooked the resize that lays out the device view.
+            ClientSize = new System.Drawing.Size(1260, 900);
             UILanguageFormatter.Instance.ChangeLanguage(BD_DAQ.Properties.Settings.Default.GUILanguage, this);
         }
 
@@ -110,7 +112,6 @@ namespace Beldazo.Forms
             MainMenuStrip = msMain;
             Name = "MainForm";
             Text = "BD_DAQ";
-            ClientSize = new System.Drawing.Size(1260, 900);
             Load += MainFormLoad;
             FormClosing += MainFormFormClosing;
             ResumeLayout(false);

@@ -84,6 +84,7 @@ public class ClassMockCommDevice
     {
         if (reader != null)
             reader.Close();
+        reader = null;
     }
 
     public void SaveDefaultSettings()
