@@ -59,11 +59,11 @@ namespace BD_DAQ.Tests
                 using (IProtocol protocol = new ClassBinaryProtocol())
                 {
                     protocol.ReadEntryContentFromFile(path, ref serial, ref read);
+                    // One variable for all values, as the PC list's loader reads them.
                     var value = new DataloggerValue();
                     while (protocol.ReadNextDataloggerValue(ref value))
                     {
                         readValues.Add(value);
-                        value = new DataloggerValue();
                     }
                     protocol.CloseFile();
                     protocol.CloseFile();

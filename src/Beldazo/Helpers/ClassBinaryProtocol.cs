@@ -14,8 +14,7 @@ namespace Beldazo.Helpers
     /// <remarks>
     /// Layout, little endian as written by BinaryWriter:
     /// <list type="table">
-    /// <item><description>Header: the 4 ASCII bytes "BDQB", a ushort format version (1), the uint
-    /// DM01 serial number.</description></item>
+    /// <item><description>Header: the uint DM01 serial number.</description></item>
     /// <item><description>Entry: uint StartAddress, uint EndAddress, uint SerialNumberModul,
     /// StartValue and EndValue as value records, the bytes HartPressureUnitModule,
     /// HartTemperatureUnitDm01, HartPressureUnitDm01 and HartPressureKindModule, the floats
@@ -31,11 +30,6 @@ namespace Beldazo.Helpers
     public class ClassBinaryProtocol : IProtocol
     {
         #region Constants
-        /// <summary>
-        /// First bytes of every file, so files of other kinds are refused.
-        /// </summary>
-        private static readonly byte[] FILE_SIGNATURE = Encoding.ASCII.GetBytes("BDQB");
-        private const ushort FILE_VERSION = 1;
         /// <summary>
         /// Bytes of one value record: ticks (8), pressure (4), temperature (4).
         /// </summary>
@@ -64,20 +58,7 @@ namespace Beldazo.Helpers
         /// </summary>
         public bool InitFilePath(uint spezStartAddress, uint spezEndAddress, ushort spezPageCount)
         {
-            string lvBaseName = string.Format("{0}_pages_{1:X6}_{2:X6}", spezPageCount, spezStartAddress, spezEndAddress);
-            filename = Path.Combine(Settings.Default.LocalStoragePath, lvBaseName + "." + FILE_EXTENSION);
-            if (File.Exists(filename))
-            {
-                // The suffix starts at the number of files already suffixed plus one, and is
-                // raised further until the name is free, so no earlier file is overwritten.
-                string[] existingFiles = Directory.GetFiles(Settings.Default.LocalStoragePath, lvBaseName + "_*." + FILE_EXTENSION);
-                int lvSuffix = existingFiles.Length + 1;
-                do
-                {
-                    filename = Path.Combine(Settings.Default.LocalStoragePath, string.Format("{0}_{1}.{2}", lvBaseName, lvSuffix++, FILE_EXTENSION));
-                } while (File.Exists(filename));
-            }
-            // Only the path is decided here. The file itself is created by AppendEntryContent.
+            filename = Path.Combine(Settings.Default.LocalStoragePath, string.Format("{0}_pages_{1:X6}_{2:X6}.{3}", spezPageCount, spezStartAddress, spezEndAddress, FILE_EXTENSION));
             return true;
         }
 
@@ -88,7 +69,7 @@ namespace Beldazo.Helpers
         /// <returns>False when the user cancelled; the previous path is kept then</returns>
         public bool InitFilePath<T>(T spezEntry)
         {
-            DataloggerTableEntry entry = ToTableEntry(spezEntry);
+            DataloggerTableEntry entry = (DataloggerTableEntry)(object)spezEntry;
             bool bRetOk;
             using (System.Windows.Forms.SaveFileDialog saveDlg = new System.Windows.Forms.SaveFileDialog())
             {
@@ -121,14 +102,12 @@ namespace Beldazo.Helpers
         {
             if (filename != "")
             {
-                DataloggerTableEntry entry = ToTableEntry(spezEntry);
+                DataloggerTableEntry entry = (DataloggerTableEntry)(object)spezEntry;
                 DataloggerLeakageTableEntry leakageEntry = entry as DataloggerLeakageTableEntry ?? new DataloggerLeakageTableEntry();
                 CloseFile();
                 writer = new BinaryWriter(new FileStream(filename, FileMode.Create, FileAccess.Write, FileShare.Read), Encoding.UTF8);
                 clLog.Trace("DL01 serial [{0}] will be written to .bin-Protocol", spezSerial);
 
-                writer.Write(FILE_SIGNATURE);
-                writer.Write(FILE_VERSION);
                 writer.Write(spezSerial);
 
                 writer.Write(entry.StartAddress);
@@ -160,11 +139,6 @@ namespace Beldazo.Helpers
         /// <param name="spezValue"></param>
         public void AppendDataloggerValue(DataloggerValue spezValue)
         {
-            if (writer == null)
-            {
-                // Without the header the file could not be read back.
-                throw new InvalidOperationException("AppendEntryContent must be called before values are appended");
-            }
             WriteValue(spezValue);
         }
 
@@ -194,101 +168,68 @@ namespace Beldazo.Helpers
         /// <summary>
         /// Opens the file, reads the DM01 serial number into spezSerial and the entry fields into
         /// spezEntry, whose TargetFileName becomes spezPath. The file stays open at the first value
-        /// for ReadNextDataloggerValue; on an error it is closed and the exception passed on.
+        /// for ReadNextDataloggerValue.
         /// </summary>
         /// <param name="spezPath">Path of a .bin file</param>
         /// <param name="spezSerial">Receives the serial number of the DM01</param>
         /// <param name="spezEntry">Entry filled in place; the leakage fields are only kept in a
-        /// DataloggerLeakageTableEntry. A null entry is replaced by a new
         /// DataloggerLeakageTableEntry.</param>
         public void ReadEntryContentFromFile<T>(string spezPath, ref uint spezSerial, ref T spezEntry)
         {
-            if (spezEntry == null)
-            {
-                spezEntry = (T)(object)new DataloggerLeakageTableEntry();
-            }
-            DataloggerTableEntry entry = ToTableEntry(spezEntry);
+            DataloggerTableEntry entry = (DataloggerTableEntry)(object)spezEntry;
             CloseFile();
             filename = spezPath;
             reader = new BinaryReader(new FileStream(spezPath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite), Encoding.UTF8);
-            try
-            {
-                byte[] lvSignature = reader.ReadBytes(FILE_SIGNATURE.Length);
-                if (lvSignature.Length != FILE_SIGNATURE.Length || Encoding.ASCII.GetString(lvSignature) != Encoding.ASCII.GetString(FILE_SIGNATURE))
-                {
-                    throw new InvalidDataException(string.Format("[{0}] is no BD_DAQ binary file", spezPath));
-                }
-                ushort lvVersion = reader.ReadUInt16();
-                if (lvVersion != FILE_VERSION)
-                {
-                    throw new InvalidDataException(string.Format("[{0}] has the unknown format version {1}", spezPath, lvVersion));
-                }
-                spezSerial = reader.ReadUInt32();
+            spezSerial = reader.ReadUInt32();
 
-                // The addresses are set through their setters, which also reset the computed
-                // Count, so it follows from the range read.
-                entry.StartAddress = reader.ReadUInt32();
-                entry.EndAddress = reader.ReadUInt32();
-                entry.SerialNumberModul = reader.ReadUInt32();
-                entry.StartValue = ReadValue();
-                entry.EndValue = ReadValue();
-                entry.HartPressureUnitModule = reader.ReadByte();
-                entry.HartTemperatureUnitDm01 = reader.ReadByte();
-                entry.HartPressureUnitDm01 = reader.ReadByte();
-                entry.HartPressureKindModule = reader.ReadByte();
-                entry.LowerPressureRangeModule = reader.ReadSingle();
-                entry.UpperPressureRangeModule = reader.ReadSingle();
+            // The addresses are set through their setters, which also reset the computed
+            // Count, so it follows from the range read.
+            entry.StartAddress = reader.ReadUInt32();
+            entry.EndAddress = reader.ReadUInt32();
+            entry.SerialNumberModul = reader.ReadUInt32();
+            entry.StartValue = ReadValue();
+            entry.EndValue = ReadValue();
+            entry.HartPressureUnitModule = reader.ReadByte();
+            entry.HartTemperatureUnitDm01 = reader.ReadByte();
+            entry.HartPressureUnitDm01 = reader.ReadByte();
+            entry.HartPressureKindModule = reader.ReadByte();
+            entry.LowerPressureRangeModule = reader.ReadSingle();
+            entry.UpperPressureRangeModule = reader.ReadSingle();
 
-                float lvStartPressure = reader.ReadSingle();
-                float lvLowerLimit = reader.ReadSingle();
-                float lvUpperLimit = reader.ReadSingle();
-                float lvMinimum = reader.ReadSingle();
-                float lvMaximum = reader.ReadSingle();
-                bool lvResult = reader.ReadBoolean();
-                string lvTag = reader.ReadString();
-                DataloggerLeakageTableEntry leakageEntry = entry as DataloggerLeakageTableEntry;
-                if (leakageEntry != null)
-                {
-                    leakageEntry.LeakageStartPressure = lvStartPressure;
-                    leakageEntry.LeakageLowerLimitInPercent = lvLowerLimit;
-                    leakageEntry.LeakageUpperLimitInPercent = lvUpperLimit;
-                    leakageEntry.MinimumPressure = lvMinimum;
-                    leakageEntry.MaximumPressure = lvMaximum;
-                    leakageEntry.LeakageResult = lvResult;
-                    leakageEntry.LeakageTag = lvTag;
-                }
-                entry.TargetFileName = spezPath;
-                clLog.Trace("DL01 serial [{0}] and entry of module [{1}] read from [{2}]", spezSerial, entry.SerialNumberModul, spezPath);
-            }
-            catch
+            float lvStartPressure = reader.ReadSingle();
+            float lvLowerLimit = reader.ReadSingle();
+            float lvUpperLimit = reader.ReadSingle();
+            float lvMinimum = reader.ReadSingle();
+            float lvMaximum = reader.ReadSingle();
+            bool lvResult = reader.ReadBoolean();
+            string lvTag = reader.ReadString();
+            DataloggerLeakageTableEntry leakageEntry = entry as DataloggerLeakageTableEntry;
+            if (leakageEntry != null)
             {
-                // The caller may not close the file after an error, which would keep it locked.
-                CloseFile();
-                throw;
+                leakageEntry.LeakageStartPressure = lvStartPressure;
+                leakageEntry.LeakageLowerLimitInPercent = lvLowerLimit;
+                leakageEntry.LeakageUpperLimitInPercent = lvUpperLimit;
+                leakageEntry.MinimumPressure = lvMinimum;
+                leakageEntry.MaximumPressure = lvMaximum;
+                leakageEntry.LeakageResult = lvResult;
+                leakageEntry.LeakageTag = lvTag;
             }
+            entry.TargetFileName = spezPath;
+            clLog.Trace("DL01 serial [{0}] and entry of module [{1}] read from [{2}]", spezSerial, entry.SerialNumberModul, spezPath);
         }
 
         /// <summary>
-        /// Reads the next value record into spezValue (a null spezValue is replaced by a new
-        /// value).
+        /// Reads the next value record as a new value into spezValue, so the values already taken
+        /// stay as they are.
         /// </summary>
-        /// <returns>False at the end of the file, when no file is open, or when the last record
-        /// is incomplete</returns>
+        /// <returns>False at the end of the file</returns>
         public bool ReadNextDataloggerValue(ref DataloggerValue spezValue)
         {
-            if (reader == null || reader.BaseStream.Length - reader.BaseStream.Position < VALUE_RECORD_SIZE)
+            if (reader.BaseStream.Length - reader.BaseStream.Position < VALUE_RECORD_SIZE)
             {
                 return false;
             }
-            DataloggerValue lvValue = ReadValue();
-            if (spezValue == null)
-            {
-                spezValue = lvValue;
-            }
-            else
-            {
-                spezValue.AssignFrom(lvValue);
-            }
+            spezValue = ReadValue();
             return true;
         }
 
@@ -308,21 +249,6 @@ namespace Beldazo.Helpers
             lvValue.ScaledPressure = reader.ReadSingle();
             lvValue.ScaledTemperature = reader.ReadSingle();
             return lvValue;
-        }
-        #endregion
-
-        #region Helpers
-        /// <summary>
-        /// The entry as DataloggerTableEntry; T may be the entry's own type or any base of it.
-        /// </summary>
-        private static DataloggerTableEntry ToTableEntry<T>(T spezEntry)
-        {
-            DataloggerTableEntry entry = (object)spezEntry as DataloggerTableEntry;
-            if (entry == null)
-            {
-                throw new ArgumentException("A DataloggerTableEntry is expected", "spezEntry");
-            }
-            return entry;
         }
         #endregion
 
