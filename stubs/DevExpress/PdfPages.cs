@@ -21,7 +21,9 @@ namespace DevExpress.XtraPrinting
                 {
                     using (var stream = new MemoryStream())
                     {
-                        page.Save(stream, ImageFormat.Png);
+                        // BMP rather than PNG: several times faster to write and read back, and
+                        // PDFsharp stores the same pixels, compressed, either way.
+                        page.Save(stream, ImageFormat.Bmp);
                         stream.Position = 0;
                         var pdfPage = document.AddPage();
                         pdfPage.Width = XUnit.FromPoint(page.Width * 72.0 / 96.0);

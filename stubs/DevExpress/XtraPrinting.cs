@@ -97,7 +97,7 @@ namespace DevExpress.XtraPrinting
     }
 
     /// <summary>
-    /// Text that depends on the page it is drawn on. NumberOfTotal shows "page / pages" unless
+    /// Text that depends on the page it is drawn on. NumberOfTotal shows "Page x of y" unless
     /// Format gives another pattern ({0} the page, {1} the page count).
     /// </summary>
     public class PageInfoBrick : TextBrick
@@ -113,7 +113,7 @@ namespace DevExpress.XtraPrinting
                 switch (PageInfo)
                 {
                     case PageInfo.Number: format = "{0}"; break;
-                    case PageInfo.NumberOfTotal: format = "{0} / {1}"; break;
+                    case PageInfo.NumberOfTotal: format = "Page {0} of {1}"; break;
                     case PageInfo.DateTime: format = "{2}"; break;
                     default: return string.Empty;
                 }

@@ -134,6 +134,10 @@ namespace BD_DAQ.GUI
                 tscbPCLineStyle.ComboBox.Items.Add(DashStyle.DashDot.ToString());
                 tscbPCLineStyle.ComboBox.DrawMode = DrawMode.OwnerDrawFixed;
                 tscbPCLineStyle.ComboBox.DrawItem += tscbPCLineStyle_ComboBox_DrawItem;
+                // Under Mono the menu closes on Enter before KeyPress sees the key; KeyUp still
+                // gets it, so the thickness boxes hand it on from there as well.
+                tstbPCThickness.KeyUp += (s, ev) => TstbPCThicknessKeyPress(s, new KeyPressEventArgs((char)ev.KeyCode));
+                tstbTCThickness.KeyUp += (s, ev) => TstbTCThicknessKeyPress(s, new KeyPressEventArgs((char)ev.KeyCode));
             }
 
             // This cast relies on the designer setting a SwiftPlotDiagram.
@@ -1235,7 +1239,7 @@ namespace BD_DAQ.GUI
             dlgSave.FilterIndex = 1;
             dlgSave.RestoreDirectory = true;
             // The dialog starts in a folder under the user's TEMP directory.
-            dlgSave.InitialDirectory = Path.Combine(Environment.GetEnvironmentVariable("TEMP", EnvironmentVariableTarget.User), "LANBEREX DAQ");
+            dlgSave.InitialDirectory = Path.Combine(Path.GetTempPath(), "LANBEREX DAQ");
 
             if (dlgSave.ShowDialog() == DialogResult.OK)
             {

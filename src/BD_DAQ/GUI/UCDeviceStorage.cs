@@ -349,6 +349,7 @@ namespace BD_DAQ.GUI
 			var count = 0;
 			try
 			{
+				dm01.CallOnCommunication(new CommunicationEventArgs(CommunicationType.EntryDownloadingDevice));
 				if (device is ClassMockCommDevice)
 					device.OpenComm("COM37", (int)entry.StartAddress);
 				spezProtocol.AppendEntryContent(dm01.DeviceSettings.SerialNumber, entry);
@@ -611,6 +612,9 @@ namespace BD_DAQ.GUI
 				var dataPages = checkBoxTestOrigin.Checked ? (ushort)numericUpDownPageCount.Value : (ushort)(27310 - numericUpDownPageCount.Value);
 				if (protocol.InitFilePath(startAddr, endAddr, dataPages))
 				{
+					// For the mock device, the argument is the code of the memory read (HL 6).
+					if (device is ClassMockCommDevice)
+						device.OpenComm("COM37", 6);
 					while (startAddr <= endAddr)
 					{
 						dm01.CheckValueAddress(true, ref startAddr);

@@ -1294,8 +1294,17 @@ namespace BD_DAQ.GUI
                 if (sf.ShowDialog() == DialogResult.OK)
                 {
                     gridViewLoadedValues.ExportToPdf(sf.FileName);
-                    // Opens the written file with the application associated with .pdf.
-                    System.Diagnostics.Process.Start(sf.FileName);
+                    // Opens the written file with the application associated with .pdf. Where
+                    // none can be started (Mono starts no viewer for a document), the file stays
+                    // written and only the failure is logged.
+                    try
+                    {
+                        System.Diagnostics.Process.Start(sf.FileName);
+                    }
+                    catch (System.ComponentModel.Win32Exception ex)
+                    {
+                        clLog.Debug(ex);
+                    }
                 }
             }
         }

@@ -123,7 +123,7 @@ namespace BD_DAQ.GUI
 		}
 
 		/// <summary>
-		/// Only the setting and the text box change; the list is not re-read here.
+		/// The setting and the text box change, and the list is re-read from the new folder.
 		/// </summary>
 		private void ButtonBrowseLocalStorageClick(object sender, EventArgs e)
 		{
@@ -135,6 +135,7 @@ namespace BD_DAQ.GUI
 				Settings.Default.LocalStoragePath = folderBrowserDialog.SelectedPath;
 				Settings.Default.Save();
 				this.textBoxLocalStoragePath.Text = Settings.Default.LocalStoragePath;
+				this.LoadLocalStorageFiles(false);
 			}
 		}
 

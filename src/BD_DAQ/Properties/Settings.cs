@@ -18,6 +18,19 @@ namespace BD_DAQ.Properties
         }
 
         /// <summary>
+        /// Mono writes a setting that still holds its default as an empty value, which reads back
+        /// empty (a colour as Color.Empty), so each value is set once before all are written.
+        /// </summary>
+        public override void Save()
+        {
+            foreach (SettingsProperty property in Properties)
+            {
+                this[property.Name] = this[property.Name];
+            }
+            base.Save();
+        }
+
+        /// <summary>
         /// Language of the views: 0 English, 1 German.
         /// </summary>
         [UserScopedSetting]

@@ -103,7 +103,7 @@ namespace Beldazo.PressureDevices
             clLog.Debug("Datalogger values start address: 0x{0:X8}", ADR_START_DATALOGGER_VALUES);
         }
 
-        protected void CallOnCommunication(CommunicationEventArgs spezArgs)
+        public void CallOnCommunication(CommunicationEventArgs spezArgs)
         {
             if (OnCommunication != null)
             {
