@@ -1,5 +1,6 @@
 // Stand-in for DevExpress.Utils: the option values and the display format that the grid columns use.
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 
 namespace DevExpress.Utils
@@ -66,6 +67,34 @@ namespace DevExpress.Utils
                 }
             }
             return Convert.ToString(spezValue, CultureInfo.CurrentCulture);
+        }
+    }
+
+    /// <summary>
+    /// The columns of a grid view or tree list: Add and AddRange tie each column to its owner
+    /// through the action given.
+    /// </summary>
+    public class OwnedColumnList<T> : List<T>
+    {
+        private readonly Action<T> attach;
+
+        internal OwnedColumnList(Action<T> spezAttach)
+        {
+            attach = spezAttach;
+        }
+
+        public new void Add(T spezColumn)
+        {
+            base.Add(spezColumn);
+            attach(spezColumn);
+        }
+
+        public new void AddRange(IEnumerable<T> spezColumns)
+        {
+            foreach (T column in spezColumns)
+            {
+                Add(column);
+            }
         }
     }
 }

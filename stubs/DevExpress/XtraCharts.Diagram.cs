@@ -10,27 +10,13 @@ namespace DevExpress.XtraCharts
     public enum DateTimeMeasureUnit
     {
         Millisecond,
-        Second,
-        Minute,
-        Hour,
-        Day,
-        Week,
-        Month,
-        Quarter,
-        Year
+        Day
     }
 
     public enum DateTimeGridAlignment
     {
-        Millisecond,
         Second,
-        Minute,
-        Hour,
-        Day,
-        Week,
-        Month,
-        Quarter,
-        Year
+        Day
     }
 
     /// <summary>

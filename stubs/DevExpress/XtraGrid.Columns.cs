@@ -74,28 +74,11 @@ namespace DevExpress.XtraGrid.Columns
     /// <summary>
     /// The columns of a GridView; adding a column ties it to the view.
     /// </summary>
-    public class GridColumnCollection : List<GridColumn>
+    public class GridColumnCollection : OwnedColumnList<GridColumn>
     {
-        private readonly GridView view;
-
         internal GridColumnCollection(GridView spezView)
+            : base(spezColumn => { spezColumn.View = spezView; spezView.InvalidateRows(); })
         {
-            view = spezView;
-        }
-
-        public new void Add(GridColumn spezColumn)
-        {
-            spezColumn.View = view;
-            base.Add(spezColumn);
-            view.InvalidateRows();
-        }
-
-        public new void AddRange(IEnumerable<GridColumn> spezColumns)
-        {
-            foreach (GridColumn column in spezColumns)
-            {
-                Add(column);
-            }
         }
     }
 }

@@ -15,26 +15,20 @@ namespace DevExpress.XtraGrid
     /// MainView, drawn by a row table that fills the control. The control's own mouse events are
     /// raised for clicks on the rows as well.
     /// </summary>
-    public class GridControl : Control, ISupportInitialize
+    public class GridControl : RowTableControl, ISupportInitialize
     {
-        private object dataSource;
-        private IBindingList notifyingList;
         private BaseView mainView;
 
         public GridControl()
         {
             ViewCollection = new BaseViewCollection();
-            Table = new RowTable { Dock = DockStyle.Fill };
             // The table covers the whole control at the same origin, so its mouse events are the
             // control's own.
             Table.MouseDown += (spezSender, spezArgs) => OnMouseDown(spezArgs);
             Table.MouseUp += (spezSender, spezArgs) => OnMouseUp(spezArgs);
             Table.MouseMove += (spezSender, spezArgs) => OnMouseMove(spezArgs);
             Table.MouseDoubleClick += (spezSender, spezArgs) => OnMouseDoubleClick(spezArgs);
-            Controls.Add(Table);
         }
-
-        internal RowTable Table { get; }
 
         /// <summary>
         /// The views the designer registers; only MainView is shown.
@@ -56,43 +50,6 @@ namespace DevExpress.XtraGrid
         }
 
         /// <summary>
-        /// Changes of an IBindingList source (a BindingSource too) are followed at once.
-        /// </summary>
-        public object DataSource
-        {
-            get { return dataSource; }
-            set
-            {
-                if (notifyingList != null)
-                {
-                    notifyingList.ListChanged -= DataListChanged;
-                }
-                dataSource = value;
-                notifyingList = value as IBindingList;
-                if (notifyingList != null)
-                {
-                    notifyingList.ListChanged += DataListChanged;
-                }
-                RefreshRows();
-            }
-        }
-
-        /// <summary>
-        /// The rows DataSource stands for, or null.
-        /// </summary>
-        internal IList DataList
-        {
-            get
-            {
-                if (dataSource is IListSource listSource)
-                {
-                    return listSource.GetList();
-                }
-                return dataSource as IList;
-            }
-        }
-
-        /// <summary>
         /// The view under spezPoint (in client coordinates), or null outside the control.
         /// </summary>
         public BaseView GetViewAt(Point spezPoint)
@@ -107,31 +64,6 @@ namespace DevExpress.XtraGrid
         public void EndInit()
         {
             RefreshRows();
-        }
-
-        internal void RefreshRows()
-        {
-            Table.SyncScrollBar();
-            Table.Invalidate();
-        }
-
-        private void DataListChanged(object sender, ListChangedEventArgs e)
-        {
-            if (InvokeRequired)
-            {
-                if (IsHandleCreated)
-                {
-                    BeginInvoke(new MethodInvoker(RefreshRows));
-                }
-                return;
-            }
-            RefreshRows();
-        }
-
-        protected override void OnInvalidated(InvalidateEventArgs e)
-        {
-            base.OnInvalidated(e);
-            Table.Invalidate();
         }
     }
 

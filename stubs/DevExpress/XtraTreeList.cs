@@ -95,20 +95,14 @@ namespace DevExpress.XtraTreeList
     /// clicking it (or Space on the focused node) raises BeforeCheckNode and then applies the
     /// check. Checked set from code raises no event.
     /// </summary>
-    public class TreeList : Control, ISupportInitialize, IRowTableOwner
+    public class TreeList : RowTableControl, ISupportInitialize, IRowTableOwner
     {
-        private object dataSource;
-        private IBindingList notifyingList;
-
         public TreeList()
         {
             Columns = new TreeListColumnCollection(this);
             Nodes = new TreeListNodes(this);
-            Table = new RowTable { Dock = DockStyle.Fill, Owner = this };
-            Controls.Add(Table);
+            Table.Owner = this;
         }
-
-        internal RowTable Table { get; }
 
         public TreeListColumnCollection Columns { get; }
 
@@ -132,28 +126,6 @@ namespace DevExpress.XtraTreeList
         public event CheckNodeEventHandler BeforeCheckNode;
 
         /// <summary>
-        /// A list, an IListSource or a BindingSource; changes of an IBindingList are followed.
-        /// </summary>
-        public object DataSource
-        {
-            get { return dataSource; }
-            set
-            {
-                if (notifyingList != null)
-                {
-                    notifyingList.ListChanged -= DataListChanged;
-                }
-                dataSource = value;
-                notifyingList = value as IBindingList;
-                if (notifyingList != null)
-                {
-                    notifyingList.ListChanged += DataListChanged;
-                }
-                RebuildNodes();
-            }
-        }
-
-        /// <summary>
         /// Index of the first node shown; a value past the end shows the last full page.
         /// </summary>
         public int TopVisibleNodeIndex
@@ -169,18 +141,6 @@ namespace DevExpress.XtraTreeList
         public void EndInit()
         {
             RebuildNodes();
-        }
-
-        private IList DataList
-        {
-            get
-            {
-                if (dataSource is IListSource listSource)
-                {
-                    return listSource.GetList();
-                }
-                return dataSource as IList;
-            }
         }
 
         /// <summary>
@@ -211,12 +171,6 @@ namespace DevExpress.XtraTreeList
             return Convert.ToString(args.Value, CultureInfo.CurrentCulture) ?? string.Empty;
         }
 
-        internal void RefreshRows()
-        {
-            Table.SyncScrollBar();
-            Table.Invalidate();
-        }
-
         private void RebuildNodes()
         {
             IList list = DataList;
@@ -224,17 +178,12 @@ namespace DevExpress.XtraTreeList
             RefreshRows();
         }
 
-        private void DataListChanged(object sender, ListChangedEventArgs e)
+        /// <summary>
+        /// A changed item is drawn anew; any other change rebuilds the nodes.
+        /// </summary>
+        protected override void OnDataChanged(ListChangedEventArgs spezChange)
         {
-            if (InvokeRequired)
-            {
-                if (IsHandleCreated)
-                {
-                    BeginInvoke(new MethodInvoker(() => DataListChanged(sender, e)));
-                }
-                return;
-            }
-            if (e.ListChangedType == ListChangedType.ItemChanged)
+            if (spezChange?.ListChangedType == ListChangedType.ItemChanged)
             {
                 RefreshRows();
             }
@@ -242,12 +191,6 @@ namespace DevExpress.XtraTreeList
             {
                 RebuildNodes();
             }
-        }
-
-        protected override void OnInvalidated(InvalidateEventArgs e)
-        {
-            base.OnInvalidated(e);
-            Table.Invalidate();
         }
 
         int IRowTableOwner.RowCount => Nodes.Count;
@@ -378,28 +321,11 @@ namespace DevExpress.XtraTreeList.Columns
     /// <summary>
     /// The columns of a TreeList; adding a column ties it to the list.
     /// </summary>
-    public class TreeListColumnCollection : List<TreeListColumn>
+    public class TreeListColumnCollection : OwnedColumnList<TreeListColumn>
     {
-        private readonly TreeList treeList;
-
         internal TreeListColumnCollection(TreeList spezTreeList)
+            : base(spezColumn => { spezColumn.TreeList = spezTreeList; spezTreeList.RefreshRows(); })
         {
-            treeList = spezTreeList;
-        }
-
-        public new void Add(TreeListColumn spezColumn)
-        {
-            spezColumn.TreeList = treeList;
-            base.Add(spezColumn);
-            treeList.RefreshRows();
-        }
-
-        public new void AddRange(IEnumerable<TreeListColumn> spezColumns)
-        {
-            foreach (TreeListColumn column in spezColumns)
-            {
-                Add(column);
-            }
         }
     }
 }
