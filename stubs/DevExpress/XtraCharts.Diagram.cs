@@ -4,6 +4,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Linq;
 
 namespace DevExpress.XtraCharts
 {
@@ -108,6 +109,11 @@ namespace DevExpress.XtraCharts
                 }
             }
         }
+
+        /// <summary>
+        /// The X axis followed by the Y axes.
+        /// </summary>
+        internal IEnumerable<ChartAxis> AllAxes => new ChartAxis[] { AxisX }.Concat(AllAxesY);
 
         internal override Diagram Copy()
         {

@@ -433,18 +433,14 @@ namespace DevExpress.XtraCharts
     }
 
     /// <summary>
-    /// Raised after the user dragged the diagram; the ranges are those of the X axis and the
-    /// primary Y axis.
+    /// Raised after the user dragged the diagram; the range is that of the primary Y axis.
     /// </summary>
     public class ChartScrollEventArgs : EventArgs
     {
-        internal ChartScrollEventArgs(RangeInfo spezNewXRange, RangeInfo spezNewYRange)
+        internal ChartScrollEventArgs(RangeInfo spezNewYRange)
         {
-            NewXRange = spezNewXRange;
             NewYRange = spezNewYRange;
         }
-
-        public RangeInfo NewXRange { get; }
 
         public RangeInfo NewYRange { get; }
     }
@@ -452,18 +448,10 @@ namespace DevExpress.XtraCharts
     public delegate void ChartScrollEventHandler(object sender, ChartScrollEventArgs e);
 
     /// <summary>
-    /// Ranges after a zoom.
+    /// Range of the primary Y axis after a zoom; this chart does not zoom, so none is raised.
     /// </summary>
     public class ChartZoomEventArgs : EventArgs
     {
-        internal ChartZoomEventArgs(RangeInfo spezNewXRange, RangeInfo spezNewYRange)
-        {
-            NewXRange = spezNewXRange;
-            NewYRange = spezNewYRange;
-        }
-
-        public RangeInfo NewXRange { get; }
-
         public RangeInfo NewYRange { get; }
     }
 

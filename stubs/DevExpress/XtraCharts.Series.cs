@@ -110,7 +110,6 @@ namespace DevExpress.XtraCharts
     public class SwiftPlotSeriesView : SeriesViewBase
     {
         private Color color = Color.Empty;
-        private SwiftPlotDiagramAxisX axisX;
         private SwiftPlotDiagramAxisYBase axisY;
 
         /// <summary>
@@ -131,14 +130,9 @@ namespace DevExpress.XtraCharts
         public RangeControlOptions RangeControlOptions { get; private set; } = new RangeControlOptions();
 
         /// <summary>
-        /// The diagram's X axis unless another one was set; null while the series is not in a chart
-        /// with a swift plot diagram.
+        /// The diagram's X axis; null while the series is not in a chart with a swift plot diagram.
         /// </summary>
-        public SwiftPlotDiagramAxisX AxisX
-        {
-            get { return axisX ?? Diagram?.AxisX; }
-            set { axisX = value; }
-        }
+        public SwiftPlotDiagramAxisX AxisX => Diagram?.AxisX;
 
         /// <summary>
         /// The primary Y axis unless a secondary one was set.
@@ -161,11 +155,6 @@ namespace DevExpress.XtraCharts
             copy.color = color;
             copy.LineStyle = LineStyle.Copy();
             copy.RangeControlOptions.ViewType = RangeControlOptions.ViewType;
-            if (axisX != null && spezFrom != null && axisX == spezFrom.AxisX)
-            {
-                copy.axisX = spezTo.AxisX;
-            }
-
             if (axisY != null && spezFrom != null)
             {
                 if (axisY == spezFrom.AxisY)
@@ -328,13 +317,6 @@ namespace DevExpress.XtraCharts
         public int IndexOf(Series spezSeries)
         {
             return items.IndexOf(spezSeries);
-        }
-
-        internal void Add(Series spezSeries)
-        {
-            spezSeries.Owner = owner;
-            items.Add(spezSeries);
-            owner.OnDataChanged();
         }
 
         internal void Replace(IEnumerable<Series> spezSeries)

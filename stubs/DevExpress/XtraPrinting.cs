@@ -33,10 +33,7 @@ namespace DevExpress.XtraPrinting
     /// </summary>
     public enum PageInfo
     {
-        None,
-        Number,
-        NumberOfTotal,
-        DateTime
+        NumberOfTotal
     }
 
     /// <summary>
@@ -107,18 +104,7 @@ namespace DevExpress.XtraPrinting
 
         internal override string GetText(int spezPage, int spezPageCount)
         {
-            string format = Format;
-            if (string.IsNullOrEmpty(format))
-            {
-                switch (PageInfo)
-                {
-                    case PageInfo.Number: format = "{0}"; break;
-                    case PageInfo.NumberOfTotal: format = "Page {0} of {1}"; break;
-                    case PageInfo.DateTime: format = "{2}"; break;
-                    default: return string.Empty;
-                }
-            }
-            return string.Format(format, spezPage, spezPageCount, DateTime.Now);
+            return string.Format(string.IsNullOrEmpty(Format) ? "Page {0} of {1}" : Format, spezPage, spezPageCount);
         }
     }
 
