@@ -2,6 +2,7 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.Linq;
 
 namespace DevExpress.Utils
 {
@@ -95,6 +96,15 @@ namespace DevExpress.Utils
             {
                 Add(column);
             }
+        }
+
+        /// <summary>
+        /// The visible columns ordered by their visible index, those without one (below 0) last;
+        /// the sort is stable, so equal indexes keep their place in the list.
+        /// </summary>
+        internal List<T> InDisplayOrder(Func<T, bool> spezVisible, Func<T, int> spezVisibleIndex)
+        {
+            return this.Where(spezVisible).OrderBy(column => spezVisibleIndex(column) < 0 ? int.MaxValue : spezVisibleIndex(column)).ToList();
         }
     }
 }

@@ -60,16 +60,12 @@ namespace DevExpress.XtraGrid.Views.Base
     /// </summary>
     public class RowCellCustomDrawEventArgs : EventArgs
     {
-        public RowCellCustomDrawEventArgs(GridColumn spezColumn, int spezRowHandle, object spezCellValue)
+        public RowCellCustomDrawEventArgs(GridColumn spezColumn)
         {
             Column = spezColumn;
-            RowHandle = spezRowHandle;
-            CellValue = spezCellValue;
         }
 
         public GridColumn Column { get; }
-        public int RowHandle { get; }
-        public object CellValue { get; }
     }
 
     public delegate void RowCellCustomDrawEventHandler(object sender, RowCellCustomDrawEventArgs e);
@@ -205,20 +201,16 @@ namespace DevExpress.XtraGrid.Views.Grid
         /// </summary>
         public override object CalcHitInfo(Point spezPoint)
         {
-            var info = new GridHitInfo { HitPoint = spezPoint };
+            var info = new GridHitInfo();
             if (GridControl == null)
             {
                 return info;
             }
-            RowTableArea area = GridControl.Table.HitTest(spezPoint, out int row, out int column);
-            info.RowHandle = row;
-            info.Column = column >= 0 && column < VisibleColumns.Count ? VisibleColumns[column] : null;
-            switch (area)
+            switch (GridControl.Table.HitTest(spezPoint, out int row, out int column))
             {
                 case RowTableArea.Header: info.HitTest = GridHitTest.Column; break;
                 case RowTableArea.Indicator: info.HitTest = GridHitTest.RowIndicator; break;
                 case RowTableArea.Cell: info.HitTest = GridHitTest.RowCell; break;
-                case RowTableArea.CheckBox: info.HitTest = GridHitTest.Row; break;
                 case RowTableArea.Empty: info.HitTest = GridHitTest.EmptyRow; break;
                 case RowTableArea.Footer: info.HitTest = GridHitTest.Footer; break;
                 default: info.HitTest = GridHitTest.None; break;
@@ -249,28 +241,14 @@ namespace DevExpress.XtraGrid.Views.Grid
         /// <summary>
         /// Visible columns ordered by VisibleIndex, then by their place in Columns.
         /// </summary>
-        internal List<GridColumn> VisibleColumns =>
-            Columns.Where(c => c.Visible).Select((c, i) => new { c, i })
-                .OrderBy(p => p.c.VisibleIndex < 0 ? int.MaxValue : p.c.VisibleIndex).ThenBy(p => p.i)
-                .Select(p => p.c).ToList();
+        internal List<GridColumn> VisibleColumns => Columns.InDisplayOrder(c => c.Visible, c => c.VisibleIndex);
 
         /// <summary>
         /// The value of spezColumn's field in the data source item of row spezRowHandle, or null.
         /// </summary>
         internal object GetRowCellValue(int spezRowHandle, GridColumn spezColumn)
         {
-            IList list = GridControl?.DataList;
-            if (list == null || spezRowHandle < 0 || spezRowHandle >= list.Count || string.IsNullOrEmpty(spezColumn.FieldName))
-            {
-                return null;
-            }
-            object item = list[spezRowHandle];
-            if (item == null)
-            {
-                return null;
-            }
-            PropertyDescriptor property = TypeDescriptor.GetProperties(item).Find(spezColumn.FieldName, true);
-            return property?.GetValue(item);
+            return GridControl?.GetFieldValue(spezRowHandle, spezColumn.FieldName);
         }
 
         int IRowTableOwner.RowCount => RowCount;
@@ -285,7 +263,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             GridColumn column = VisibleColumns[spezColumn];
             object value = GetRowCellValue(spezRow, column);
-            CustomDrawCell?.Invoke(this, new RowCellCustomDrawEventArgs(column, spezRow, value));
+            CustomDrawCell?.Invoke(this, new RowCellCustomDrawEventArgs(column));
             return column.DisplayFormat.Format(value);
         }
 
@@ -329,17 +307,10 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
     }
 
     /// <summary>
-    /// What GridView.CalcHitInfo found at HitPoint.
+    /// What GridView.CalcHitInfo found at the point.
     /// </summary>
     public class GridHitInfo
     {
         public GridHitTest HitTest { get; internal set; }
-        public Point HitPoint { get; internal set; }
-
-        /// <summary>
-        /// The row's index in the data source, or -1.
-        /// </summary>
-        public int RowHandle { get; internal set; } = -1;
-        public GridColumn Column { get; internal set; }
     }
 }

@@ -54,14 +54,12 @@ namespace DevExpress.XtraTreeList
     /// </summary>
     public class GetNodeDisplayValueEventArgs : EventArgs
     {
-        public GetNodeDisplayValueEventArgs(TreeListNode spezNode, TreeListColumn spezColumn, object spezValue)
+        public GetNodeDisplayValueEventArgs(TreeListColumn spezColumn, object spezValue)
         {
-            Node = spezNode;
             Column = spezColumn;
             Value = spezValue;
         }
 
-        public TreeListNode Node { get; }
         public TreeListColumn Column { get; }
         public object Value { get; set; }
     }
@@ -69,22 +67,16 @@ namespace DevExpress.XtraTreeList
     public delegate void GetNodeDisplayValueEventHandler(object sender, GetNodeDisplayValueEventArgs e);
 
     /// <summary>
-    /// Raised when the user is about to check or uncheck Node. State is the state the node will
-    /// get; the handler may change it, or clear CanCheck to keep the node as it is.
+    /// Raised when the user is about to check or uncheck Node.
     /// </summary>
     public class CheckNodeEventArgs : EventArgs
     {
-        public CheckNodeEventArgs(TreeListNode spezNode, CheckState spezPrevState, CheckState spezState)
+        public CheckNodeEventArgs(TreeListNode spezNode)
         {
             Node = spezNode;
-            PrevState = spezPrevState;
-            State = spezState;
         }
 
         public TreeListNode Node { get; }
-        public CheckState PrevState { get; }
-        public CheckState State { get; set; }
-        public bool CanCheck { get; set; } = true;
     }
 
     public delegate void CheckNodeEventHandler(object sender, CheckNodeEventArgs e);
@@ -146,27 +138,14 @@ namespace DevExpress.XtraTreeList
         /// <summary>
         /// Visible columns ordered by VisibleIndex, then by their place in Columns.
         /// </summary>
-        internal List<TreeListColumn> VisibleColumns =>
-            Columns.Where(c => c.Visible).Select((c, i) => new { c, i })
-                .OrderBy(p => p.c.VisibleIndex < 0 ? int.MaxValue : p.c.VisibleIndex).ThenBy(p => p.i)
-                .Select(p => p.c).ToList();
+        internal List<TreeListColumn> VisibleColumns => Columns.InDisplayOrder(c => c.Visible, c => c.VisibleIndex);
 
         /// <summary>
         /// The text of spezNode's cell in spezColumn, after GetNodeDisplayValue.
         /// </summary>
         internal string GetDisplayText(TreeListNode spezNode, TreeListColumn spezColumn)
         {
-            object value = null;
-            IList list = DataList;
-            if (list != null && spezNode.Id >= 0 && spezNode.Id < list.Count && !string.IsNullOrEmpty(spezColumn.FieldName))
-            {
-                object item = list[spezNode.Id];
-                if (item != null)
-                {
-                    value = TypeDescriptor.GetProperties(item).Find(spezColumn.FieldName, true)?.GetValue(item);
-                }
-            }
-            var args = new GetNodeDisplayValueEventArgs(spezNode, spezColumn, value);
+            var args = new GetNodeDisplayValueEventArgs(spezColumn, GetFieldValue(spezNode.Id, spezColumn.FieldName));
             GetNodeDisplayValue?.Invoke(this, args);
             return Convert.ToString(args.Value, CultureInfo.CurrentCulture) ?? string.Empty;
         }
@@ -214,13 +193,9 @@ namespace DevExpress.XtraTreeList
         void IRowTableOwner.CheckClicked(int spezRow)
         {
             TreeListNode node = Nodes[spezRow];
-            CheckState previous = node.CheckState;
-            var args = new CheckNodeEventArgs(node, previous, previous == CheckState.Checked ? CheckState.Unchecked : CheckState.Checked);
-            BeforeCheckNode?.Invoke(this, args);
-            if (args.CanCheck)
-            {
-                node.CheckState = args.State;
-            }
+            bool check = !node.Checked;
+            BeforeCheckNode?.Invoke(this, new CheckNodeEventArgs(node));
+            node.Checked = check;
         }
 
         void IRowTableOwner.RowClicked(int spezRow, MouseEventArgs spezArgs)
@@ -338,7 +313,7 @@ namespace DevExpress.XtraTreeList.Nodes
     public class TreeListNode
     {
         private readonly TreeList treeList;
-        private CheckState checkState;
+        private bool isChecked;
 
         internal TreeListNode(TreeList spezTreeList, int spezId)
         {
@@ -348,25 +323,17 @@ namespace DevExpress.XtraTreeList.Nodes
 
         public int Id { get; }
 
-        public TreeList TreeList => treeList;
-
         /// <summary>
         /// Set from code without raising BeforeCheckNode.
         /// </summary>
         public bool Checked
         {
-            get { return checkState == CheckState.Checked; }
-            set { CheckState = value ? CheckState.Checked : CheckState.Unchecked; }
-        }
-
-        public CheckState CheckState
-        {
-            get { return checkState; }
+            get { return isChecked; }
             set
             {
-                if (checkState != value)
+                if (isChecked != value)
                 {
-                    checkState = value;
+                    isChecked = value;
                     treeList.Table.Invalidate();
                 }
             }
