@@ -1,7 +1,9 @@
 // Stand-in for DevExpress: writes the pages that the grid and chart exports draw as pictures into a PDF file.
+using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
+using System.Drawing.Text;
 using System.IO;
 using PdfSharp.Drawing;
 using PdfSharp.Pdf;
@@ -13,6 +15,27 @@ namespace DevExpress.XtraPrinting
     /// </summary>
     internal static class PdfPages
     {
+        /// <summary>
+        /// A4 at 96 dpi: 210 x 297 mm.
+        /// </summary>
+        internal static readonly Size A4 = new Size(794, 1123);
+
+        /// <summary>
+        /// Hands spezMeasure a 96 dpi graphics that draws text as the pages do.
+        /// </summary>
+        internal static T Measure<T>(Func<Graphics, T> spezMeasure)
+        {
+            using (var bitmap = new Bitmap(1, 1))
+            {
+                bitmap.SetResolution(96, 96);
+                using (Graphics graphics = Graphics.FromImage(bitmap))
+                {
+                    graphics.TextRenderingHint = TextRenderingHint.AntiAliasGridFit;
+                    return spezMeasure(graphics);
+                }
+            }
+        }
+
         internal static void Write(string spezPath, IEnumerable<Image> spezPages)
         {
             using (var document = new PdfDocument())

@@ -393,14 +393,16 @@ namespace DevExpress.XtraCharts
 
         internal object FromInternal(double spezValue)
         {
-            if (IsDateTime)
-            {
-                double ticks = Math.Round(spezValue * TimeSpan.TicksPerMillisecond);
-                ticks = Math.Max(0, Math.Min(DateTime.MaxValue.Ticks, ticks));
-                return new DateTime((long)ticks);
-            }
+            return IsDateTime ? (object)DateFromInternal(spezValue) : spezValue;
+        }
 
-            return spezValue;
+        /// <summary>
+        /// The date of an internal value (milliseconds), kept within the dates a DateTime holds.
+        /// </summary>
+        internal static DateTime DateFromInternal(double spezValue)
+        {
+            double ticks = Math.Round(spezValue * TimeSpan.TicksPerMillisecond);
+            return new DateTime((long)Math.Max(0, Math.Min(DateTime.MaxValue.Ticks, ticks)));
         }
 
         /// <summary>
@@ -414,7 +416,7 @@ namespace DevExpress.XtraCharts
                 return spezValue;
             }
 
-            return IsDateTime ? FromInternal(Convert.ToDouble(spezValue)) : (object)Convert.ToDouble(spezValue);
+            return FromInternal(Convert.ToDouble(spezValue));
         }
 
         /// <summary>

@@ -456,18 +456,18 @@ namespace DevExpress.XtraCharts
     }
 
     /// <summary>
-    /// Fills chart text patterns: "{A}" is the argument, "{V}" the value and "{S}" the series
-    /// name, each optionally with a format after a colon, e.g. "{A:HH\:mm}" or "{V:F2}".
+    /// Fills chart text patterns: "{A}" is the argument and "{V}" the value, each optionally with
+    /// a format after a colon, e.g. "{A:HH\:mm}" or "{V:F2}".
     /// </summary>
     internal static class ChartTextPattern
     {
-        private static readonly Regex placeholder = new Regex(@"\{([AVS])(?::([^}]*))?\}");
+        private static readonly Regex placeholder = new Regex(@"\{([AV])(?::([^}]*))?\}");
 
-        internal static string Format(string spezPattern, object spezArgument, object spezValue, string spezSeriesName)
+        internal static string Format(string spezPattern, object spezArgument, object spezValue)
         {
             return placeholder.Replace(spezPattern, match =>
             {
-                object value = (match.Groups[1].Value == "A") ? spezArgument : (match.Groups[1].Value == "V") ? spezValue : spezSeriesName;
+                object value = (match.Groups[1].Value == "A") ? spezArgument : spezValue;
                 var formattable = value as IFormattable;
                 if (match.Groups[2].Success && formattable != null)
                 {

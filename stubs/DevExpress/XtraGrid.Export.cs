@@ -20,9 +20,6 @@ namespace DevExpress.XtraGrid
     /// </summary>
     internal static class GridPdfExport
     {
-        // A4 at 96 dpi.
-        private const int PageWidth = 794;
-        private const int PageHeight = 1123;
         private const int MarginSide = 48;
         private const int MarginTop = 40;
         private const int MarginBottom = 40;
@@ -31,7 +28,7 @@ namespace DevExpress.XtraGrid
         internal static void Write(GridView spezView, LinkBase spezLink, string spezPath)
         {
             Font font = spezView.GridControl?.Font ?? Control.DefaultFont;
-            var clientPageSize = new SizeF(PageWidth - 2 * MarginSide, PageHeight - MarginTop - MarginBottom);
+            var clientPageSize = new SizeF(PdfPages.A4.Width - 2 * MarginSide, PdfPages.A4.Height - MarginTop - MarginBottom);
             var header = new BrickGraphics(clientPageSize, font);
             spezLink.RaiseCreateMarginalHeaderArea(header);
             var footer = new BrickGraphics(clientPageSize, font);
@@ -46,15 +43,7 @@ namespace DevExpress.XtraGrid
                 rows[r] = columns.Select(c => c.DisplayFormat.Format(spezView.GetRowCellValue(r, c))).ToArray();
             }
 
-            float rowHeight;
-            using (var bitmap = new Bitmap(1, 1))
-            {
-                bitmap.SetResolution(96, 96);
-                using (Graphics graphics = Graphics.FromImage(bitmap))
-                {
-                    rowHeight = (float)Math.Ceiling(font.GetHeight(graphics)) + 6;
-                }
-            }
+            float rowHeight = (float)Math.Ceiling(PdfPages.Measure(graphics => font.GetHeight(graphics))) + 6;
             float headerHeight = header.UsedHeight;
             float footerHeight = footer.UsedHeight;
             var layout = new PageLayout
@@ -66,7 +55,7 @@ namespace DevExpress.XtraGrid
                 Font = font,
                 RowHeight = rowHeight,
                 TableTop = MarginTop + headerHeight + (headerHeight > 0 ? Gap : 0),
-                FooterTop = PageHeight - MarginBottom - footerHeight
+                FooterTop = PdfPages.A4.Height - MarginBottom - footerHeight
             };
             float tableBottom = layout.FooterTop - (footerHeight > 0 ? Gap : 0);
             layout.RowsPerPage = Math.Max(1, (int)((tableBottom - layout.TableTop - rowHeight) / rowHeight));
@@ -103,25 +92,21 @@ namespace DevExpress.XtraGrid
         }
 
         /// <summary>
-        /// Each page is disposed once the consumer asks for the next one.
+        /// One picture serves all pages: each page is drawn over the last once the consumer asks
+        /// for the next one.
         /// </summary>
         private static IEnumerable<Image> DrawPages(PageLayout spezLayout)
         {
-            for (int page = 1; page <= spezLayout.PageCount; page++)
+            using (var bitmap = new Bitmap(PdfPages.A4.Width, PdfPages.A4.Height, PixelFormat.Format24bppRgb))
             {
-                var bitmap = new Bitmap(PageWidth, PageHeight, PixelFormat.Format24bppRgb);
-                try
+                bitmap.SetResolution(96, 96);
+                using (Graphics graphics = Graphics.FromImage(bitmap))
                 {
-                    bitmap.SetResolution(96, 96);
-                    using (Graphics graphics = Graphics.FromImage(bitmap))
+                    for (int page = 1; page <= spezLayout.PageCount; page++)
                     {
                         DrawPage(graphics, spezLayout, page);
+                        yield return bitmap;
                     }
-                    yield return bitmap;
-                }
-                finally
-                {
-                    bitmap.Dispose();
                 }
             }
         }

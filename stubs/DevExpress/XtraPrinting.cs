@@ -2,22 +2,15 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using System.Drawing.Text;
 
 namespace DevExpress.XtraPrinting
 {
     /// <summary>
-    /// Sides of a brick that get a border line.
+    /// Sides of a brick that get a border line; the program draws none.
     /// </summary>
-    [Flags]
     public enum BorderSide
     {
-        None = 0,
-        Left = 1,
-        Top = 2,
-        Right = 4,
-        Bottom = 8,
-        All = 15
+        None
     }
 
     public enum BrickAlignment
@@ -45,8 +38,6 @@ namespace DevExpress.XtraPrinting
         public string Text { get; set; }
         public Font Font { get; set; }
         public Color ForeColor { get; set; }
-        public Color BorderColor { get; set; } = Color.Black;
-        public BorderSide Sides { get; set; }
 
         /// <summary>
         /// Place in the area, in pixels at 96 dpi.
@@ -70,16 +61,6 @@ namespace DevExpress.XtraPrinting
                 format.LineAlignment = ToStringAlignment(LineAlignment);
                 spezGraphics.DrawString(GetText(spezPage, spezPageCount), Font, brush, rect, format);
             }
-            if (Sides != BorderSide.None)
-            {
-                using (var pen = new Pen(BorderColor))
-                {
-                    if ((Sides & BorderSide.Left) != 0) spezGraphics.DrawLine(pen, rect.Left, rect.Top, rect.Left, rect.Bottom);
-                    if ((Sides & BorderSide.Top) != 0) spezGraphics.DrawLine(pen, rect.Left, rect.Top, rect.Right, rect.Top);
-                    if ((Sides & BorderSide.Right) != 0) spezGraphics.DrawLine(pen, rect.Right, rect.Top, rect.Right, rect.Bottom);
-                    if ((Sides & BorderSide.Bottom) != 0) spezGraphics.DrawLine(pen, rect.Left, rect.Bottom, rect.Right, rect.Bottom);
-                }
-            }
         }
 
         private static StringAlignment ToStringAlignment(BrickAlignment spezAlignment)
@@ -99,7 +80,6 @@ namespace DevExpress.XtraPrinting
     /// </summary>
     public class PageInfoBrick : TextBrick
     {
-        public PageInfo PageInfo { get; set; }
         public string Format { get; set; }
 
         internal override string GetText(int spezPage, int spezPageCount)
@@ -129,8 +109,6 @@ namespace DevExpress.XtraPrinting
 
         public SizeF ClientPageSize { get; }
 
-        internal IList<TextBrick> Bricks => bricks;
-
         /// <summary>
         /// The lowest edge of all bricks, 0 when there are none.
         /// </summary>
@@ -149,14 +127,14 @@ namespace DevExpress.XtraPrinting
 
         public TextBrick DrawString(string spezText, Color spezForeColor, RectangleF spezRect, BorderSide spezSides)
         {
-            var brick = new TextBrick { Text = spezText, ForeColor = spezForeColor, Rect = spezRect, Sides = spezSides, Font = Font };
+            var brick = new TextBrick { Text = spezText, ForeColor = spezForeColor, Rect = spezRect, Font = Font };
             bricks.Add(brick);
             return brick;
         }
 
         public PageInfoBrick DrawPageInfo(PageInfo spezPageInfo, string spezFormat, Color spezForeColor, RectangleF spezRect, BorderSide spezSides)
         {
-            var brick = new PageInfoBrick { PageInfo = spezPageInfo, Format = spezFormat, ForeColor = spezForeColor, Rect = spezRect, Sides = spezSides, Font = Font };
+            var brick = new PageInfoBrick { Format = spezFormat, ForeColor = spezForeColor, Rect = spezRect, Font = Font };
             bricks.Add(brick);
             return brick;
         }
@@ -166,15 +144,7 @@ namespace DevExpress.XtraPrinting
         /// </summary>
         public SizeF MeasureString(string spezText, int spezWidth)
         {
-            using (var bitmap = new Bitmap(1, 1))
-            {
-                bitmap.SetResolution(96, 96);
-                using (Graphics graphics = Graphics.FromImage(bitmap))
-                {
-                    graphics.TextRenderingHint = TextRenderingHint.AntiAliasGridFit;
-                    return graphics.MeasureString(spezText ?? string.Empty, Font, spezWidth);
-                }
-            }
+            return PdfPages.Measure(graphics => graphics.MeasureString(spezText ?? string.Empty, Font, spezWidth));
         }
 
         internal void DrawBricks(Graphics spezGraphics, PointF spezOffset, int spezPage, int spezPageCount)

@@ -13,11 +13,6 @@ namespace DevExpress.XtraPrintingLinks
     /// </summary>
     public class PrintableComponentLink
     {
-        /// <summary>
-        /// A4 at 96 dpi: 210 x 297 mm.
-        /// </summary>
-        private static readonly Size portraitPage = new Size(794, 1123);
-
         private const int MARGIN = 38;
 
         /// <summary>
@@ -61,7 +56,7 @@ namespace DevExpress.XtraPrintingLinks
                 throw new InvalidOperationException("PrintableComponentLink can only print a ChartControl.");
             }
 
-            var size = Landscape ? new Size(portraitPage.Height, portraitPage.Width) : portraitPage;
+            var size = Landscape ? new Size(PdfPages.A4.Height, PdfPages.A4.Width) : PdfPages.A4;
             var page = new Bitmap(size.Width, size.Height);
             using (var graphics = Graphics.FromImage(page))
             {
