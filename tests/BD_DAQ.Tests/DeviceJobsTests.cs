@@ -96,6 +96,8 @@ namespace BD_DAQ.Tests
 
             ushort count = dl01.GetEntriesCount();
             dl01.SetDeviceState(DataloggerState.Remote);
+            // The controls stay off while the device is under the program's control.
+            Assert.Equal(CommunicationType.LogStart, events.Last());
             uint address = dl01.ADR_START_INDEX_TABLE;
             var entries = new List<DataloggerLeakageTableEntry>();
             for (int i = 0; i < count; i++)

@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Windows.Forms;
 using BD_DAQ.GUI;
 using BD_DAQ.Properties;
 using Beldazo.Datalogger;
@@ -127,15 +128,39 @@ namespace BD_DAQ.Tests
         }
 
         [Fact]
-        public void DeleteAllWritesTheSettingsWithTheDeleteFlag()
+        public void DeleteAllWritesTheDeleteFlagAndLeavesNothingToDownloadOrExport()
         {
+            byte[] settings = FakeLogger.Bytes(14, 5, 25, 10, 32, 15, 1, 0, 0, 1, 3, 0, 1, 8, 0, 0, 1, 2, 3, 7, 0f, 10f, 7, 318u, (ushort)3, 2301457u, 3, 2, 5, 2);
             logger.LowLevel[0x0A] = new byte[] { 0 };
+            logger.LowLevel[0x12] = FakeLogger.Bytes("VALVE.07", 0.5f, 2f, 0, 120u);
+            logger.LowLevel[0x0B] = settings;
+            logger.LowLevel[0x05] = new byte[] { 3 };
             logger.LowLevel[0x06] = FakeLogger.Bytes(0u);
-            dl01.DeviceSettings.AssignByteArray(FakeLogger.Bytes(14, 5, 25, 10, 32, 15, 1, 0, 0, 1, 3, 0, 1, 8, 0, 0, 1, 2, 3, 7, 0f, 10f, 7, 318u, (ushort)3, 2301457u, 3, 2, 5, 2));
+            logger.Store(0x4d, FakeLogger.Bytes(17, 3, 23, 9, 30));
+            dl01.DeviceSettings.AssignByteArray(settings);
+            var storage = new UCDeviceStorage { Device = logger };
+            Field<List<DataloggerLeakageTableEntry>>(storage, "entries").Add(Session(T, T.AddSeconds(1)));
+            var dialogs = new List<string>();
 
-            dl01.WriteMenuSettings(dl01.DeviceSettings.ToByteArray(true));
+            using (var answer = new Timer { Interval = 50 })
+            {
+                // Answers each dialog: Yes to the question, which a save dialog takes as Cancel.
+                answer.Tick += (s, e) =>
+                {
+                    foreach (var form in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray())
+                    {
+                        dialogs.Add(form.Text);
+                        form.DialogResult = DialogResult.Yes;
+                    }
+                };
+                answer.Start();
+                Call(storage, "ButtonDeleteClick", null, EventArgs.Empty);
+                Call(storage, "ButtonDownloadClick", null, EventArgs.Empty);
+                Call(storage, "ButtonExportCsvClick", null, EventArgs.Empty);
+            }
 
-            Assert.Equal("LL0A LL06", logger.Commands);
+            Assert.Equal("LL0A LL06 LL12 LL0B LL05 LL06 HL06", logger.Commands);
+            Assert.Single(dialogs);
             byte[] data = logger.Sent[0].Skip(2).Take(22).ToArray();
             Assert.Equal(1, data[15]);
             Assert.Equal(FakeLogger.Bytes(1, 0, 0, 1, 3, 0, 1), data.Skip(6).Take(7));
@@ -143,21 +168,31 @@ namespace BD_DAQ.Tests
         }
 
         [Fact]
-        public void DeveloperToolsWriteSerialAndDumpValuesByPage()
+        public void DeveloperToolsWriteASerialAndDumpTheFlash()
         {
             logger.HighLevel[0x07] = new byte[] { 0 };
-            IProtocol dump = new ClassTextfileProtocol();
-            dump.InitFilePath(0x200, 0x3CFC, 27310);
-            var value = new DataloggerValue(FakeLogger.Value(T, 6f, 21.5f), 0);
+            logger.Store(0x0D, FakeLogger.Bytes(2301457u));
+            logger.Store((uint)dl01.ADR_START_DATALOGGER_VALUES, FakeLogger.Value(T, 6f, 21.5f));
+            logger.Store((uint)dl01.ADR_START_DATALOGGER_VALUES + 12, FakeLogger.Value(T.AddSeconds(1), 5f, 21.5f));
+            var storage = new UCDeviceStorage { Device = logger };
 
-            dl01.WriteFactorySettings(2301458, new DateTime(2023, 3, 17, 9, 30, 0));
-            dump.AppendDataloggerValue(value, 0x40C);
-            dump.CloseFile();
+            Call(storage, "ButtonWriteSerialClick", null, EventArgs.Empty);
+            Assert.Equal("HL06 HL07", logger.Commands);
+            Assert.Equal(FakeLogger.Bytes(0x0D, 0, 0, 4), logger.Sent[1].Skip(3).Take(4));
+            Assert.InRange(BitConverter.ToUInt32(logger.Sent[1], 7), 100000000u, 100999998u);
 
-            Assert.Equal(FakeLogger.Bytes(0x0D, 0, 0, 4, 2301458u), logger.Sent[0].Skip(3).Take(8));
-            Assert.Equal(FakeLogger.Bytes(0x4D, 0, 0, 5, 17, 3, 23, 9, 30), logger.Sent[1].Skip(3).Take(9));
-            // Addresses of later generations are written as page and offset.
-            Assert.StartsWith("2;12;12.05.2025;09:15:00;", File.ReadAllLines(dump.TargetPath)[0]);
+            logger.Sent.Clear();
+            // The dump is written before it is opened, which fails where no viewer is set up.
+            Exception opening = Record.Exception(() => Call(storage, "backgroundWorkerFlashReader_DoWork", new BackgroundWorker(), new DoWorkEventArgs(null)));
+            Assert.True(opening == null || opening.InnerException is Win32Exception);
+
+            string[] lines = File.ReadAllLines(Directory.GetFiles(folder, "*.csv").Single());
+            // A value a read over 30 pages of 22 values, as page and offset, then one index entry.
+            Assert.Equal(30 * 22, lines.Length);
+            Assert.Equal(string.Format("1;0;12.05.2025;09:15:00;{0};{1};", 6f.ToString("F6"), 21.5f.ToString("F2")), lines[0]);
+            Assert.StartsWith("1;12;12.05.2025;09:15:01;", lines[1]);
+            Assert.StartsWith("30;252;", lines.Last());
+            Assert.Equal(30 * 22 + 1, logger.Sent.Count(f => f[2] == 0x06));
         }
 
         [Fact]

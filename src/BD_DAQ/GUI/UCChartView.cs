@@ -760,19 +760,13 @@ namespace BD_DAQ.GUI
                 this.chartControlView.Annotations.Remove(chartAnntToBeDeleted);
             }
 
-            // Removing the titles means callers must add header titles again after this;
-            // BoundDataChanged and the property handler do that.
-            if(this.chartControlView.Titles.Count > 0)
-            {
-                this.clLog.Debug("All titles will be removed");
-                this.chartControlView.Titles.Clear();
-            }
-
             // A clone of the chart is used to render only its legend, with the pane hidden, into a
             // 100x50 bitmap. The live chart keeps its own legend hidden and shows this image as a
             // movable annotation instead.
             using (var ctlCart = this.chartControlView.Clone() as ChartControl)
             {
+                // The header titles stay on the live chart; the legend image is drawn without them.
+                ctlCart.Titles.Clear();
                 ctlCart.Legend.Visible = true;
                 this.clLog.Debug("Legend coordinates: {0};{1}", ctlCart.Legend.HorizontalIndent, ctlCart.Legend.VerticalIndent);
 
@@ -849,8 +843,8 @@ namespace BD_DAQ.GUI
                 SetupAxis();
                 ActivateAxisYRangeControl();
 
-                // InitAnnotation has already cleared all titles, and AddExtraTitle clears them
-                // again, so header titles only come from ViewOptions.
+                // The titles of the previous data are cleared, and AddExtraTitle clears them again,
+                // so header titles only come from ViewOptions.
                 if (this.chartControlView.Titles.Count > 0)
                 {
                     this.clLog.Debug("Header with extra option will be deleted");

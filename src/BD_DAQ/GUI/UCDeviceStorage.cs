@@ -99,6 +99,7 @@ namespace BD_DAQ.GUI
 			buttonExportCsv.Enabled         = false;
 			buttonReadEntries.Enabled       = true;
 			buttonStopDeviceLoading.Enabled = false;
+			tableLayoutPanelTest.Enabled    = true;
 		}
 
 		private void ResetControlsOnPortClosed(object sender, EventArgs e)
@@ -546,12 +547,14 @@ namespace BD_DAQ.GUI
 			)
 			{
 				// The erase is a write of the current settings serialized with ToByteArray(true).
-				// The tree is cleared and the settings re-read only if that write does not throw.
+				// The tree and the entry list are cleared and the settings re-read only if that
+				// write does not throw.
 				byte[] buffMenu = dm01.DeviceSettings.ToByteArray(true);
 				try
 				{
 					dm01.WriteMenuSettings(buffMenu);
 					treeListDeviceStorage.Nodes.Clear();
+					entries.Clear();
 					dm01.ReadDeviceSettings();
 				}
 				catch (Exception ex)
@@ -977,6 +980,7 @@ namespace BD_DAQ.GUI
 			// buttonReadFlash
 			// 
 			buttonReadFlash.Dock = DockStyle.Left;
+			buttonReadFlash.Enabled = false;
 			buttonReadFlash.FlatStyle = FlatStyle.Popup;
 			buttonReadFlash.Location = new Point(163, 5);
 			buttonReadFlash.Margin = new Padding(3, 5, 3, 5);

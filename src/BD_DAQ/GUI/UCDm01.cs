@@ -244,8 +244,13 @@ namespace BD_DAQ.GUI
             groupBoxDataloggerView.Text = $"{ErrorMessageGenerator.Instance.SerialNumberModule}: {dm01.LoadedEntry.SerialNumberModul}";
 
             // Runs after the options are filled, so that new bindings pick up these values when
-            // they are created.
+            // they are created; existing text bindings read them again, since a simple binding
+            // under Mono does not follow the options' PropertyChanged.
             CreateBindings();
+            foreach (Control ctrl in new Control[] { textBoxUserName, textBoxTestDate, textBoxTestPoint, textBoxRangeCaption, richTextBoxComment })
+            {
+                ctrl.DataBindings["Text"]?.ReadValue();
+            }
 
             // The designer creates these controls disabled, so they stay unusable until the first
             // entry has loaded.

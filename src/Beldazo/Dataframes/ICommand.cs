@@ -14,7 +14,5 @@ namespace Beldazo.Dataframes
         /// Fills the frame from the received bytes and returns it.
         /// </summary>
         Command ByteArrayToCommand(byte[] spezByteArray);
-
-        Command ToCommand();
     }
 }

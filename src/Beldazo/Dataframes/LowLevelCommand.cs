@@ -4,7 +4,7 @@ using System.Collections.Generic;
 namespace Beldazo.Dataframes
 {
     /// <summary>
-    /// Common base type returned by ICommand.ToCommand.
+    /// Common base type returned by ICommand.ByteArrayToCommand.
     /// </summary>
     public class Command
     {

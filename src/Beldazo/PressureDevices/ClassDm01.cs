@@ -510,7 +510,10 @@ namespace Beldazo.PressureDevices
                             )
                         );
                 }
-                CallOnCommunication(new CommunicationEventArgs(CommunicationType.CommunicationStoped));
+                if (OnCommunication != null && spezDeviceState == DataloggerState.Run)
+                {
+                    OnCommunication(this, new CommunicationEventArgs(CommunicationType.CommunicationStoped));
+                }
             }
         }
 
