@@ -5,7 +5,7 @@ using Xunit;
 namespace BD_DAQ.Tests
 {
     /// <summary>
-    /// The frames put on the wire and read back from a reply.
+    /// The 24-bit addresses that the frames carry.
     /// </summary>
     public class DataframesTests
     {
