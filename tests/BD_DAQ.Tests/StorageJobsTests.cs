@@ -49,7 +49,7 @@ namespace BD_DAQ.Tests
             return spezTarget.GetType().GetMethod(spezMethod, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(spezTarget, spezArgs);
         }
 
-        private static T Field<T>(object spezTarget, string spezField)
+        internal static T Field<T>(object spezTarget, string spezField)
         {
             return (T)spezTarget.GetType().GetField(spezField, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(spezTarget);
         }

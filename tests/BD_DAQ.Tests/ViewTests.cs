@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -59,11 +58,6 @@ namespace BD_DAQ.Tests
 
         private string Text(string spezName) => view.Controls.Find(spezName, true)[0].Text;
 
-        private static T Field<T>(object spezTarget, string spezField)
-        {
-            return (T)spezTarget.GetType().GetField(spezField, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(spezTarget);
-        }
-
         /// <summary>
         /// Shows a session as the PC list's loader does: the entry, its values, then Loaded.
         /// </summary>
@@ -111,7 +105,7 @@ namespace BD_DAQ.Tests
             Show("VALVE.07", 10f, new DateTime(2025, 5, 12, 9, 15, 0), 101);
             string path = Path.Combine(folder, "table.pdf");
 
-            Field<GridView>(view, "gridViewLoadedValues").ExportToPdf(path);
+            StorageJobsTests.Field<GridView>(view, "gridViewLoadedValues").ExportToPdf(path);
 
             // Header and footer take their room on each page: 50 rows are left, so 101 rows
             // need a third page.
@@ -127,12 +121,12 @@ namespace BD_DAQ.Tests
             Show("VALVE.07", 10f, new DateTime(2025, 5, 12, 9, 15, 0), 120);
             ((CheckBox)view.Controls.Find("checkBoxShowInChart", true)[0]).Checked = true;
             ((CheckBox)view.Controls.Find("checkBoxShowTestPointInHeader", true)[0]).Checked = true;
-            var chartView = Field<UCChartView>(view, "ucChartView");
-            var chart = Field<ChartControl>(chartView, "chartControlView");
+            var chartView = StorageJobsTests.Field<UCChartView>(view, "ucChartView");
+            var chart = StorageJobsTests.Field<ChartControl>(chartView, "chartControlView");
             string[] header = chart.Titles.Select(t => t.Text).ToArray();
 
             // A new curve colour keeps the header.
-            Field<ToolStripComboBox>(chartView, "tscbPCColor").SelectedItem = "Blue";
+            StorageJobsTests.Field<ToolStripComboBox>(chartView, "tscbPCColor").SelectedItem = "Blue";
             chartView.SaveAs(Path.Combine(folder, "chart.png"));
             chartView.SaveAs(Path.Combine(folder, "chart.pdf"));
 
