@@ -63,6 +63,7 @@ namespace BD_DAQ.Tests
             foreach (byte code in new byte[] { 0x0A, 0x06, 0x0F, 0x11, 0x09, 0x07, 0x08 })
                 logger.LowLevel[code] = FakeLogger.Bytes(318u);
             logger.Store(0x26, FakeLogger.Bytes("psi", 0, 0, 0, 0, 0, 14.5f));
+            logger.HighLevel[0x07] = new byte[] { 0 };
 
             dl01.WriteMenuSettings(14, 5, 25, 10, 32, 15, 1, 0, 1, 1, 3, 0, 1, 8, 0, 0, 1, 2, 6, 5, 5, 4);
             dl01.WriteDeviceLeakageSettings("VALVE.07", 1f, 3f, 180);
@@ -71,12 +72,15 @@ namespace BD_DAQ.Tests
             float factor = dl01.ReadUserUnitCorrectionFactor();
             dl01.SetUserOffset();
             dl01.ResetUserOffset();
+            dl01.WriteFactorySettings(2301458, new DateTime(2023, 3, 17, 9, 30, 0));
 
-            Assert.Equal("LL0A LL0F LL11 LL09 HL06 HL06 LL07 LL08", logger.Commands);
+            Assert.Equal("LL0A LL0F LL11 LL09 HL06 HL06 LL07 LL08 HL07 HL07", logger.Commands);
             Assert.Equal(FakeLogger.Bytes(14, 5, 25, 10, 32, 15, 1, 0, 1, 1, 3, 0, 1, 8, 0, 0, 1, 2, 6, 5, 5, 4), logger.Sent[0].Skip(2).Take(22));
             Assert.Equal(FakeLogger.Bytes("VALVE.07"), logger.Sent[1].Skip(2).Take(8));
             Assert.Equal(FakeLogger.Bytes(1f, 3f, 180u), logger.Sent[2].Skip(2).Take(12));
             Assert.Equal(FakeLogger.Bytes("psi", 0, 0, 0, 0, 0, 14.5f), logger.Sent[3].Skip(2).Take(12));
+            Assert.Equal(FakeLogger.Bytes(0x0D, 0, 0, 4, 2301458u), logger.Sent[8].Skip(3).Take(8));
+            Assert.Equal(FakeLogger.Bytes(0x4D, 0, 0, 5, 17, 3, 23, 9, 30), logger.Sent[9].Skip(3).Take(9));
             Assert.Equal("psi", unit.TrimEnd('\0'));
             Assert.Equal(14.5f, factor);
             Assert.Equal(CommunicationType.CommunicationStoped, events.Last());
