@@ -17,14 +17,13 @@ namespace DevExpress.Utils
     }
 
     /// <summary>
-    /// How a FormatInfo reads its FormatString.
+    /// The kind of value a FormatInfo formats; Numeric columns are right-aligned.
     /// </summary>
     public enum FormatType
     {
         None,
         Numeric,
-        DateTime,
-        Custom
+        DateTime
     }
 
     /// <summary>
@@ -41,8 +40,8 @@ namespace DevExpress.Utils
         public string FormatString { get; set; } = string.Empty;
 
         /// <summary>
-        /// With FormatType None or an empty FormatString the value's own text in the current
-        /// culture is used; a pattern that does not fit the value falls back to that text too.
+        /// With an empty FormatString the value's own text in the current culture is used; a
+        /// pattern that does not fit the value falls back to that text too.
         /// </summary>
         internal string Format(object spezValue)
         {
@@ -50,7 +49,7 @@ namespace DevExpress.Utils
             {
                 return string.Empty;
             }
-            if (FormatType != FormatType.None && !string.IsNullOrEmpty(FormatString))
+            if (!string.IsNullOrEmpty(FormatString))
             {
                 try
                 {

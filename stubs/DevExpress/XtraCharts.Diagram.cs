@@ -147,8 +147,6 @@ namespace DevExpress.XtraCharts
             owner = spezOwner;
         }
 
-        public int Count => items.Count;
-
         public SwiftPlotDiagramSecondaryAxisY this[int spezIndex] => items[spezIndex];
 
         public void AddRange(SwiftPlotDiagramSecondaryAxisY[] spezAxes)

@@ -12,26 +12,19 @@ namespace DevExpress.XtraCharts
     public enum LegendAlignmentHorizontal
     {
         LeftOutside,
-        Left,
-        Center,
-        Right,
-        RightOutside
+        Right
     }
 
     public enum LegendAlignmentVertical
     {
         TopOutside,
-        Top,
-        Center,
-        Bottom,
-        BottomOutside
+        Top
     }
 
     public enum AnnotationConnectorStyle
     {
         None,
-        Line,
-        Arrow
+        Line
     }
 
     /// <summary>
@@ -192,7 +185,8 @@ namespace DevExpress.XtraCharts
         public Color BackColor { get; set; } = Color.White;
 
         /// <summary>
-        /// The outside positions refer to the area below the titles, the others to the diagram.
+        /// Kept only: the legend is always drawn in the top left corner of the area below the
+        /// titles, the place of LeftOutside and TopOutside, which the program sets.
         /// </summary>
         public LegendAlignmentHorizontal AlignmentHorizontal { get; set; } = LegendAlignmentHorizontal.Right;
 

@@ -2,12 +2,11 @@
 namespace DevExpress.XtraCharts.Printing
 {
     /// <summary>
-    /// None draws the chart at its screen size, Stretch lays it out anew to fill the page and Zoom
-    /// scales the screen picture to fit, keeping its proportions.
+    /// Stretch lays the chart out anew to fill the page, which is how the chart is always printed:
+    /// the program sets Stretch before it prints. Zoom is kept only as the default.
     /// </summary>
     public enum PrintSizeMode
     {
-        None,
         Stretch,
         Zoom
     }

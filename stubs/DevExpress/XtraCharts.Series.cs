@@ -12,7 +12,6 @@ namespace DevExpress.XtraCharts
     /// </summary>
     public enum ScaleType
     {
-        Qualitative,
         Numerical,
         DateTime,
         Auto
@@ -33,7 +32,9 @@ namespace DevExpress.XtraCharts
     }
 
     /// <summary>
-    /// How a series is drawn as thumbnail inside a range control whose client is the chart.
+    /// How a series is drawn as thumbnail inside a range control whose client is the chart. The
+    /// chart draws every series as Area, the type the program sets; Line is kept only as the
+    /// default.
     /// </summary>
     public enum RangeControlViewType
     {
@@ -43,8 +44,7 @@ namespace DevExpress.XtraCharts
 
     public enum PaletteScaleMode
     {
-        Repeat,
-        Extrapolate
+        Repeat
     }
 
     /// <summary>
@@ -363,12 +363,9 @@ namespace DevExpress.XtraCharts
         public PaletteEntry(Color spezColor, Color spezColor2)
         {
             Color = spezColor;
-            Color2 = spezColor2;
         }
 
         public Color Color { get; }
-
-        public Color Color2 { get; }
     }
 
     /// <summary>
@@ -380,14 +377,8 @@ namespace DevExpress.XtraCharts
 
         public Palette(string spezName, PaletteScaleMode spezScaleMode, PaletteEntry[] spezEntries)
         {
-            Name = spezName;
-            ScaleMode = spezScaleMode;
             entries = new List<PaletteEntry>(spezEntries);
         }
-
-        public string Name { get; }
-
-        public PaletteScaleMode ScaleMode { get; }
 
         public int Count => entries.Count;
 

@@ -71,18 +71,10 @@ namespace DevExpress.XtraGrid.Views.Base
     public delegate void RowCellCustomDrawEventHandler(object sender, RowCellCustomDrawEventArgs e);
 
     /// <summary>
-    /// Raised when the footer band has been filled, to draw on it.
+    /// Raised when the footer band has been filled.
     /// </summary>
     public class RowObjectCustomDrawEventArgs : EventArgs
     {
-        public RowObjectCustomDrawEventArgs(Graphics spezGraphics, Rectangle spezBounds)
-        {
-            Graphics = spezGraphics;
-            Bounds = spezBounds;
-        }
-
-        public Graphics Graphics { get; }
-        public Rectangle Bounds { get; }
     }
 
     public delegate void RowObjectCustomDrawEventHandler(object sender, RowObjectCustomDrawEventArgs e);
@@ -97,7 +89,6 @@ namespace DevExpress.XtraGrid.Views.Grid
     public enum GroupFooterShowMode
     {
         Hidden,
-        VisibleIfExpanded,
         VisibleAlways
     }
 
@@ -288,7 +279,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         void IRowTableOwner.PaintFooter(Graphics spezGraphics, Rectangle spezBounds)
         {
-            CustomDrawFooter?.Invoke(this, new RowObjectCustomDrawEventArgs(spezGraphics, spezBounds));
+            CustomDrawFooter?.Invoke(this, new RowObjectCustomDrawEventArgs());
         }
     }
 }

@@ -16,9 +16,7 @@ namespace DevExpress.XtraPrinting
     public enum BrickAlignment
     {
         None,
-        Near,
-        Center,
-        Far
+        Center
     }
 
     /// <summary>
@@ -68,7 +66,6 @@ namespace DevExpress.XtraPrinting
             switch (spezAlignment)
             {
                 case BrickAlignment.Center: return StringAlignment.Center;
-                case BrickAlignment.Far: return StringAlignment.Far;
                 default: return StringAlignment.Near;
             }
         }

@@ -8,8 +8,8 @@ using DevExpress.XtraPrinting;
 namespace DevExpress.XtraPrintingLinks
 {
     /// <summary>
-    /// Prints a component, here a ChartControl, onto an A4 page (landscape if asked) with 10 mm
-    /// margins, fitted as the chart's OptionsPrint.SizeMode says, and exports that page.
+    /// Prints a component, here a ChartControl, laid out anew to fill an A4 page (landscape if
+    /// asked) within 10 mm margins, and exports that page.
     /// </summary>
     public class PrintableComponentLink
     {

@@ -67,16 +67,10 @@ namespace DevExpress.XtraTreeList
     public delegate void GetNodeDisplayValueEventHandler(object sender, GetNodeDisplayValueEventArgs e);
 
     /// <summary>
-    /// Raised when the user is about to check or uncheck Node.
+    /// Raised when the user is about to check or uncheck a node.
     /// </summary>
     public class CheckNodeEventArgs : EventArgs
     {
-        public CheckNodeEventArgs(TreeListNode spezNode)
-        {
-            Node = spezNode;
-        }
-
-        public TreeListNode Node { get; }
     }
 
     public delegate void CheckNodeEventHandler(object sender, CheckNodeEventArgs e);
@@ -194,7 +188,7 @@ namespace DevExpress.XtraTreeList
         {
             TreeListNode node = Nodes[spezRow];
             bool check = !node.Checked;
-            BeforeCheckNode?.Invoke(this, new CheckNodeEventArgs(node));
+            BeforeCheckNode?.Invoke(this, new CheckNodeEventArgs());
             node.Checked = check;
         }
 
