@@ -118,6 +118,33 @@ namespace BD_DAQ.Tests
             Assert.Equal("0.0000..16.0000 bar", entries[1].PressureRangeFormated);
             // The list is enabled again only on CommunicationStoped.
             Assert.Equal(CommunicationType.CommunicationStoped, events.Last());
+            // The whole table, without a progress bar, as entries of the base type.
+            Assert.Equal(new[] { 3u, 2u }, dl01.ReadDataloggerTableIndizes<DataloggerTableEntry>(null).Select(e => e.Count));
+        }
+
+        [Fact]
+        public void ValuesAreReadByNumberAcrossPagesAndAFailedReadIsThrown()
+        {
+            var stamp = new DateTime(2025, 5, 12, 9, 15, 0);
+            // Record 22 starts the second page of generation 2.
+            logger.Store(1024, FakeLogger.Value(stamp, 6f, 21.5f));
+
+            Assert.Equal(stamp, dl01.ReadDataloggerValue(22).TimeStamp);
+
+            uint address = 1024;
+            logger.CloseComm();
+            Assert.Throws<InvalidOperationException>(() => dl01.ReadDataloggerValues(ref address, 2));
+            Assert.Equal(1024u, address);
+        }
+
+        [Fact]
+        public void PortThatFailedToOpenIsClosedWithoutError()
+        {
+            var port = new ClassCommunicationDevice();
+
+            port.CloseComm();
+
+            Assert.False(port.IsOpened);
         }
     }
 }

@@ -45,6 +45,8 @@ namespace BD_DAQ.Tests
 
         public Command SendCommand(ICommand spezCommandToSend)
         {
+            if (!IsOpened)
+                throw new InvalidOperationException("The port is closed.");
             byte[] frame = Checked(spezCommandToSend.ToArray());
             Sent.Add(frame);
             byte[] data;

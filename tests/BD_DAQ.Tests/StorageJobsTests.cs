@@ -44,7 +44,7 @@ namespace BD_DAQ.Tests
             Directory.Delete(folder, true);
         }
 
-        private static object Call(object spezTarget, string spezMethod, params object[] spezArgs)
+        internal static object Call(object spezTarget, string spezMethod, params object[] spezArgs)
         {
             return spezTarget.GetType().GetMethod(spezMethod, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(spezTarget, spezArgs);
         }
@@ -75,6 +75,29 @@ namespace BD_DAQ.Tests
             var args = new object[] { 0, spezProtocol, new BackgroundWorker { WorkerReportsProgress = true }, false };
             Call(storage, "ProcessDataSaving", args);
             Assert.False((bool)args[3]);
+        }
+
+        /// <summary>
+        /// Runs the job and answers each dialog that it opens with Yes, which a save dialog takes
+        /// as Cancel; returns the dialogs' titles.
+        /// </summary>
+        private static List<string> Answering(Action spezJob)
+        {
+            var dialogs = new List<string>();
+            using (var answer = new Timer { Interval = 50 })
+            {
+                answer.Tick += (s, e) =>
+                {
+                    foreach (var form in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray())
+                    {
+                        dialogs.Add(form.Text);
+                        form.DialogResult = DialogResult.Yes;
+                    }
+                };
+                answer.Start();
+                spezJob();
+            }
+            return dialogs;
         }
 
         private static List<DataloggerValue> ReadBin(string spezPath, DataloggerLeakageTableEntry spezEntry)
@@ -128,6 +151,31 @@ namespace BD_DAQ.Tests
         }
 
         [Fact]
+        public void CsvExportsTakeAFreeNameEachAndAFileCanBeNamed()
+        {
+            var entry = Session(T, T.AddSeconds(2), T.AddSeconds(4));
+            string plain = Path.Combine(folder, "1_pages_000200_000218.csv");
+            File.WriteAllText(plain, "1;");
+            File.WriteAllText(plain.Replace(".csv", "_2.csv"), "2;");
+            IProtocol protocol = new ClassTextfileProtocol();
+
+            protocol.InitFilePath(entry.StartAddress, entry.EndAddress, 1);
+            Download(entry, protocol);
+            string first = protocol.TargetPath;
+            // The same protocol writes the next export once the first is closed.
+            protocol.InitFilePath(entry.StartAddress, entry.EndAddress, 1);
+            Download(entry, protocol);
+            string named = Path.Combine(folder, "named.csv");
+            using (var byName = new ClassTextfileProtocol(named))
+                byName.AppendDataloggerValue(new DataloggerValue(FakeLogger.Value(T, 6f, 21.5f), 0), 0x200);
+
+            Assert.Equal("2;", File.ReadAllText(plain.Replace(".csv", "_2.csv")));
+            Assert.NotEqual(first, protocol.TargetPath);
+            Assert.Equal(new[] { 16 + 3, 16 + 3 }, new[] { first, protocol.TargetPath }.Select(p => File.ReadAllLines(p).Length));
+            Assert.StartsWith("1;0;12.05.2025;09:15:00;", File.ReadAllText(named));
+        }
+
+        [Fact]
         public void DeleteAllWritesTheDeleteFlagAndLeavesNothingToDownloadOrExport()
         {
             byte[] settings = FakeLogger.Bytes(14, 5, 25, 10, 32, 15, 1, 0, 0, 1, 3, 0, 1, 8, 0, 0, 1, 2, 3, 7, 0f, 10f, 7, 318u, (ushort)3, 2301457u, 3, 2, 5, 2);
@@ -140,24 +188,13 @@ namespace BD_DAQ.Tests
             dl01.DeviceSettings.AssignByteArray(settings);
             var storage = new UCDeviceStorage { Device = logger };
             Field<List<DataloggerLeakageTableEntry>>(storage, "entries").Add(Session(T, T.AddSeconds(1)));
-            var dialogs = new List<string>();
 
-            using (var answer = new Timer { Interval = 50 })
+            var dialogs = Answering(() =>
             {
-                // Answers each dialog: Yes to the question, which a save dialog takes as Cancel.
-                answer.Tick += (s, e) =>
-                {
-                    foreach (var form in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray())
-                    {
-                        dialogs.Add(form.Text);
-                        form.DialogResult = DialogResult.Yes;
-                    }
-                };
-                answer.Start();
                 Call(storage, "ButtonDeleteClick", null, EventArgs.Empty);
                 Call(storage, "ButtonDownloadClick", null, EventArgs.Empty);
                 Call(storage, "ButtonExportCsvClick", null, EventArgs.Empty);
-            }
+            });
 
             Assert.Equal("LL0A LL06 LL12 LL0B LL05 LL06 HL06", logger.Commands);
             Assert.Single(dialogs);
@@ -220,6 +257,16 @@ namespace BD_DAQ.Tests
             Assert.Equal(4u, listed[0].Count);
             Assert.Equal(new[] { 0, 960, 980, 1000 }, dl01.LoadedData.Data.ToArray().Select(v => (int)(v.TimeStamp - T).TotalMilliseconds));
             Assert.Equal("VALVE.07", ((DataloggerLeakageTableEntry)dl01.LoadedEntry).LeakageTag);
+
+            // A file that can no longer be read is reported, and the entry shown before stays as
+            // it was.
+            File.WriteAllBytes(listed[0].TargetFileName, new byte[] { 1, 2, 3 });
+            var previous = Session(T, T.AddSeconds(1));
+            dl01.LoadedEntry = previous;
+            var error = Record.Exception(() => Call(storage, "BackgroundWorkerDownloadDoWork", null, new DoWorkEventArgs(0)));
+            var dialogs = Answering(() => Call(storage, "BackgroundWorkerDownloadRunWorkerCompleted", null, new RunWorkerCompletedEventArgs(null, error.InnerException, false)));
+            Assert.Single(dialogs);
+            Assert.False(previous.Loaded);
         }
     }
 }

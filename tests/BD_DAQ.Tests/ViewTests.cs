@@ -9,6 +9,7 @@ using Beldazo.Datalogger;
 using Beldazo.Helpers;
 using Beldazo.PressureDevices;
 using DevExpress.XtraCharts;
+using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Views.Grid;
 using PdfSharp.Pdf.IO;
 using Xunit;
@@ -97,6 +98,11 @@ namespace BD_DAQ.Tests
             Assert.Equal(string.Format("{0:d}", new DateTime(2025, 6, 1)), Text("textBoxTestDate"));
             Assert.Equal("0.0000..16.0000 bar", Text("textBoxRangeCaption"));
             Assert.Equal("", Text("textBoxUserName"));
+
+            // A session of one value without a test point is followed by one with it.
+            Show(null, 10f, new DateTime(2025, 5, 12, 9, 15, 0), 1);
+            Show("VALVE.07", 10f, new DateTime(2025, 5, 12, 9, 15, 0), 3);
+            Assert.Equal("VALVE.07", Text("textBoxTestPoint"));
         }
 
         [Fact]
@@ -118,20 +124,26 @@ namespace BD_DAQ.Tests
         [Fact]
         public void ChartIsSavedAsLandscapeImageAndPdfWithItsHeader()
         {
+            var chartView = StorageJobsTests.Field<UCChartView>(view, "ucChartView");
+            // The time slider takes the chart as its client with the first session.
+            Assert.Null(StorageJobsTests.Field<RangeControl>(chartView, "rangeControlValues").Client);
             Show("VALVE.07", 10f, new DateTime(2025, 5, 12, 9, 15, 0), 120);
             ((CheckBox)view.Controls.Find("checkBoxShowInChart", true)[0]).Checked = true;
             ((CheckBox)view.Controls.Find("checkBoxShowTestPointInHeader", true)[0]).Checked = true;
-            var chartView = StorageJobsTests.Field<UCChartView>(view, "ucChartView");
             var chart = StorageJobsTests.Field<ChartControl>(chartView, "chartControlView");
             string[] header = chart.Titles.Select(t => t.Text).ToArray();
+            int thickness = ((SwiftPlotSeriesView)chart.Series[0].View).LineStyle.Thickness;
 
-            // A new curve colour keeps the header.
+            // A new curve colour keeps the header; an emptied thickness box keeps the thickness.
             StorageJobsTests.Field<ToolStripComboBox>(chartView, "tscbPCColor").SelectedItem = "Blue";
+            StorageJobsTests.Field<ToolStripTextBox>(chartView, "tstbPCThickness").Text = "";
+            StorageJobsTests.Call(chartView, "TstbPCThicknessLeave", null, EventArgs.Empty);
             chartView.SaveAs(Path.Combine(folder, "chart.png"));
             chartView.SaveAs(Path.Combine(folder, "chart.pdf"));
 
             Assert.Equal(new[] { "Test point: VALVE.07" }, header);
             Assert.Equal(header, chart.Titles.Select(t => t.Text));
+            Assert.Equal(thickness, ((SwiftPlotSeriesView)chart.Series[0].View).LineStyle.Thickness);
             using (var image = Image.FromFile(Path.Combine(folder, "chart.png")))
             {
                 Assert.Equal(new Size(1123, 794), image.Size);

@@ -368,8 +368,9 @@ namespace BD_DAQ.GUI
                     // Range is the larger of the upper nominal pressure and the absolute lower
                     // one, so a module from -1 to 10 bar uses 10. With factor 100000, 10 × 100000
                     // = 10^6 is accepted; with factor 10^7 the product is 10^8 and is rejected. A
-                    // factor of 0 gives log10 of -infinity and is rejected too.
-                    if (Math.Log10(range * factor) > 7 || Math.Log10(range * factor) < -2)
+                    // factor of 0 gives log10 of -infinity and is rejected too, and a negative one
+                    // gives NaN, which is rejected as well.
+                    if (Math.Log10(range * factor) > 7 || Math.Log10(range * factor) < -2 || double.IsNaN(Math.Log10(range * factor)))
                     {
                         MessageBox.Show(ErrorMessageGenerator.Instance.UserUnitFactorInvalid);
                         return;

@@ -103,7 +103,7 @@ namespace BD_DAQ.GUI
             // 
             // rangeControlValues
             // 
-            this.rangeControlValues.Client = this.numericRangeControlClientPressure;
+            this.rangeControlValues.Client = null;
             this.rangeControlValues.Dock = System.Windows.Forms.DockStyle.Fill;
             this.rangeControlValues.Location = new System.Drawing.Point(53, 439);
             this.rangeControlValues.Name = "rangeControlValues";

@@ -502,6 +502,7 @@ namespace BD_DAQ.GUI
             // Text starts at (5, 2), from HOR_PADDING / 4 and VERT_PADDING / 10.
             var y = VERT_PADDING / 10;
             var size = CalcAnnonationSize(spezParts, spezVertLayout, gr);
+            gr.Dispose();
             this.clLog.Debug("Bitmat size to create {0};{1}", size.Width, size.Height);
 
             // Output bitmap
@@ -564,6 +565,7 @@ namespace BD_DAQ.GUI
             }
 
             surface.Flush();
+            surface.Dispose();
 
             return legend;
         }
@@ -811,8 +813,8 @@ namespace BD_DAQ.GUI
 
                 // The gap between the first two samples sets the time format for the crosshair
                 // header here and for the crosshair labels later: under 1000 ms adds milliseconds,
-                // over 59 s drops the seconds.
-                this.msDelta = this.dm01.LoadedData.Data[1].TimeStamp.Subtract(this.dm01.LoadedData.Data[0].TimeStamp).TotalMilliseconds;
+                // over 59 s drops the seconds. A single sample counts as a gap of 0 ms.
+                this.msDelta = (this.dm01.LoadedData.Data.Count > 1) ? this.dm01.LoadedData.Data[1].TimeStamp.Subtract(this.dm01.LoadedData.Data[0].TimeStamp).TotalMilliseconds : 0;
 
                 if (this.msDelta.CompareTo(1000) < 0)
                 {
@@ -1085,14 +1087,17 @@ namespace BD_DAQ.GUI
 
         private void TstbPCThicknessLeave(object sender, EventArgs e)
         {
-            ((SwiftPlotSeriesView)this.chartControlView.Series[0].View).LineStyle.Thickness = Convert.ToInt32(tstbPCThickness.Text);
+            if (int.TryParse(tstbPCThickness.Text, out int thickness))
+            {
+                ((SwiftPlotSeriesView)this.chartControlView.Series[0].View).LineStyle.Thickness = thickness;
+            }
         }
 
         private void TstbPCThicknessKeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == (char)Keys.Enter)
+            if (e.KeyChar == (char)Keys.Enter && int.TryParse(this.tstbPCThickness.Text, out int thickness))
             {
-                ((SwiftPlotSeriesView)this.chartControlView.Series[0].View).LineStyle.Thickness = Convert.ToInt32(this.tstbPCThickness.Text);
+                ((SwiftPlotSeriesView)this.chartControlView.Series[0].View).LineStyle.Thickness = thickness;
                 this.chartControlView.Invalidate();
             }
         }
@@ -1107,9 +1112,9 @@ namespace BD_DAQ.GUI
 
         private void TstbTCThicknessKeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == (char)Keys.Enter)
+            if (e.KeyChar == (char)Keys.Enter && int.TryParse(this.tstbTCThickness.Text, out int thickness))
             {
-                ((SwiftPlotSeriesView)this.chartControlView.Series[1].View).LineStyle.Thickness = Convert.ToInt32(this.tstbTCThickness.Text);
+                ((SwiftPlotSeriesView)this.chartControlView.Series[1].View).LineStyle.Thickness = thickness;
                 this.chartControlView.Invalidate();
             }
             else
@@ -1397,6 +1402,7 @@ namespace BD_DAQ.GUI
             // 0, Dash 1, Dot 2, DashDot 3) to draw the preview line.
             pen.DashStyle = (System.Drawing.Drawing2D.DashStyle)((int)dashStyle - 1);
             e.Graphics.DrawLine(pen, e.Bounds.Left, e.Bounds.Top + e.Bounds.Height * 0.5f, e.Bounds.Left + e.Bounds.Width, e.Bounds.Top + e.Bounds.Height * 0.5f);
+            pen.Dispose();
         }
 
         private void tscbPCColor_ComboBox_DrawItem(object sender, DrawItemEventArgs e)
@@ -1422,6 +1428,7 @@ namespace BD_DAQ.GUI
             Pen pen = new Pen(lsv.Color, penSize);
             pen.DashStyle = (System.Drawing.Drawing2D.DashStyle)((int)dashStyle - 1);
             e.Graphics.DrawLine(pen, e.Bounds.Left + 2, e.Bounds.Top + e.Bounds.Height * 0.5f, e.Bounds.Left + e.Bounds.Width - 2, e.Bounds.Top + e.Bounds.Height * 0.5f);
+            pen.Dispose();
         }
 
         private void tscbTCColor_ComboBox_DrawItem(object sender, DrawItemEventArgs e)

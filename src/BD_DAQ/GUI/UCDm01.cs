@@ -152,6 +152,7 @@ namespace BD_DAQ.GUI
             clLog.Debug("groupBoxEntriesDevice size {0}x{1}", groupBoxEntriesDevice.Width, groupBoxEntriesDevice.Height);
             clLog.Debug("groupBoxEntriesPC size {0}x{1}", groupBoxEntriesPC.Width, groupBoxEntriesPC.Height);
 
+            (Parent as Form).SizeChanged -= new EventHandler(OnParentSizeChanged);
             (Parent as Form).SizeChanged += new EventHandler(OnParentSizeChanged);
 
             // The download button is shown only together with the PC entry list.
@@ -620,6 +621,7 @@ namespace BD_DAQ.GUI
             if (this.InvokeRequired == true)
             {
                 this.Invoke(new MethodInvoker(() => { this.textBoxValuesCount.Text = this.dm01.DeviceSettings.DataloggerRecordedValues.ToString(); this.textBoxTemperatureRange.Text = !float.IsNaN(this.dm01.ModuleInfo.NominalTemperatureLower) ? string.Format("{0:#0.0}..{1:#0.0} {2}", this.dm01.ModuleInfo.NominalTemperatureLower, this.dm01.ModuleInfo.NominalTemperatureUpper, HartUnit.Units[this.dm01.ModuleInfo.TemperatureUnit]) : Beldazo.Helpers.ErrorMessageGenerator.Instance.RangeNotSet; }));
+                return;
             }
             else
             {
@@ -1443,6 +1445,7 @@ namespace BD_DAQ.GUI
             tipText = Beldazo.Helpers.UILanguageFormatter.Instance.GetToolTipText(tipText);
             clLog.Debug("Get size for [{0}]", tipText);
             System.Drawing.SizeF sizef = graphics.MeasureString(tipText, e.AssociatedControl.Font, (int)graphics.VisibleClipBounds.Width);
+            graphics.Dispose();
             // Pads the measured text by 35 % in width and 50 % in height. For example, 200 x 15
             // becomes 270 x 22.
             e.ToolTipSize = new Size((int)(sizef.Width * 1.35f), (int)(sizef.Height * 1.5f));

@@ -290,6 +290,9 @@ namespace BD_DAQ.GUI
 			catch (Exception exception)
 			{
 				this.clLog.Debug(exception.ToString());
+				// A read error ends the load as a cancel does: the user is asked whether to show
+				// the values read so far.
+				e.Cancel = true;
 			}
 		}
 
@@ -300,6 +303,13 @@ namespace BD_DAQ.GUI
 
 		private void BackgroundWorkerDownloadRunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
 		{
+			// A recording whose header cannot be read was never taken over as the loaded entry, so
+			// only the error is shown.
+			if (e.Error != null)
+			{
+				MessageBox.Show(e.Error.Message);
+				return;
+			}
 			// The result is discarded only when the load was cancelled and the user does not
 			// answer Yes; a full load, or a cancel kept with Yes, marks the partly filled entry as
 			// loaded.

@@ -107,7 +107,7 @@ namespace Beldazo.Dataframes
 
             this.Buffer.Clear();
             this.Buffer.AddRange(spezICommand.ToArray());
-            this.Buffer.CopyTo(0, data.ToArray(), 2, this.Buffer[1]);
+            this.Buffer.CopyTo(2, 0, this.Buffer[1], data);
         }
         /// <summary>
         /// Empty frame: command, length 0 and checksum equal to the command byte.

@@ -64,8 +64,8 @@ namespace Beldazo.Datalogger
         public static byte EntryInternalSize => DATALOGGER_LENGTH_TABLE_LEAKAGE_ENTRY;
 
         /// <summary>
-        /// Returns true when the address may hold an entry. On non-Gen1 flash the bytes from GAP -
-        /// 1 up to the page end (offsets 263..511 of each 512-byte page) are skipped. When the
+        /// Returns true when the address may hold an entry. On non-Gen1 flash the bytes from GAP
+        /// up to the page end (offsets 264..511 of each 512-byte page) are skipped. When the
         /// address falls there, it is moved and false is returned, so callers must re-read at the
         /// new address.
         /// </summary>
@@ -76,9 +76,8 @@ namespace Beldazo.Datalogger
                 // Offset within the page, e.g. 0x0000_0310 (784) gives 784 % 512 = 272.
                 uint lvCompareAdress = (uint)spezAddress % DataloggerValue.DATALOGGER_LENGTH_FLASH_PAGE;
                 clLog.Debug("Check if address {0:X8} - {1:x8} is in GAP area", spezAddress, lvCompareAdress);
-                // Compared against GAP - 1 (263), so an address at offset 263 already counts as
-                // inside the gap.
-                if (lvCompareAdress >= (uint)(DataloggerValue.DATALOGGER_LENGTH_GAP - 1))
+                // Offsets from GAP (264) on lie inside the gap.
+                if (lvCompareAdress >= (uint)DataloggerValue.DATALOGGER_LENGTH_GAP)
                 {
                     uint lvPage = (uint)spezAddress / (uint)DataloggerValue.DATALOGGER_LENGTH_FLASH_PAGE;
                     clLog.Debug("Address {0:X8} is in the {1}. page", spezAddress, lvPage);
@@ -86,8 +85,7 @@ namespace Beldazo.Datalogger
                     {
                         spezAddress = (lvPage + 1) * (uint)DataloggerValue.DATALOGGER_LENGTH_FLASH_PAGE;
                         // The overshoot past the gap start carries into the next page; offset 272
-                        // gives 272 - 264 = 8, so 784 moves to 1024 + 8 = 1032. At offset 263 the
-                        // overshoot is -1, landing one byte before the next page.
+                        // gives 272 - 264 = 8, so 784 moves to 1024 + 8 = 1032.
                         int lvOffset = (int)lvCompareAdress - DataloggerValue.DATALOGGER_LENGTH_GAP;
                         spezAddress += (uint)lvOffset;
                     }

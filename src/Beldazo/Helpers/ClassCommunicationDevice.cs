@@ -100,7 +100,8 @@ namespace Beldazo.Helpers
         #region Private Methods
 
         /// <summary>
-        /// SerialPort raises this event on its own worker thread, not on the UI thread.
+        /// SerialPort raises this event on its own worker thread, not on the UI thread, so the
+        /// list of received bytes is locked on both sides.
         /// </summary>
         void comPort_DataReceived(object sender, SerialDataReceivedEventArgs e)
         {
@@ -108,7 +109,8 @@ namespace Beldazo.Helpers
 
             while (comPort.BytesToRead > 0)
             {
-                receivedBytes.Add((byte)comPort.ReadByte());
+                lock (receivedBytes)
+                    receivedBytes.Add((byte)comPort.ReadByte());
                 Application.DoEvents();
             }
             clLog.Debug("{1} bytes read in {0:F3} s", sw.ElapsedMilliseconds* 0.001, receivedBytes.Count);
@@ -116,10 +118,13 @@ namespace Beldazo.Helpers
             // Byte 1 of a reply holds its payload length, and a full frame is that length plus 3
             // bytes. A value of 4 completes at 7 bytes. At least three bytes must be present
             // before byte 1 is read.
-            if (receivedBytes.Count > 2 && receivedBytes.Count >= (receivedBytes[1] + 3) )
+            lock (receivedBytes)
             {
-                clLog.Debug("Antwort [{0}] received completele", BitConverter.ToString(receivedBytes.ToArray()));
-                commandComplete.Set();
+                if (receivedBytes.Count > 2 && receivedBytes.Count >= (receivedBytes[1] + 3) )
+                {
+                    clLog.Debug("Antwort [{0}] received completele", BitConverter.ToString(receivedBytes.ToArray()));
+                    commandComplete.Set();
+                }
             }
         }
         #endregion
@@ -137,7 +142,8 @@ namespace Beldazo.Helpers
             // Blocks until a complete frame arrives or the wait times out. Only then are the
             // collected bytes parsed.
             SendCommand(spezICommandToSend.ToArray());
-            return(spezICommandToSend.ByteArrayToCommand(receivedBytes.ToArray()));
+            lock (receivedBytes)
+                return(spezICommandToSend.ByteArrayToCommand(receivedBytes.ToArray()));
         }
 
         public void SendCommandWithoutResponse(Beldazo.Dataframes.ICommand spezICommandToSend)
@@ -148,7 +154,8 @@ namespace Beldazo.Helpers
         private void SendCommand(byte[] spezByteBuffer)
         {
             // Clearing before sending keeps bytes from an earlier exchange out of this reply.
-            receivedBytes.Clear();
+            lock (receivedBytes)
+                receivedBytes.Clear();
 
             if (!comPort.IsOpen)
             {
@@ -196,7 +203,8 @@ namespace Beldazo.Helpers
 
         private void SendCommandWithoutResponse(byte[] spezByteBuffer)
         {
-            receivedBytes.Clear();
+            lock (receivedBytes)
+                receivedBytes.Clear();
 
             if (!comPort.IsOpen)
             {
@@ -205,17 +213,16 @@ namespace Beldazo.Helpers
 
             try
             {
-                commandComplete = new ManualResetEvent(false);
+                commandComplete.Reset();
                 comPort.Write(spezByteBuffer, 0, spezByteBuffer.Length);
                 // Waits up to 100 ms but ignores whether anything arrived.
                 commandComplete.WaitOne(DONOT_WAIT_TIMEOUT);
                 commandComplete.Set();
             }
-            catch (Exception e)
+            catch (Exception)
             {
-                // Only the message is kept; callers receive a plain Exception without the original
-                // type or inner exception.
-                throw new Exception(e.Message);
+                // A bare throw keeps the original exception type and stack trace.
+                throw;
             }
         }
 
@@ -284,9 +291,12 @@ namespace Beldazo.Helpers
 		public void CloseComm()
 		{
             // Discarding buffers requires an open port; on a closed port SerialPort throws
-            // InvalidOperationException.
-            comPort.DiscardInBuffer();
-            comPort.DiscardOutBuffer();
+            // InvalidOperationException, so a port never opened or already closed is only disposed.
+            if (comPort.IsOpen)
+            {
+                comPort.DiscardInBuffer();
+                comPort.DiscardOutBuffer();
+            }
             comPort.Dispose();
             comPort.Close();
 		}

@@ -36,19 +36,20 @@ public class ClassMockCommDevice
         // File name derives from baud and com port.
         if (!string.IsNullOrEmpty(fPath))
         {
-            // Reopening with the same baud rate keeps the current file and read position; only a
-            // baud rate whose six-digit hex form is absent from the path switches files.
-            if (fPath.IndexOf(spezBaudrate.ToString("X6")) < 0)
+            // Reopening with the same baud rate keeps the current file and read position; a baud
+            // rate whose six-digit hex form is absent from the path, or a closed mock, opens the
+            // file anew.
+            if (reader == null || fPath.IndexOf(spezBaudrate.ToString("X6")) < 0)
             {
                 clLog.Debug("File {0} closed as mock data source", fPath);
                 if (reader != null)
                     reader.Close();
+                reader = null;
                 // The line counter restarts with each newly chosen file.
                 lNr = 0;
                 fPath = Path.Combine(Application.StartupPath, "MockPort");
                 fPath = Path.Combine(fPath, string.Format("C{0}_{1:X6}_4.txt", tmpComPort, spezBaudrate));
-                // If the new file is missing, the old reader stays assigned though closed, so
-                // IsOpened still reports true.
+                // If the new file is missing, the mock stays closed.
                 if (File.Exists(fPath))
                 {
                     reader = File.OpenText(fPath);
@@ -102,7 +103,7 @@ public class ClassMockCommDevice
         if (reader != null)
         {
             // Wraps to the start at end of file, so the recording replays in a loop.
-            if (reader.BaseStream.Position >= reader.BaseStream.Length)
+            if (reader.EndOfStream)
                 reader.BaseStream.Seek(0, SeekOrigin.Begin);
 
             receivedBytes.Clear();

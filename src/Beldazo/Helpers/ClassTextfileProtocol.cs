@@ -35,6 +35,7 @@ namespace Beldazo.Helpers
             dm01 = ClassDeviceManager.Default.GetService(typeof(ClassDl01)) as ClassDl01;
         }
         public ClassTextfileProtocol(string spezFilename)
+            : this()
         {
             // StreamWriter(string) truncates an existing file. The append methods then reuse this
             // writer instead of opening filename.
@@ -192,10 +193,14 @@ namespace Beldazo.Helpers
             if (File.Exists(filename))
             {
                 // If the plain name exists, the suffix is the number of files already suffixed
-                // plus one. With "_1" and "_2" present, the new file ends in "_3".
+                // plus one, raised past any name still taken. With "_1" and "_2" present, the new
+                // file ends in "_3"; with only "_2" left, in "_3" as well.
                 string[] existingFiles = Directory.GetFiles(Settings.Default.LocalStoragePath, string.Format("{0}_pages_{1:X6}_{2:X6}_*.csv", spezPageCount, spezStartAddress, spezEndAddress));
-                filename = string.Format("{0}_pages_{1:X6}_{2:X6}_{3}.csv", spezPageCount, spezStartAddress, spezEndAddress, existingFiles.Length + 1);
-                filename = Path.Combine(Settings.Default.LocalStoragePath, filename);
+                for (int suffix = existingFiles.Length + 1; File.Exists(filename); suffix++)
+                {
+                    filename = string.Format("{0}_pages_{1:X6}_{2:X6}_{3}.csv", spezPageCount, spezStartAddress, spezEndAddress, suffix);
+                    filename = Path.Combine(Settings.Default.LocalStoragePath, filename);
+                }
             }
             // Only the path is decided here, and the result is always true. The file itself is
             // created by the first append.
@@ -255,8 +260,7 @@ namespace Beldazo.Helpers
                 writer.WriteLine(ErrorMessageGenerator.Instance.LowerPressureRangeModule + ValueSeparator + entry.LowerPressureRangeModule);
                 writer.WriteLine(ErrorMessageGenerator.Instance.UpperPressureRangeModule + ValueSeparator + entry.UpperPressureRangeModule);
                 writer.WriteLine(ErrorMessageGenerator.Instance.LeakageStartPressure + ValueSeparator + entry.LeakageStartPressure);
-                // The percent limits are converted into device units using the settings of dm01,
-                // which only the parameterless constructor assigns.
+                // The percent limits are converted into device units using the settings of dm01.
                 writer.WriteLine(ErrorMessageGenerator.Instance.LeakageLowerLimitInPercent + ValueSeparator + entry.ConvertPercentIntoUnitDevice(entry.LeakageLowerLimitInPercent, this.dm01.DeviceSettings));
                 writer.WriteLine(ErrorMessageGenerator.Instance.LeakageUpperLimitInPercent + ValueSeparator + entry.ConvertPercentIntoUnitDevice(entry.LeakageUpperLimitInPercent, this.dm01.DeviceSettings));
                 writer.WriteLine(ErrorMessageGenerator.Instance.Minimum + ValueSeparator + entry.MinimumPressure);
@@ -281,9 +285,11 @@ namespace Beldazo.Helpers
         /// </summary>
         public void CloseFile()
         {
-            // Close flushes the buffered text, but the writer field keeps its reference.
+            // Close flushes the buffered text; the cleared field lets the next append create
+            // the file at filename.
             if(writer!=null)
                 writer.Close();
+            writer = null;
         }
         #region IDisposable Members
         public void Dispose()

@@ -37,9 +37,8 @@ namespace Beldazo.Helpers
             get { return optionValue; }
             set 
             { 
-                // Suppresses events for unchanged values. optionValue must not be null here, or
-                // Equals throws.
-                if(!optionValue.Equals(value))
+                // Suppresses events for unchanged values; a null value compares like any other.
+                if(!string.Equals(optionValue, value))
                 {
                     optionValue = value;
                     NotifyPropertyChanged("Value");

@@ -441,6 +441,8 @@ namespace Beldazo.Helpers
 		public void ChangeLanguage(int spezLanguage, Control spezControl)
 		{
 			currentLanguage = spezLanguage;
+			// Error messages switch first, so the serial-number captions below take the new prefix.
+			ErrorMessageGenerator.Language = spezLanguage;
 			List<Control> controls = GetControls(spezControl);
 			// Combos, tabs, grid and chart are only rebuilt for these two control types. The
 			// group-box texts below apply to every caller.
@@ -525,21 +527,20 @@ namespace Beldazo.Helpers
 					((Label)FindControl("labelBacklightTimeOff", controls)).Text = "off";
 					((Label)FindControl("labelSwitchOffTimeOff", controls)).Text = "off";
 					// Keeps only the text after the last space and puts the localized
-					// serial-number prefix in front of it. For example, "Serial number module
-					// 12345" becomes the prefix followed by "12345". A caption with no space is
-					// written back unchanged.
+					// serial-number prefix and ": " in front of it, as the view writes it. A
+					// caption with no space is written back unchanged.
 					string text = FindControl("groupBoxDataloggerValues", controls).Text;
 					if (text.LastIndexOf(' ') > -1)
 					{
 						text = text.Substring(text.LastIndexOf(' ') + 1);
-						text = ErrorMessageGenerator.Instance.SerialNumberModule + text;
+						text = ErrorMessageGenerator.Instance.SerialNumberModule + ": " + text;
 					}
 					FindControl("groupBoxDataloggerValues", controls).Text = text;
 					text = FindControl("groupBoxDataloggerView", controls).Text;
 					if (text.LastIndexOf(' ') > -1)
 					{
 						text = text.Substring(text.LastIndexOf(' ') + 1);
-						text = ErrorMessageGenerator.Instance.SerialNumberModule + text;
+						text = ErrorMessageGenerator.Instance.SerialNumberModule + ": " + text;
 					}
 					FindControl("groupBoxDataloggerView", controls).Text = text;
 				}
@@ -572,21 +573,19 @@ namespace Beldazo.Helpers
 					if (text2.LastIndexOf(' ') > -1)
 					{
 						text2 = text2.Substring(text2.LastIndexOf(' ') + 1);
-						text2 = ErrorMessageGenerator.Instance.SerialNumberModule + text2;
+						text2 = ErrorMessageGenerator.Instance.SerialNumberModule + ": " + text2;
 					}
 					FindControl("groupBoxDataloggerValues", controls).Text = text2;
 					text2 = FindControl("groupBoxDataloggerView", controls).Text;
 					if (text2.LastIndexOf(' ') > -1)
 					{
 						text2 = text2.Substring(text2.LastIndexOf(' ') + 1);
-						text2 = ErrorMessageGenerator.Instance.SerialNumberModule + text2;
+						text2 = ErrorMessageGenerator.Instance.SerialNumberModule + ": " + text2;
 					}
 					FindControl("groupBoxDataloggerView", controls).Text = text2;
 				}
 				break;
 			}
-			// Error messages switch language only after every label has been rewritten.
-			ErrorMessageGenerator.Language = spezLanguage;
 			// Lets the form repaint the new texts before the caller goes on.
 			Application.DoEvents();
 		}

@@ -387,14 +387,15 @@ namespace Beldazo.PressureDevices
             // outside 2000 to 2255 wrap around.
             if (this.synchronizeDateTime)
             {
-                // Each DateTime.Now call is read separately, so a write across a second or
-                // midnight boundary can mix values from two instants.
-                arEditedParams[0] = (byte)DateTime.Now.Day;
-                arEditedParams[1] = (byte)DateTime.Now.Month;
-                arEditedParams[2] = (byte)(DateTime.Now.Year - 2000);
-                arEditedParams[3] = (byte)DateTime.Now.Hour;
-                arEditedParams[4] = (byte)DateTime.Now.Minute;
-                arEditedParams[5] = (byte)DateTime.Now.Second;
+                // One instant for all fields, so a write across a second or midnight boundary
+                // does not mix two.
+                DateTime sNow = DateTime.Now;
+                arEditedParams[0] = (byte)sNow.Day;
+                arEditedParams[1] = (byte)sNow.Month;
+                arEditedParams[2] = (byte)(sNow.Year - 2000);
+                arEditedParams[3] = (byte)sNow.Hour;
+                arEditedParams[4] = (byte)sNow.Minute;
+                arEditedParams[5] = (byte)sNow.Second;
             }
             else
             {

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using System.Diagnostics;
@@ -268,29 +269,24 @@ namespace Beldazo.PressureDevices
             uint sOffset = ADR_START_INDEX_TABLE;
             for (int i = 0; i < this.entriesCount; i++)
             {
-                // Entries are read only when a progress bar is supplied. With a null bar the loop
-                // reads nothing and the list stays empty.
-                if (spezProgressBar != null)
+                /// Read a datalogger leakage entry and increase the progress bar once, if there is one
+                DataloggerLeakageTableEntry sEntry = ReadDataloggerTableEntryByAddress<DataloggerLeakageTableEntry>(ref sOffset);
+                try
                 {
-                    /// Read a datalogger leakage entry and increase the progress bar once
-                    DataloggerLeakageTableEntry sEntry = ReadDataloggerTableEntryByAddress<DataloggerLeakageTableEntry>(ref sOffset);
-                    try
-                    {
-                        // A failed conversion is logged and the entry is skipped, and the progress
-                        // bar then does not step for it. A read timeout from the device is outside
-                        // the try and propagates.
-                        T sNew = default(T);
-                        sNew = (T)Convert.ChangeType(sEntry, typeof(T));
-                        spezList.Add(sNew);
-                        spezProgressBar.PerformStep();
-                        // Keeps the UI responsive during the long EEPROM read, which also means UI
-                        // events can re-enter while the loop is running.
-                        Application.DoEvents();
-                    }
-                    catch (Exception ex)
-                    {
-                        this.clLog.Debug(ex);
-                    }
+                    // A failed conversion is logged and the entry is skipped, and the progress
+                    // bar then does not step for it. A read timeout from the device is outside
+                    // the try and propagates.
+                    T sNew = default(T);
+                    sNew = (T)Convert.ChangeType(sEntry, typeof(T));
+                    spezList.Add(sNew);
+                    spezProgressBar?.PerformStep();
+                    // Keeps the UI responsive during the long EEPROM read, which also means UI
+                    // events can re-enter while the loop is running.
+                    Application.DoEvents();
+                }
+                catch (Exception ex)
+                {
+                    this.clLog.Debug(ex);
                 }
             }
             // cleanup tracker
@@ -312,8 +308,8 @@ namespace Beldazo.PressureDevices
             this.sw.Start();
             List<DataloggerLeakageTableEntry> sNewCollection = new List<DataloggerLeakageTableEntry>();
             FillDataloggerTableIndizes(sNewCollection, spezProgressBar);
-            // The "as" cast returns null unless T is exactly DataloggerLeakageTableEntry.
-            return sNewCollection as List<T>;
+            // Each entry is cast, so T may be DataloggerLeakageTableEntry or its base type.
+            return sNewCollection.Cast<T>().ToList();
         }
         /// <summary>
         /// Overridden. Read datalogger entry from device identified by address

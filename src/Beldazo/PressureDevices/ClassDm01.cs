@@ -342,27 +342,22 @@ namespace Beldazo.PressureDevices
                 spezProgressBar.Maximum = (int)entriesCount;
             }
             uint num2 = ADR_START_INDEX_TABLE;
-            // Entries are read only when a progress bar is given. With null, the loop reads
-            // nothing and the list stays empty.
             for(int i = 0; i < entriesCount; i++)
             {
-                if (spezProgressBar != null)
+                // num2 is advanced by the call, and a read timeout here ends the whole fill.
+                DataloggerTableEntry entry = ReadDataloggerTableEntryByAddress<DataloggerTableEntry>(ref num2);
+                try
                 {
-                    // num2 is advanced by the call, and a read timeout here ends the whole fill.
-                    DataloggerTableEntry entry = ReadDataloggerTableEntryByAddress<DataloggerTableEntry>(ref num2);
-                    try
-                    {
-                        T local = default(T);
-                        local = (T)Convert.ChangeType(entry, typeof(T));
-                        spezList.Add(local);
-                        spezProgressBar.PerformStep();
-                        // DoEvents lets other UI events run in the middle of the transfer.
-                        Application.DoEvents();
-                    }
-                    catch (Exception ex)
-                    {
-                        clLog.Debug(ex);
-                    }
+                    T local = default(T);
+                    local = (T)Convert.ChangeType(entry, typeof(T));
+                    spezList.Add(local);
+                    spezProgressBar?.PerformStep();
+                    // DoEvents lets other UI events run in the middle of the transfer.
+                    Application.DoEvents();
+                }
+                catch (Exception ex)
+                {
+                    clLog.Debug(ex);
                 }
             }
             if (spezProgressBar != null)
@@ -1232,8 +1227,9 @@ namespace Beldazo.PressureDevices
 
         public DataloggerValue ReadDataloggerValue(ushort spezNumber)
         {
-            // Records are 12 bytes, so record 3 in generation 2 is read from 512 + 36 = 548.
-            UInt24 address = (UInt24)(ADR_START_DATALOGGER_VALUES + (spezNumber * 12));
+            // Records are 12 bytes, so record 3 in generation 2 is read from 512 + 36 = 548. A
+            // generation 2 page holds 22 records, so record 22 starts the next page at 1024.
+            UInt24 address = (UInt24)(IsGenFirst ? ADR_START_DATALOGGER_VALUES + (spezNumber * 12) : ADR_START_DATALOGGER_VALUES + (spezNumber / 22 * 512) + (spezNumber % 22 * 12));
             HighLevelCommand hl = new HighLevelCommand(6);
 
             hl.Data.AddRange(address.GetBytes());
@@ -1265,8 +1261,8 @@ namespace Beldazo.PressureDevices
             byte[] buffer = new byte[0];
             int num2 = 0;
             sw.Reset();
-            // Makes at most 5 attempts. After 5 failures the buffer stays empty, an empty array is
-            // returned, and spezAddress is left unchanged.
+            // Makes at most 5 attempts. The fifth failure is thrown to the caller, and spezAddress
+            // is left unchanged.
             while (num2 < 5)
             {
                 try
@@ -1287,6 +1283,10 @@ namespace Beldazo.PressureDevices
                 {
                     clLog.Debug("(in {2} s) Error while {1}. reading next values: {0}", new object[] { exception.ToString(), num2, sw.ElapsedMilliseconds * 0.001 });
                     num2++;
+                    if (num2 == 5)
+                    {
+                        throw;
+                    }
                 }
             }
             List<DataloggerValue> list = new List<DataloggerValue>();

@@ -33,9 +33,8 @@ namespace Beldazo.TypeConversions
         /// <returns>true if this converter can perform the conversion; otherwise false.</returns>
         public override bool CanConvertFrom(ITypeDescriptorContext context, Type sourceType)
         {
-            // Strings are reported as a convertible source, but ConvertFrom is not overridden, so
-            // the actual conversion goes to the base TypeConverter.
-            return sourceType == typeof(string);
+            // ConvertFrom is not overridden, so the base TypeConverter decides what it converts.
+            return base.CanConvertFrom(context, sourceType);
         }
 
         /// <summary>
@@ -53,6 +52,7 @@ namespace Beldazo.TypeConversions
             if (destinationType == typeof(string))
             {
                 DataloggerValue spezValue = (DataloggerValue)value;
+                culture = culture ?? CultureInfo.CurrentCulture;
                 // The culture's full date/time pattern is inserted into a composite format item,
                 // so the stamp follows that culture, e.g. "dddd, MMMM d, yyyy h:mm:ss tt" for
                 // en-US.

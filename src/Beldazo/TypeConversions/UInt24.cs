@@ -146,7 +146,7 @@ namespace Beldazo.TypeConversions
 		/// <returns>24-bit value as a string</returns>
 		public override String ToString() 
 		{
-			return String.Format(NumberFormatInfo.CurrentInfo, "G", this.value);
+			return this.value.ToString("G", NumberFormatInfo.CurrentInfo);
 		}
 
 		/// <summary>
@@ -156,7 +156,7 @@ namespace Beldazo.TypeConversions
 		/// <returns>24-bit value as a string</returns>
 		public string ToString(string format) 
 		{ 
-			return String.Format(NumberFormatInfo.CurrentInfo, format, this.value); 
+			return this.value.ToString(format, NumberFormatInfo.CurrentInfo); 
 		}
 
 		/// <summary>
@@ -166,7 +166,7 @@ namespace Beldazo.TypeConversions
 		/// <returns>24-bit value as a string</returns>
 		public string ToString(IFormatProvider provider) 
 		{ 
-			return String.Format(NumberFormatInfo.GetInstance(provider), "G", this.value); 
+			return this.value.ToString("G", NumberFormatInfo.GetInstance(provider)); 
 		}
 
 		/// <summary>
@@ -177,7 +177,7 @@ namespace Beldazo.TypeConversions
 		/// <returns>24-bit value as a string</returns>
 		public string ToString(string format, IFormatProvider provider) 
 		{ 
-			return String.Format(NumberFormatInfo.GetInstance(provider), format, this.value); 
+			return this.value.ToString(format, NumberFormatInfo.GetInstance(provider)); 
 		}
 
         /// <summary>
@@ -246,13 +246,13 @@ namespace Beldazo.TypeConversions
         /// <returns></returns>
         public static UInt24 operator *(UInt24 value1, UInt24 value2)
 		{
-			// The product is computed in 32-bit uint arithmetic before the 24-bit range check.
-			uint tmpValue = (uint)(Double) value1 * (uint)(Double)value2;
+			// The product is computed in 64-bit arithmetic, so no product wraps past the 24-bit range check.
+			ulong tmpValue = (ulong)(Double) value1 * (ulong)(Double)value2;
 			if(tmpValue > 0x00FFFFFF)
 			{
 				throw(new System.Exception("Value out of 24 bit limits!"));
 			}
-			return ((UInt24)tmpValue);
+			return ((UInt24)(uint)tmpValue);
 		}
         /// <summary>
         /// Additions operator

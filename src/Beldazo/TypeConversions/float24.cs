@@ -150,7 +150,13 @@ namespace Beldazo.TypeConversions
 			while(value > 1 && value < 2)
 			{
 				value--;
-				mantisse = Convert.ToInt16(Math.Round(value * Math.Pow(2, 15)));
+				mantisse = Convert.ToInt32(Math.Round(value * Math.Pow(2, 15)));
+				// A mantissa that rounds up to 2 carries into the exponent.
+				if(mantisse > 0x7FFF)
+				{
+					mantisse = 0;
+					exponent++;
+				}
 				lowByte = Convert.ToByte(mantisse & 0xFF);
 				mantisse >>= 8;
 				midByte = Convert.ToByte(mantisse & 0x7F);
@@ -158,7 +164,8 @@ namespace Beldazo.TypeConversions
 			highByte = (byte)(127 + exponent);
 
 			// whatever we calculated so far --
-			// override it, if the float is equal to 0 or 1
+			// override it, if the float is equal to 0 or 1 (other powers of two also normalize to 1
+			// but keep their exponent)
 			if(value == 0)
 			{
 				// Zero has no normalized form, so it is given a fixed byte pattern instead.
@@ -166,7 +173,7 @@ namespace Beldazo.TypeConversions
 				midByte = 0x7C;
 				highByte = 0x00;
 			}
-			if(value == 1)
+			if(value == 1 && exponent == 0)
 			{
 				lowByte = 0x00;
 				midByte = 0x00;
