@@ -24,7 +24,7 @@ namespace Beldazo.Helpers
 
 		private ClassDm01 dm01;
 
-		private int currentLanguage = 0;
+		private int currentLanguage = ENGLISH;
 
 		private const string DATALOGGER_MODE_ITEMS_DE = "Aus;Linear;Ring;Einzel";
 
@@ -113,10 +113,10 @@ namespace Beldazo.Helpers
 		{
 			if (spezDate)
 			{
-				ushort spezDay = spezArray[spezStartIndex];
-				ushort spezMonth = spezArray[spezStartIndex + 1];
-				ushort spezYear = (ushort)(2000 + spezArray[spezStartIndex + 2]);
-				return Parse(spezDay, spezMonth, spezYear);
+				ushort tmpDay = spezArray[spezStartIndex];
+				ushort tmpMonth = spezArray[spezStartIndex + 1];
+				ushort tmpYear = (ushort)(2000 + spezArray[spezStartIndex + 2]);
+				return Parse(tmpDay, tmpMonth, tmpYear);
 			}
 			return Parse(spezArray[spezStartIndex], spezArray[spezStartIndex + 1], spezArray[spezStartIndex + 2]);
 		}
@@ -136,7 +136,7 @@ namespace Beldazo.Helpers
 		/// </summary>
 		public DateTime Parse(byte spezHours, byte spezMinutes, byte spezSeconds)
 		{
-			return DateTime.Parse(((int)spezHours).ToString("00") + System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.TimeSeparator + ((int)spezMinutes).ToString("00") + System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.TimeSeparator + ((int)spezSeconds).ToString("00"));
+			return DateTime.Parse(spezHours.ToString("00") + System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.TimeSeparator + spezMinutes.ToString("00") + System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.TimeSeparator + spezSeconds.ToString("00"));
 		}
 
 		/// <summary>
@@ -147,43 +147,42 @@ namespace Beldazo.Helpers
 		/// </summary>
 		public DateTime Parse(ushort spezDay, ushort spezMonth, ushort spezYear)
 		{
-			string text = "";
-			string[] array = System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.ShortDatePattern.Split(System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.DateSeparator.ToCharArray());
-			int num = 1;
-			string[] array2 = array;
-			foreach (string text2 in array2)
+			string result = "";
+			string[] patternParts = System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.ShortDatePattern.Split(System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.DateSeparator.ToCharArray());
+			int partNumber = 1;
+			foreach (string part in patternParts)
 			{
-				if (text2 == "dd")
+				if (part == "dd")
 				{
-					text += ((int)spezDay).ToString("00");
+					result += spezDay.ToString("00");
 				}
-				if (text2 == "d")
+				if (part == "d")
 				{
-					text += ((int)spezDay).ToString("0");
+					result += spezDay.ToString("0");
 				}
-				if (text2 == "M")
+				if (part == "M")
 				{
-					text += ((int)spezMonth).ToString("0");
+					result += spezMonth.ToString("0");
 				}
-				if (text2 == "MM")
+				if (part == "MM")
 				{
-					text += ((int)spezMonth).ToString("00");
+					result += spezMonth.ToString("00");
 				}
-				if (text2 == "yyyy")
+				if (part == "yyyy")
 				{
-					text += ((int)spezYear).ToString("00");
+					result += spezYear.ToString("00");
 				}
-				if (text2 == "yy")
+				if (part == "yy")
 				{
-					text += ((int)spezYear).ToString("00");
+					result += spezYear.ToString("00");
 				}
-				if (num < array.Length)
+				if (partNumber < patternParts.Length)
 				{
-					text += System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.DateSeparator;
+					result += System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.DateSeparator;
 				}
-				num++;
+				partNumber++;
 			}
-			return DateTime.Parse(text);
+			return DateTime.Parse(result);
 		}
 
 		/// <summary>
@@ -193,43 +192,42 @@ namespace Beldazo.Helpers
 		/// </summary>
 		public string ShortDateForMaskedTextBox(DateTime spezDateTime)
 		{
-			string text = "";
-			string[] array = System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.ShortDatePattern.Split(System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.DateSeparator.ToCharArray());
-			int num = 1;
-			string[] array2 = array;
-			foreach (string text2 in array2)
+			string result = "";
+			string[] patternParts = System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.ShortDatePattern.Split(System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.DateSeparator.ToCharArray());
+			int partNumber = 1;
+			foreach (string part in patternParts)
 			{
-				if (text2 == "dd")
+				if (part == "dd")
 				{
-					text += spezDateTime.Day.ToString("00");
+					result += spezDateTime.Day.ToString("00");
 				}
-				if (text2 == "d")
+				if (part == "d")
 				{
-					text += spezDateTime.Day.ToString("00");
+					result += spezDateTime.Day.ToString("00");
 				}
-				if (text2 == "MM")
+				if (part == "MM")
 				{
-					text += spezDateTime.Month.ToString("00");
+					result += spezDateTime.Month.ToString("00");
 				}
-				if (text2 == "M")
+				if (part == "M")
 				{
-					text += spezDateTime.Month.ToString("00");
+					result += spezDateTime.Month.ToString("00");
 				}
-				if (text2 == "yyyy")
+				if (part == "yyyy")
 				{
-					text += spezDateTime.Year.ToString("0000");
+					result += spezDateTime.Year.ToString("0000");
 				}
-				if (text2 == "yy")
+				if (part == "yy")
 				{
-					text += spezDateTime.Year.ToString("00");
+					result += spezDateTime.Year.ToString("00");
 				}
-				if (num < array.Length)
+				if (partNumber < patternParts.Length)
 				{
-					text += System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.DateSeparator;
+					result += System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.DateSeparator;
 				}
-				num++;
+				partNumber++;
 			}
-			return text;
+			return result;
 		}
 
 		/// <summary>
@@ -239,59 +237,58 @@ namespace Beldazo.Helpers
 		/// </summary>
 		public string ShortTimeForMaskedTextBox(DateTime spezDateTime)
 		{
-			string text = "";
-			string[] array = System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.ShortTimePattern.Split(System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.TimeSeparator.ToCharArray());
-			int num = 1;
-			string[] array2 = array;
-			foreach (string text2 in array2)
+			string result = "";
+			string[] patternParts = System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.ShortTimePattern.Split(System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.TimeSeparator.ToCharArray());
+			int partNumber = 1;
+			foreach (string part in patternParts)
 			{
-				if (text2 == "HH")
+				if (part == "HH")
 				{
-					text += spezDateTime.Hour.ToString("00");
+					result += spezDateTime.Hour.ToString("00");
 				}
-				if (text2 == "H")
+				if (part == "H")
 				{
-					text += spezDateTime.Hour.ToString("00");
+					result += spezDateTime.Hour.ToString("00");
 				}
-				if (text2 == "hh")
+				if (part == "hh")
 				{
-					text += spezDateTime.Hour.ToString("00");
+					result += spezDateTime.Hour.ToString("00");
 				}
-				if (text2 == "h")
+				if (part == "h")
 				{
-					text += spezDateTime.Hour.ToString("00");
+					result += spezDateTime.Hour.ToString("00");
 				}
-				if (text2 == "mm")
+				if (part == "mm")
 				{
-					text += spezDateTime.Minute.ToString("00");
+					result += spezDateTime.Minute.ToString("00");
 				}
-				if (text2 == "m")
+				if (part == "m")
 				{
-					text += spezDateTime.Minute.ToString("00");
+					result += spezDateTime.Minute.ToString("00");
 				}
-				if (text2 == "mm tt")
+				if (part == "mm tt")
 				{
-					text += spezDateTime.Minute.ToString("00");
+					result += spezDateTime.Minute.ToString("00");
 				}
-				if (text2 == "m tt")
+				if (part == "m tt")
 				{
-					text += spezDateTime.Minute.ToString("00");
+					result += spezDateTime.Minute.ToString("00");
 				}
-				if (text2 == "ss")
+				if (part == "ss")
 				{
-					text += spezDateTime.Second.ToString("00");
+					result += spezDateTime.Second.ToString("00");
 				}
-				if (text2 == "s")
+				if (part == "s")
 				{
-					text += spezDateTime.Second.ToString("00");
+					result += spezDateTime.Second.ToString("00");
 				}
-				if (num < array.Length)
+				if (partNumber < patternParts.Length)
 				{
-					text += System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.TimeSeparator;
+					result += System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.TimeSeparator;
 				}
-				num++;
+				partNumber++;
 			}
-			return text;
+			return result;
 		}
 
 		/// <summary>
@@ -300,43 +297,42 @@ namespace Beldazo.Helpers
 		/// </summary>
 		public string ShortDatePatternForMaskedTextBox()
 		{
-			string text = "";
-			string[] array = System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.ShortDatePattern.Split(System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.DateSeparator.ToCharArray());
-			int num = 1;
-			string[] array2 = array;
-			foreach (string text2 in array2)
+			string result = "";
+			string[] patternParts = System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.ShortDatePattern.Split(System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.DateSeparator.ToCharArray());
+			int partNumber = 1;
+			foreach (string part in patternParts)
 			{
-				if (text2 == "dd")
+				if (part == "dd")
 				{
-					text += "00";
+					result += "00";
 				}
-				if (text2 == "d")
+				if (part == "d")
 				{
-					text += "00";
+					result += "00";
 				}
-				if (text2 == "MM")
+				if (part == "MM")
 				{
-					text += "00";
+					result += "00";
 				}
-				if (text2 == "M")
+				if (part == "M")
 				{
-					text += "00";
+					result += "00";
 				}
-				if (text2 == "yyyy")
+				if (part == "yyyy")
 				{
-					text += "0000";
+					result += "0000";
 				}
-				if (text2 == "yy")
+				if (part == "yy")
 				{
-					text += "0000";
+					result += "0000";
 				}
-				if (num < array.Length)
+				if (partNumber < patternParts.Length)
 				{
-					text += System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.DateSeparator;
+					result += System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.DateSeparator;
 				}
-				num++;
+				partNumber++;
 			}
-			return text;
+			return result;
 		}
 
 		/// <summary>
@@ -345,59 +341,58 @@ namespace Beldazo.Helpers
 		/// </summary>
 		public string ShortTimePatternForMaskedTextBox()
 		{
-			string text = "";
-			string[] array = System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.ShortTimePattern.Split(System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.TimeSeparator.ToCharArray());
-			int num = 1;
-			string[] array2 = array;
-			foreach (string text2 in array2)
+			string result = "";
+			string[] patternParts = System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.ShortTimePattern.Split(System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.TimeSeparator.ToCharArray());
+			int partNumber = 1;
+			foreach (string part in patternParts)
 			{
-				if (text2 == "HH")
+				if (part == "HH")
 				{
-					text += "00";
+					result += "00";
 				}
-				if (text2 == "H")
+				if (part == "H")
 				{
-					text += "00";
+					result += "00";
 				}
-				if (text2 == "hh")
+				if (part == "hh")
 				{
-					text += "00";
+					result += "00";
 				}
-				if (text2 == "h")
+				if (part == "h")
 				{
-					text += "00";
+					result += "00";
 				}
-				if (text2 == "mm")
+				if (part == "mm")
 				{
-					text += "00";
+					result += "00";
 				}
-				if (text2 == "mm tt")
+				if (part == "mm tt")
 				{
-					text += "00";
+					result += "00";
 				}
-				if (text2 == "m")
+				if (part == "m")
 				{
-					text += "00";
+					result += "00";
 				}
-				if (text2 == "m tt")
+				if (part == "m tt")
 				{
-					text += "00";
+					result += "00";
 				}
-				if (text2 == "ss")
+				if (part == "ss")
 				{
-					text += "00";
+					result += "00";
 				}
-				if (text2 == "s")
+				if (part == "s")
 				{
-					text += "00";
+					result += "00";
 				}
-				if (num < array.Length)
+				if (partNumber < patternParts.Length)
 				{
-					text += System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.TimeSeparator;
+					result += System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.TimeSeparator;
 				}
-				num++;
+				partNumber++;
 			}
-			return text;
+			return result;
 		}
 
 		public DateTime Parse(string spezDateString)
@@ -413,21 +408,21 @@ namespace Beldazo.Helpers
 		public void CorrectFirmwareVersionDifferences(int spezLanguage, Control spezControl)
 		{
 			List<Control> controls = GetControls(spezControl);
-			if (FindControl("comboBoxDataloggerMode", controls) is ComboBox spezComboBox)
+			if (FindControl("comboBoxDataloggerMode", controls) is ComboBox tmpModeCombo)
 			{
-				TranslateDataloggerModeCombo(spezLanguage, spezComboBox);
+				TranslateDataloggerModeCombo(spezLanguage, tmpModeCombo);
 			}
-			if (FindControl("comboBoxDataloggerIntervall", controls) is ComboBox spezComboBox2)
+			if (FindControl("comboBoxDataloggerIntervall", controls) is ComboBox tmpIntervalCombo)
 			{
-				TranslateDataloggerIntervalCombo(spezLanguage, spezComboBox2);
+				TranslateDataloggerIntervalCombo(spezLanguage, tmpIntervalCombo);
 			}
-			if (FindControl("comboBoxFunctionLeftButton", controls) is ComboBox spezComboBox3)
+			if (FindControl("comboBoxFunctionLeftButton", controls) is ComboBox tmpLeftButtonCombo)
 			{
-				TranslateLeftButtonCombo(spezLanguage, spezComboBox3);
+				TranslateLeftButtonCombo(spezLanguage, tmpLeftButtonCombo);
 			}
-			if (FindControl("comboBoxFunctionRightButton", controls) is ComboBox spezComboBox4)
+			if (FindControl("comboBoxFunctionRightButton", controls) is ComboBox tmpRightButtonCombo)
 			{
-				TranslateRightButtonCombo(spezLanguage, spezComboBox4);
+				TranslateRightButtonCombo(spezLanguage, tmpRightButtonCombo);
 			}
 		}
 
@@ -450,40 +445,40 @@ namespace Beldazo.Helpers
 			{
 				if (FindControl("tabControlView", controls) != null)
 				{
-					TabControl spezTabs = (TabControl)FindControl("tabControlView", controls);
-					TranslateTabControlView(spezLanguage, spezTabs);
+					TabControl tmpTabs = (TabControl)FindControl("tabControlView", controls);
+					TranslateTabControlView(spezLanguage, tmpTabs);
 				}
-				if (FindControl("comboBoxDeleteLoggedValues", controls) is ComboBox spezComboBox)
+				if (FindControl("comboBoxDeleteLoggedValues", controls) is ComboBox tmpDeleteCombo)
 				{
-					TranslateDataloggerClearCombo(spezLanguage, spezComboBox);
+					TranslateDataloggerClearCombo(spezLanguage, tmpDeleteCombo);
 				}
-				if (FindControl("comboBoxDataloggerIntervall", controls) is ComboBox spezComboBox2)
+				if (FindControl("comboBoxDataloggerIntervall", controls) is ComboBox tmpIntervalCombo)
 				{
-					TranslateDataloggerIntervalCombo(spezLanguage, spezComboBox2);
+					TranslateDataloggerIntervalCombo(spezLanguage, tmpIntervalCombo);
 				}
-				if (FindControl("comboBoxLanguage", controls) is ComboBox spezComboBox3)
+				if (FindControl("comboBoxLanguage", controls) is ComboBox tmpLanguageCombo)
 				{
-					TranslateLanguagesCombo(spezLanguage, spezComboBox3);
+					TranslateLanguagesCombo(spezLanguage, tmpLanguageCombo);
 				}
-				if (FindControl("comboBoxFunctionLeftButton", controls) is ComboBox spezComboBox4)
+				if (FindControl("comboBoxFunctionLeftButton", controls) is ComboBox tmpLeftButtonCombo)
 				{
-					TranslateLeftButtonCombo(spezLanguage, spezComboBox4);
+					TranslateLeftButtonCombo(spezLanguage, tmpLeftButtonCombo);
 				}
-				if (FindControl("comboBoxFunctionRightButton", controls) is ComboBox spezComboBox5)
+				if (FindControl("comboBoxFunctionRightButton", controls) is ComboBox tmpRightButtonCombo)
 				{
-					TranslateRightButtonCombo(spezLanguage, spezComboBox5);
+					TranslateRightButtonCombo(spezLanguage, tmpRightButtonCombo);
 				}
-				if (FindControl("comboBoxDataloggerMode", controls) is ComboBox spezComboBox6)
+				if (FindControl("comboBoxDataloggerMode", controls) is ComboBox tmpModeCombo)
 				{
-					TranslateDataloggerModeCombo(spezLanguage, spezComboBox6);
+					TranslateDataloggerModeCombo(spezLanguage, tmpModeCombo);
 				}
-				if (FindControl("gridControlLoadedValues", controls) is GridControl spezGrid)
+				if (FindControl("gridControlLoadedValues", controls) is GridControl tmpGrid)
 				{
-					TranslateDataloggerValuesView(spezLanguage, spezGrid);
+					TranslateDataloggerValuesView(spezLanguage, tmpGrid);
 				}
-				if (FindControl("chartControlView", controls) is ChartControl spezChart)
+				if (FindControl("chartControlView", controls) is ChartControl tmpChart)
 				{
-					TranslateDataloggerDiagramView(spezLanguage, spezChart);
+					TranslateDataloggerDiagramView(spezLanguage, tmpChart);
 				}
 			}
 			((DateTimePicker)FindControl("dateTimePickerLogTime", controls)).CustomFormat = System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.ShortTimePattern;
@@ -501,25 +496,25 @@ namespace Beldazo.Helpers
 			// rewritten. Other callers skip this switch.
 			switch (spezLanguage)
 			{
-			case 0:
+			case ENGLISH:
 				if (spezControl is MainForm)
 				{
 					if (FindControl("msMain", controls) is MenuStrip)
 					{
-						MenuStrip obj = (MenuStrip)FindControl("msMain", controls);
-						(obj.Items[0] as ToolStripMenuItem).Text = "File";
-						((obj.Items[0] as ToolStripMenuItem).DropDownItems[0] as ToolStripMenuItem).Text = "Exit";
-						(obj.Items[1] as ToolStripMenuItem).Text = "Info";
+						MenuStrip tmpMenu = (MenuStrip)FindControl("msMain", controls);
+						(tmpMenu.Items[0] as ToolStripMenuItem).Text = "File";
+						((tmpMenu.Items[0] as ToolStripMenuItem).DropDownItems[0] as ToolStripMenuItem).Text = "Exit";
+						(tmpMenu.Items[1] as ToolStripMenuItem).Text = "Info";
 					}
 					// Items 2 and 4 are not relabelled.
 					if (FindControl("contextMenuView", controls) is ContextMenuStrip)
 					{
-						ContextMenuStrip obj2 = (ContextMenuStrip)FindControl("contextMenuView", controls);
-						(obj2.Items[0] as ToolStripMenuItem).Text = "Pressure";
-						(obj2.Items[1] as ToolStripMenuItem).Text = "Temperature";
-						(obj2.Items[3] as ToolStripMenuItem).Text = "Save as...";
-						(obj2.Items[5] as ToolStripMenuItem).Text = "Show date";
-						(obj2.Items[6] as ToolStripMenuItem).Text = "Show time grid";
+						ContextMenuStrip tmpContextMenu = (ContextMenuStrip)FindControl("contextMenuView", controls);
+						(tmpContextMenu.Items[0] as ToolStripMenuItem).Text = "Pressure";
+						(tmpContextMenu.Items[1] as ToolStripMenuItem).Text = "Temperature";
+						(tmpContextMenu.Items[3] as ToolStripMenuItem).Text = "Save as...";
+						(tmpContextMenu.Items[5] as ToolStripMenuItem).Text = "Show date";
+						(tmpContextMenu.Items[6] as ToolStripMenuItem).Text = "Show time grid";
 					}
 					((RadioButton)FindControl("radioButtonEnglish", controls)).Text = "english";
 					((RadioButton)FindControl("radioButtonGerman", controls)).Text = "german";
@@ -529,60 +524,60 @@ namespace Beldazo.Helpers
 					// Keeps only the text after the last space and puts the localized
 					// serial-number prefix and ": " in front of it, as the view writes it. A
 					// caption with no space is written back unchanged.
-					string text = FindControl("groupBoxDataloggerValues", controls).Text;
-					if (text.LastIndexOf(' ') > -1)
+					string tmpCaption = FindControl("groupBoxDataloggerValues", controls).Text;
+					if (tmpCaption.LastIndexOf(' ') > -1)
 					{
-						text = text.Substring(text.LastIndexOf(' ') + 1);
-						text = ErrorMessageGenerator.Instance.SerialNumberModule + ": " + text;
+						tmpCaption = tmpCaption.Substring(tmpCaption.LastIndexOf(' ') + 1);
+						tmpCaption = ErrorMessageGenerator.Instance.SerialNumberModule + ": " + tmpCaption;
 					}
-					FindControl("groupBoxDataloggerValues", controls).Text = text;
-					text = FindControl("groupBoxDataloggerView", controls).Text;
-					if (text.LastIndexOf(' ') > -1)
+					FindControl("groupBoxDataloggerValues", controls).Text = tmpCaption;
+					tmpCaption = FindControl("groupBoxDataloggerView", controls).Text;
+					if (tmpCaption.LastIndexOf(' ') > -1)
 					{
-						text = text.Substring(text.LastIndexOf(' ') + 1);
-						text = ErrorMessageGenerator.Instance.SerialNumberModule + ": " + text;
+						tmpCaption = tmpCaption.Substring(tmpCaption.LastIndexOf(' ') + 1);
+						tmpCaption = ErrorMessageGenerator.Instance.SerialNumberModule + ": " + tmpCaption;
 					}
-					FindControl("groupBoxDataloggerView", controls).Text = text;
+					FindControl("groupBoxDataloggerView", controls).Text = tmpCaption;
 				}
 				break;
-			case 1:
+			case GERMAN:
 				if (spezControl is MainForm)
 				{
 					if (FindControl("msMain", controls) is MenuStrip)
 					{
-						MenuStrip obj3 = (MenuStrip)FindControl("msMain", controls);
-						(obj3.Items[0] as ToolStripMenuItem).Text = "Datei";
-						((obj3.Items[0] as ToolStripMenuItem).DropDownItems[0] as ToolStripMenuItem).Text = "Beenden";
-						(obj3.Items[1] as ToolStripMenuItem).Text = "Info";
+						MenuStrip tmpMenu = (MenuStrip)FindControl("msMain", controls);
+						(tmpMenu.Items[0] as ToolStripMenuItem).Text = "Datei";
+						((tmpMenu.Items[0] as ToolStripMenuItem).DropDownItems[0] as ToolStripMenuItem).Text = "Beenden";
+						(tmpMenu.Items[1] as ToolStripMenuItem).Text = "Info";
 					}
 					if (FindControl("contextMenuView", controls) is ContextMenuStrip)
 					{
-						ContextMenuStrip obj4 = (ContextMenuStrip)FindControl("contextMenuView", controls);
-						(obj4.Items[0] as ToolStripMenuItem).Text = "Druck";
-						(obj4.Items[1] as ToolStripMenuItem).Text = "Temperatur";
-						(obj4.Items[3] as ToolStripMenuItem).Text = "Speichern als...";
-						(obj4.Items[5] as ToolStripMenuItem).Text = "Datum anzeigen";
-						(obj4.Items[6] as ToolStripMenuItem).Text = "Zeitraster anzeigen";
+						ContextMenuStrip tmpContextMenu = (ContextMenuStrip)FindControl("contextMenuView", controls);
+						(tmpContextMenu.Items[0] as ToolStripMenuItem).Text = "Druck";
+						(tmpContextMenu.Items[1] as ToolStripMenuItem).Text = "Temperatur";
+						(tmpContextMenu.Items[3] as ToolStripMenuItem).Text = "Speichern als...";
+						(tmpContextMenu.Items[5] as ToolStripMenuItem).Text = "Datum anzeigen";
+						(tmpContextMenu.Items[6] as ToolStripMenuItem).Text = "Zeitraster anzeigen";
 					}
 					((RadioButton)FindControl("radioButtonEnglish", controls)).Text = "Englisch";
 					((RadioButton)FindControl("radioButtonGerman", controls)).Text = "Deutsch";
 					((Label)FindControl("labelDampingOff", controls)).Text = "aus";
 					((Label)FindControl("labelBacklightTimeOff", controls)).Text = "aus";
 					((Label)FindControl("labelSwitchOffTimeOff", controls)).Text = "aus";
-					string text2 = FindControl("groupBoxDataloggerValues", controls).Text;
-					if (text2.LastIndexOf(' ') > -1)
+					string tmpCaption = FindControl("groupBoxDataloggerValues", controls).Text;
+					if (tmpCaption.LastIndexOf(' ') > -1)
 					{
-						text2 = text2.Substring(text2.LastIndexOf(' ') + 1);
-						text2 = ErrorMessageGenerator.Instance.SerialNumberModule + ": " + text2;
+						tmpCaption = tmpCaption.Substring(tmpCaption.LastIndexOf(' ') + 1);
+						tmpCaption = ErrorMessageGenerator.Instance.SerialNumberModule + ": " + tmpCaption;
 					}
-					FindControl("groupBoxDataloggerValues", controls).Text = text2;
-					text2 = FindControl("groupBoxDataloggerView", controls).Text;
-					if (text2.LastIndexOf(' ') > -1)
+					FindControl("groupBoxDataloggerValues", controls).Text = tmpCaption;
+					tmpCaption = FindControl("groupBoxDataloggerView", controls).Text;
+					if (tmpCaption.LastIndexOf(' ') > -1)
 					{
-						text2 = text2.Substring(text2.LastIndexOf(' ') + 1);
-						text2 = ErrorMessageGenerator.Instance.SerialNumberModule + ": " + text2;
+						tmpCaption = tmpCaption.Substring(tmpCaption.LastIndexOf(' ') + 1);
+						tmpCaption = ErrorMessageGenerator.Instance.SerialNumberModule + ": " + tmpCaption;
 					}
-					FindControl("groupBoxDataloggerView", controls).Text = text2;
+					FindControl("groupBoxDataloggerView", controls).Text = tmpCaption;
 				}
 				break;
 			}
@@ -600,14 +595,14 @@ namespace Beldazo.Helpers
 			{
 				switch (currentLanguage)
 				{
-				case 0:
-					if ((int)dm01.ModuleInfo.PressureKind == 241)
+				case ENGLISH:
+					if (dm01.ModuleInfo.PressureKind == 241)
 					{
 						return "absolute";
 					}
 					return "gauge";
-				case 1:
-					if ((int)dm01.ModuleInfo.PressureKind == 241)
+				case GERMAN:
+					if (dm01.ModuleInfo.PressureKind == 241)
 					{
 						return "absolut";
 					}
@@ -630,9 +625,9 @@ namespace Beldazo.Helpers
 				{
 					switch (currentLanguage)
 					{
-					case 0:
+					case ENGLISH:
 						return "Date of Calibration:";
-					case 1:
+					case GERMAN:
 						return "Kalibrierdatum:";
 					}
 				}
@@ -640,9 +635,9 @@ namespace Beldazo.Helpers
 				{
 					switch (currentLanguage)
 					{
-					case 0:
+					case ENGLISH:
 						return "Date of Production:";
-					case 1:
+					case GERMAN:
 						return "Herstelldatum:";
 					}
 				}
@@ -652,7 +647,7 @@ namespace Beldazo.Helpers
 
 		private void TranslateGroupBoxComPort(int spezLanguage, List<Control> spezControls)
 		{
-			if (spezLanguage == 0)
+			if (spezLanguage == ENGLISH)
 			{
 				FindControl("groupBoxComport", spezControls).Text = "Interface";
 				FindControl("buttonOpenPort", spezControls).Text = "Open";
@@ -672,7 +667,7 @@ namespace Beldazo.Helpers
 
 		private void TranslateGroupBoxFactorySettings(int spezLanguage, List<Control> spezControls)
 		{
-			if (spezLanguage == 0)
+			if (spezLanguage == ENGLISH)
 			{
 				FindControl("groupBoxFactorySettings", spezControls).Text = "Factory settings";
 				FindControl("buttonWriteFC", spezControls).Text = "Write factory settings";
@@ -690,7 +685,7 @@ namespace Beldazo.Helpers
 
 		private void TranslateGroupBoxModuleInfo(int spezLanguage, List<Control> spezControls)
 		{
-			if (spezLanguage == 0)
+			if (spezLanguage == ENGLISH)
 			{
 				FindControl("groupBoxModuleInfo", spezControls).Text = "Device And Module Information";
 				FindControl("labelLoggerSerial", spezControls).Text = "Serial Number Device:";
@@ -714,8 +709,7 @@ namespace Beldazo.Helpers
 			}
 			// Translates the context menu of labelModuleSerial. That menu must exist and hold at
 			// most two items, font and colour.
-			Control control = FindControl("labelModuleSerial", spezControls);
-			TranslateExtraOptionPropsCMS(spezLanguage, control.ContextMenuStrip);
+			TranslateExtraOptionPropsCMS(spezLanguage, FindControl("labelModuleSerial", spezControls).ContextMenuStrip);
 		}
 
 		/// <summary>
@@ -724,7 +718,7 @@ namespace Beldazo.Helpers
 		/// </summary>
 		private void TranslateGroupBoxEntriesPC(int spezLanguage, List<Control> spezControls)
 		{
-			if (spezLanguage == 0)
+			if (spezLanguage == ENGLISH)
 			{
 				FindControl("groupBoxEntriesPC", spezControls).Text = "Entries stored on PC";
 				FindControl("buttonBrowseLocalStorage", spezControls).Text = "Browse";
@@ -745,16 +739,16 @@ namespace Beldazo.Helpers
 				FindControl("buttonShowCurve", spezControls).Text = "Anzeigen";
 				FindControl("buttonDeleteFrom", spezControls).Text = "Löschen";
 				FindControl("buttonStopLoading", spezControls).Text = "Anhalten";
-				if (FindControl("treeListLocalStorage", spezControls) is DevExpress.XtraTreeList.TreeList treeList2)
+				if (FindControl("treeListLocalStorage", spezControls) is DevExpress.XtraTreeList.TreeList treeList)
 				{
-					TranslateDeviceStorageList(spezLanguage, treeList2);
+					TranslateDeviceStorageList(spezLanguage, treeList);
 				}
 			}
 		}
 
 		private void TranslateGroupBoxEntriesDevice(int spezLanguage, List<Control> spezControls)
 		{
-			if (spezLanguage == 0)
+			if (spezLanguage == ENGLISH)
 			{
 				FindControl("groupBoxEntriesDevice", spezControls).Text = "Entries available on logger";
 				FindControl("buttonReadEntries", spezControls).Text = "Read entries";
@@ -781,16 +775,16 @@ namespace Beldazo.Helpers
 				FindControl("buttonReadFlash", spezControls).Text = "Flash lesen";
 				FindControl("buttonWriteSerial", spezControls).Text = "SN schreiben";
 				FindControl("checkBoxTestOrigin", spezControls).Text = "rückwärts";
-				if (FindControl("treeListDeviceStorage", spezControls) is DevExpress.XtraTreeList.TreeList treeList2)
+				if (FindControl("treeListDeviceStorage", spezControls) is DevExpress.XtraTreeList.TreeList treeList)
 				{
-					TranslateDeviceStorageList(spezLanguage, treeList2);
+					TranslateDeviceStorageList(spezLanguage, treeList);
 				}
 			}
 		}
 
 		private void TranslateGroupBoxSettings(int spezLanguage, List<Control> spezControls)
 		{
-			if (spezLanguage == 0)
+			if (spezLanguage == ENGLISH)
 			{
 				FindControl("groupBoxSettings", spezControls).Text = "Settings";
 				FindControl("labelSynchTime", spezControls).Text = "Date/Time";
@@ -810,7 +804,7 @@ namespace Beldazo.Helpers
 
 		private void TranslateGroupBoxMenuSettings(int spezLanguage, List<Control> spezControls)
 		{
-			if (spezLanguage == 0)
+			if (spezLanguage == ENGLISH)
 			{
 				FindControl("groupBoxMenuSettings", spezControls).Text = "Settings";
 				FindControl("labelDateTime", spezControls).Text = "Date/Time:";
@@ -864,7 +858,7 @@ namespace Beldazo.Helpers
 
 		private void TranslateGroupBoxExtraInfo(int spezLanguage, List<Control> spezControls)
 		{
-			if (spezLanguage == 0)
+			if (spezLanguage == ENGLISH)
 			{
 				FindControl("groupBoxExtraInfo", spezControls).Text = "Extra information";
 				FindControl("labelComment", spezControls).Text = "Notes:";
@@ -892,7 +886,7 @@ namespace Beldazo.Helpers
 
 		private void TranslateGroupBoxCalibration(int spezLanguage, List<Control> spezControls)
 		{
-			if (spezLanguage == 0)
+			if (spezLanguage == ENGLISH)
 			{
 				FindControl("groupBoxCalibZero", spezControls).Text = "Set Zero";
 				FindControl("buttonSetZero", spezControls).Text = "Set Zero";
@@ -934,11 +928,11 @@ namespace Beldazo.Helpers
 		/// </summary>
 		private void TranslateDataloggerValuesView(int spezLanguage, GridControl spezGrid)
 		{
-			string[] array = ((spezLanguage != 0) ? "Zeit;Druck;Temperatur".Split(';') : "Timestamp;Pressure;Temperature".Split(';'));
+			string[] captions = ((spezLanguage != ENGLISH) ? GRIDCONTROL_COLUMN_HEADERS_DE.Split(';') : GRIDCONTROL_COLUMN_HEADERS_EN.Split(';'));
 			GridView gridView = spezGrid.MainView as GridView;
 			for (int i = 0; i < gridView.Columns.Count; i++)
 			{
-				gridView.Columns[i].Caption = array[i];
+				gridView.Columns[i].Caption = captions[i];
 			}
 			// Column 0 shows the culture's short date followed by its long time.
 			gridView.Columns[0].DisplayFormat.FormatString = System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.ShortDatePattern + " " + System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.LongTimePattern;
@@ -955,13 +949,13 @@ namespace Beldazo.Helpers
 			{
 				return;
 			}
-			string[] array = ((spezLanguage != 0) ? "Druck;Temperatur".Split(';') : "Pressure;Temperature".Split(';'));
+			string[] captions = ((spezLanguage != ENGLISH) ? CHARTCONTROL_SERIES_HEADERS_DE.Split(';') : CHARTCONTROL_SERIES_HEADERS_EN.Split(';'));
 			for (int i = 0; i < spezChart.Series.Count; i++)
 			{
 				try
 				{
-					spezChart.Series[i].LegendText = array[i];
-					spezChart.Series[i].Name = array[i];
+					spezChart.Series[i].LegendText = captions[i];
+					spezChart.Series[i].Name = captions[i];
 				}
 				catch
 				{
@@ -974,19 +968,19 @@ namespace Beldazo.Helpers
 			// the translated legend ends up in the image, and the visible chart's own settings are
 			// left as they are. The clone is disposed, while the bitmap stays with the annotation.
 			Bitmap bitmap = new Bitmap(100, 50);
-			using (ChartControl chartControl = (ChartControl)spezChart.Clone())
+			using (ChartControl legendChart = (ChartControl)spezChart.Clone())
 			{
-				chartControl.Legend.Visible = true;
-				chartControl.BorderOptions.Visibility = DevExpress.Utils.DefaultBoolean.False;
-				chartControl.Padding.All = 0;
-				chartControl.Legend.Border.Visibility = DevExpress.Utils.DefaultBoolean.False;
-				chartControl.Legend.Margins.All = 0;
-				chartControl.Legend.Padding.All = 0;
-				chartControl.Legend.BackColor = Color.Transparent;
-				chartControl.Legend.AlignmentHorizontal = LegendAlignmentHorizontal.LeftOutside;
-				chartControl.Legend.AlignmentVertical = LegendAlignmentVertical.TopOutside;
-				((SwiftPlotDiagram)chartControl.Diagram).DefaultPane.Visible = false;
-				((Control)chartControl).DrawToBitmap(bitmap, new Rectangle(Point.Empty, bitmap.Size));
+				legendChart.Legend.Visible = true;
+				legendChart.BorderOptions.Visibility = DevExpress.Utils.DefaultBoolean.False;
+				legendChart.Padding.All = 0;
+				legendChart.Legend.Border.Visibility = DevExpress.Utils.DefaultBoolean.False;
+				legendChart.Legend.Margins.All = 0;
+				legendChart.Legend.Padding.All = 0;
+				legendChart.Legend.BackColor = Color.Transparent;
+				legendChart.Legend.AlignmentHorizontal = LegendAlignmentHorizontal.LeftOutside;
+				legendChart.Legend.AlignmentVertical = LegendAlignmentVertical.TopOutside;
+				((SwiftPlotDiagram)legendChart.Diagram).DefaultPane.Visible = false;
+				legendChart.DrawToBitmap(bitmap, new Rectangle(Point.Empty, bitmap.Size));
 			}
 			spezChart.Annotations.AddImageAnnotation("Legend", bitmap);
 			spezChart.Annotations[0].RuntimeMoving = true;
@@ -1010,13 +1004,13 @@ namespace Beldazo.Helpers
 			// ArgumentOutOfRangeException; -1 leaves nothing selected.
 			int selectedIndex = spezComboBox.SelectedIndex;
 			spezComboBox.Items.Clear();
-			if (spezLanguage == 0)
+			if (spezLanguage == ENGLISH)
 			{
-				spezComboBox.Items.AddRange("Minimum;Maximum;Light;Set Zero;Reset Zero;Off;Start;Stop".Split(';'));
+				spezComboBox.Items.AddRange(LEFT_MENUKEY_FUNCTION_ITEMS_EN.Split(';'));
 			}
 			else
 			{
-				spezComboBox.Items.AddRange("Minimum;Maximum;Licht;Nullierung;Nullierung aufheben;Aus;Start;Stop".Split(';'));
+				spezComboBox.Items.AddRange(LEFT_MENUKEY_FUNCTION_ITEMS_DE.Split(';'));
 			}
 			// Without device settings, the full eight-entry list is kept.
 			if (dm01.DeviceSettings != null)
@@ -1048,13 +1042,13 @@ namespace Beldazo.Helpers
 		{
 			int selectedIndex = spezComboBox.SelectedIndex;
 			spezComboBox.Items.Clear();
-			if (spezLanguage == 0)
+			if (spezLanguage == ENGLISH)
 			{
-				spezComboBox.Items.AddRange("Minimum;Maximum;Light;Set Zero;Reset Zero;Off;Start;Stop".Split(';'));
+				spezComboBox.Items.AddRange(RIGHT_MENUKEY_FUNCTION_ITEMS_EN.Split(';'));
 			}
 			else
 			{
-				spezComboBox.Items.AddRange("Minimum;Maximum;Licht;Nullierung;Nullierung aufheben;Aus;Start;Stop".Split(';'));
+				spezComboBox.Items.AddRange(RIGHT_MENUKEY_FUNCTION_ITEMS_DE.Split(';'));
 			}
 			if (dm01.DeviceSettings != null)
 			{
@@ -1083,13 +1077,13 @@ namespace Beldazo.Helpers
 		{
 			int selectedIndex = spezComboBox.SelectedIndex;
 			spezComboBox.Items.Clear();
-			if (spezLanguage == 0)
+			if (spezLanguage == ENGLISH)
 			{
-				spezComboBox.Items.AddRange("Off;Linear;Loop;Single".Split(';'));
+				spezComboBox.Items.AddRange(DATALOGGER_MODE_ITEMS_EN.Split(';'));
 			}
 			else
 			{
-				spezComboBox.Items.AddRange("Aus;Linear;Ring;Einzel".Split(';'));
+				spezComboBox.Items.AddRange(DATALOGGER_MODE_ITEMS_DE.Split(';'));
 			}
 			if (dm01.DeviceSettings != null && dm01.DeviceSettings.FirmwareRevisionMajor == 2 && dm01.DeviceSettings.FirmwareRevisionMinor < 8)
 			{
@@ -1106,13 +1100,13 @@ namespace Beldazo.Helpers
 		{
 			int selectedIndex = spezComboBox.SelectedIndex;
 			spezComboBox.Items.Clear();
-			if (spezLanguage == 0)
+			if (spezLanguage == ENGLISH)
 			{
-				spezComboBox.Items.AddRange("Second;Minunte;Hour;Day;Millisecond".Split(';'));
+				spezComboBox.Items.AddRange(DATALOGGER_INTERVAL_ITEMS_EN.Split(';'));
 			}
 			else
 			{
-				spezComboBox.Items.AddRange("Sekunde;Minunte;Stunde;Tag;Millisekunde".Split(';'));
+				spezComboBox.Items.AddRange(DATALOGGER_INTERVAL_ITEMS_DE.Split(';'));
 			}
 			if (dm01.DeviceSettings != null && dm01.DeviceSettings.FirmwareRevisionMajor < 3)
 			{
@@ -1129,13 +1123,13 @@ namespace Beldazo.Helpers
 		{
 			int selectedIndex = spezComboBox.SelectedIndex;
 			spezComboBox.Items.Clear();
-			if (spezLanguage == 0)
+			if (spezLanguage == ENGLISH)
 			{
-				spezComboBox.Items.AddRange("english;german".Split(';'));
+				spezComboBox.Items.AddRange(INTERFACE_LANGUAGE_ITEMS_EN.Split(';'));
 			}
 			else
 			{
-				spezComboBox.Items.AddRange("Englisch;Deutsch".Split(';'));
+				spezComboBox.Items.AddRange(INTERFACE_LANGUAGE_ITEMS_DE.Split(';'));
 			}
 			if (dm01.DeviceSettings != null && dm01.DeviceSettings.FirmwareRevisionMajor > 0 && dm01.DeviceSettings.FirmwareRevisionMinor > 0 && dm01.DeviceSettings.FirmwareRevisionMajor < 3)
 			{
@@ -1152,13 +1146,13 @@ namespace Beldazo.Helpers
 		{
 			int selectedIndex = spezComboBox.SelectedIndex;
 			spezComboBox.Items.Clear();
-			if (spezLanguage == 0)
+			if (spezLanguage == ENGLISH)
 			{
-				spezComboBox.Items.AddRange("No;Yes".Split(';'));
+				spezComboBox.Items.AddRange(DELETE_DATALOGGER_VALUES_ITEMS_EN.Split(';'));
 			}
 			else
 			{
-				spezComboBox.Items.AddRange("Nein;Ja".Split(';'));
+				spezComboBox.Items.AddRange(DELETE_DATALOGGER_VALUES_ITEMS_DE.Split(';'));
 			}
 			spezComboBox.SelectedIndex = selectedIndex;
 		}
@@ -1169,10 +1163,10 @@ namespace Beldazo.Helpers
 		/// </summary>
 		private void TranslateTabControlView(int spezLanguage, TabControl spezTabs)
 		{
-			string[] array = ((spezLanguage != 0) ? "Kommunikation;Konfiguration;Tabelle;Diagramm".Split(';') : "Communication;Configuration;Table;Diagram".Split(';'));
+			string[] captions = ((spezLanguage != ENGLISH) ? TABCONTROL_TABPAGE_HEADERS_DE.Split(';') : TABCONTROL_TABPAGE_HEADERS_EN.Split(';'));
 			for (int i = 0; i < spezTabs.TabCount; i++)
 			{
-				spezTabs.TabPages[i].Text = array[i];
+				spezTabs.TabPages[i].Text = captions[i];
 			}
 		}
 
@@ -1181,28 +1175,28 @@ namespace Beldazo.Helpers
 		/// </summary>
 		private void TranslateDeviceStorageList(int spezLanguage, DevExpress.XtraTreeList.TreeList spezList)
 		{
-			string[] array = ((spezLanguage != 0) ? "Anfang;Ende;Anzahl;Seriennummer (Module);Druckbereich".Split(';') : "Start;End;Count;Serial number (modul);Range".Split(';'));
+			string[] captions = ((spezLanguage != ENGLISH) ? TREELIST_COLUMN_HEADERS_DE.Split(';') : TREELIST_COLUMN_HEADERS_EN.Split(';'));
 			for (int i = 0; i < spezList.Columns.Count; i++)
 			{
-				spezList.Columns[i].Caption = array[i];
+				spezList.Columns[i].Caption = captions[i];
 			}
 		}
 
 		private void TranslateLocalStorageList(int spezLanguage, DevExpress.XtraTreeList.TreeList spezList)
 		{
-			string[] array = ((spezLanguage != 0) ? "Anfang;Ende;Anzahl;Seriennummer (Module);Druckbereich".Split(';') : "Start;End;Count;Serial number (modul);Range".Split(';'));
+			string[] captions = ((spezLanguage != ENGLISH) ? TREELIST_COLUMN_HEADERS_DE.Split(';') : TREELIST_COLUMN_HEADERS_EN.Split(';'));
 			for (int i = 0; i < spezList.Columns.Count; i++)
 			{
-				spezList.Columns[i].Caption = array[i];
+				spezList.Columns[i].Caption = captions[i];
 			}
 		}
 
 		private void TranslateExtraOptionPropsCMS(int spezLanguage, ContextMenuStrip spezStrip)
 		{
-			string[] array = ((spezLanguage != 0) ? "Schriftart;Farbe".Split(';') : "Font;Color".Split(';'));
+			string[] captions = ((spezLanguage != ENGLISH) ? CMS_EXTRA_OPTIONS_PROPS_DE.Split(';') : CMS_EXTRA_OPTIONS_PROPS_EN.Split(';'));
 			for (int i = 0; i < spezStrip.Items.Count; i++)
 			{
-				spezStrip.Items[i].Text = array[i];
+				spezStrip.Items[i].Text = captions[i];
 			}
 		}
 
@@ -1214,11 +1208,11 @@ namespace Beldazo.Helpers
 		private Control FindControl(string spezName, List<Control> spezControls)
 		{
 			Control result = null;
-			foreach (Control spezControl in spezControls)
+			foreach (Control tmpControl in spezControls)
 			{
-				if (spezControl.Name.Equals(spezName))
+				if (tmpControl.Name.Equals(spezName))
 				{
-					result = spezControl;
+					result = tmpControl;
 					break;
 				}
 			}
@@ -1233,28 +1227,28 @@ namespace Beldazo.Helpers
 		/// </summary>
 		private List<Control> GetControls(Control spezControl)
 		{
-			List<Control> list = new List<Control>();
-			foreach (Control control2 in spezControl.Controls)
+			List<Control> controls = new List<Control>();
+			foreach (Control child in spezControl.Controls)
 			{
-				if (control2.Controls.Count > 0)
+				if (child.Controls.Count > 0)
 				{
-					list.AddRange(GetControls(control2));
+					controls.AddRange(GetControls(child));
 				}
-				list.Add(control2);
+				controls.Add(child);
 				// The context menu of labelComment is added to the list so that the menu can be
 				// found by name as well.
-				if (control2 is Label && control2.Name.Equals("labelComment") && control2.ContextMenuStrip != null)
+				if (child is Label && child.Name.Equals("labelComment") && child.ContextMenuStrip != null)
 				{
-					list.Add(control2.ContextMenuStrip);
+					controls.Add(child.ContextMenuStrip);
 				}
 			}
 			// contextMenuView belongs to UCChartView but is not a child control, so it is added by
 			// hand. This lets ChangeLanguage find it through FindControl.
 			if (spezControl is UCChartView)
 			{
-				list.Add(((UCChartView)spezControl).contextMenuView);
+				controls.Add(((UCChartView)spezControl).contextMenuView);
 			}
-			return list;
+			return controls;
 		}
 
 		/// <summary>
@@ -1265,9 +1259,9 @@ namespace Beldazo.Helpers
 		public string GetDefaultToolTipText(string spezControlName)
 		{
 			string result = string.Empty;
-			if (currentLanguage != 0)
+			if (currentLanguage != ENGLISH)
 			{
-				if (currentLanguage == 1 && spezControlName != null)
+				if (currentLanguage == GERMAN && spezControlName != null)
 				{
 					switch (spezControlName)
 					{
@@ -1315,9 +1309,9 @@ namespace Beldazo.Helpers
 		public string GetToolTipText(string spezControlName)
 		{
 			string result = string.Empty;
-			if (currentLanguage != 0)
+			if (currentLanguage != ENGLISH)
 			{
-				if (currentLanguage == 1 && spezControlName != null)
+				if (currentLanguage == GERMAN && spezControlName != null)
 				{
 					switch (spezControlName)
 					{
@@ -1369,21 +1363,21 @@ namespace Beldazo.Helpers
 		public string GetOptionCaption(int spezLanguage, OptionTarget spezOption)
 		{
 			string result = null;
-			FieldInfo field = spezOption.GetType().GetField(((object)spezOption).ToString());
+			FieldInfo field = spezOption.GetType().GetField(spezOption.ToString());
 			switch (spezLanguage)
 			{
-			case 0:
-				OptionTargetCptEn[] array2 = field.GetCustomAttributes(typeof(OptionTargetCptEn), inherit: false) as OptionTargetCptEn[];
-				if (array2.Length > 0)
+			case ENGLISH:
+				OptionTargetCptEn[] captionsEn = field.GetCustomAttributes(typeof(OptionTargetCptEn), inherit: false) as OptionTargetCptEn[];
+				if (captionsEn.Length > 0)
 				{
-					result = array2[0].Caption;
+					result = captionsEn[0].Caption;
 				}
 				break;
-			case 1:
-				OptionTargetCptDe[] array = field.GetCustomAttributes(typeof(OptionTargetCptDe), inherit: false) as OptionTargetCptDe[];
-				if (array.Length > 0)
+			case GERMAN:
+				OptionTargetCptDe[] captionsDe = field.GetCustomAttributes(typeof(OptionTargetCptDe), inherit: false) as OptionTargetCptDe[];
+				if (captionsDe.Length > 0)
 				{
-					result = array[0].Caption;
+					result = captionsDe[0].Caption;
 				}
 				break;
 			}
@@ -1397,21 +1391,21 @@ namespace Beldazo.Helpers
 		public string GetOptionCaption(OptionTarget spezOption)
 		{
 			string result = null;
-			FieldInfo field = spezOption.GetType().GetField(((object)spezOption).ToString());
+			FieldInfo field = spezOption.GetType().GetField(spezOption.ToString());
 			switch (currentLanguage)
 			{
-			case 0:
-				OptionTargetCptEn[] array2 = field.GetCustomAttributes(typeof(OptionTargetCptEn), inherit: false) as OptionTargetCptEn[];
-				if (array2.Length > 0)
+			case ENGLISH:
+				OptionTargetCptEn[] captionsEn = field.GetCustomAttributes(typeof(OptionTargetCptEn), inherit: false) as OptionTargetCptEn[];
+				if (captionsEn.Length > 0)
 				{
-					result = array2[0].Caption;
+					result = captionsEn[0].Caption;
 				}
 				break;
-			case 1:
-				OptionTargetCptDe[] array = field.GetCustomAttributes(typeof(OptionTargetCptDe), inherit: false) as OptionTargetCptDe[];
-				if (array.Length > 0)
+			case GERMAN:
+				OptionTargetCptDe[] captionsDe = field.GetCustomAttributes(typeof(OptionTargetCptDe), inherit: false) as OptionTargetCptDe[];
+				if (captionsDe.Length > 0)
 				{
-					result = array[0].Caption;
+					result = captionsDe[0].Caption;
 				}
 				break;
 			}
