@@ -6,8 +6,8 @@ namespace Beldazo.Helpers
     internal class ErrorMessageGenerator
     {
         /// <summary>
-        /// 1 selects German, 0 English, and -1 means not yet chosen. Getters testing "== 1" fall
-        /// back to English, while those testing "== 0" fall back to German. Keep the value at 0 or
+        /// 1 selects German, 0 English, and -1 means not yet chosen. Getters testing for GERMAN fall
+        /// back to English, while those testing for ENGLISH fall back to German. Keep the value at 0 or
         /// 1 to get one consistent language.
         /// </summary>
         private static int language = -1;
@@ -22,11 +22,11 @@ namespace Beldazo.Helpers
             {
                 if (OperationSystemInfo.Instance.IsLanguageGerman())
                 {
-                    language = 1;
+                    language = UILanguageFormatter.GERMAN;
                 }
                 else
                 {
-                    language = 0;
+                    language = UILanguageFormatter.ENGLISH;
                 }
             }
         }
@@ -76,7 +76,7 @@ namespace Beldazo.Helpers
         {
             get
             {
-                if (language == 1)
+                if (language == UILanguageFormatter.GERMAN)
                 {
                     return "Das Gerät anwortet nicht (Receive Timout Error)!" + System.Environment.NewLine + "Bitte überprüfen Sie die Kommunikationsleitung zwischen Gerät und PC und ob das Gerät eingeschaltet ist!";
                 }
@@ -90,7 +90,7 @@ namespace Beldazo.Helpers
             {
                 // This getter tests for English, so German is the fallback here and in the
                 // following getters written the same way.
-                if (language == 0)
+                if (language == UILanguageFormatter.ENGLISH)
                 {
                     return "Can`t set measurement rate!\rModule doesn`t support high measurement rate!";
                 }
@@ -102,7 +102,7 @@ namespace Beldazo.Helpers
         {
             get
             {
-                if (language == 0)
+                if (language == UILanguageFormatter.ENGLISH)
                 {
                     return "Measurement rate is not compatible \rwith selected logger interval!";
                 }
@@ -114,7 +114,7 @@ namespace Beldazo.Helpers
         {
             get
             {
-                if (language == 0)
+                if (language == UILanguageFormatter.ENGLISH)
                 {
                     return "Software: ";
                 }
@@ -126,7 +126,7 @@ namespace Beldazo.Helpers
         {
             get
             {
-                if (language == 0)
+                if (language == UILanguageFormatter.ENGLISH)
                 {
                     return "Version: ";
                 }
@@ -138,7 +138,7 @@ namespace Beldazo.Helpers
         {
             get
             {
-                if (language == 0)
+                if (language == UILanguageFormatter.ENGLISH)
                 {
                     return "designed by: ";
                 }
@@ -150,7 +150,7 @@ namespace Beldazo.Helpers
         {
             get
             {
-                if (language == 0)
+                if (language == UILanguageFormatter.ENGLISH)
                 {
                     return "not set";
                 }
@@ -162,7 +162,7 @@ namespace Beldazo.Helpers
         {
             get
             {
-                if (language == 1)
+                if (language == UILanguageFormatter.GERMAN)
                 {
                     return "Bitte wählen Sie die Einträge aus, die vom DM01 herunter geladen werden sollen!";
                 }
@@ -174,7 +174,7 @@ namespace Beldazo.Helpers
         {
             get
             {
-                if (language == 1)
+                if (language == UILanguageFormatter.GERMAN)
                 {
                     return "Keine Einträge im Gerät vorhanden";
                 }
@@ -186,7 +186,7 @@ namespace Beldazo.Helpers
         {
             get
             {
-                if (language == 1)
+                if (language == UILanguageFormatter.GERMAN)
                 {
                     return "Namen für Benutzereinheit ist undefiniert";
                 }
@@ -198,7 +198,7 @@ namespace Beldazo.Helpers
         {
             get
             {
-                if (language == 1)
+                if (language == UILanguageFormatter.GERMAN)
                 {
                     return "Faktor für Benutzereinheit ist ungültig! Mögliche Wert nicht darstellbar!";
                 }
@@ -210,7 +210,7 @@ namespace Beldazo.Helpers
         {
             get
             {
-                if (language == 1)
+                if (language == UILanguageFormatter.GERMAN)
                 {
                     return "Faktor für Benutzereinheit ist undefiniert";
                 }
@@ -222,7 +222,7 @@ namespace Beldazo.Helpers
         {
             get
             {
-                if (language == 1)
+                if (language == UILanguageFormatter.GERMAN)
                 {
                     return "Faktor für Benutzereinheit kann nicht zu einer Zahl umgewandet werden! Standardwert '1.0' wird eingestellt!";
                 }
@@ -234,7 +234,7 @@ namespace Beldazo.Helpers
         {
             get
             {
-                if (language == 1)
+                if (language == UILanguageFormatter.GERMAN)
                 {
                     return "Seriennummer ist undefiniert";
                 }
@@ -246,7 +246,7 @@ namespace Beldazo.Helpers
         {
             get
             {
-                if (language == 1)
+                if (language == UILanguageFormatter.GERMAN)
                 {
                     return "Frage";
                 }
@@ -258,7 +258,7 @@ namespace Beldazo.Helpers
         {
             get
             {
-                if (language == 1)
+                if (language == UILanguageFormatter.GERMAN)
                 {
                     return "Hinweis";
                 }
@@ -270,7 +270,7 @@ namespace Beldazo.Helpers
         {
             get
             {
-                if (language == 1)
+                if (language == UILanguageFormatter.GERMAN)
                 {
                     return "Werte";
                 }
@@ -282,7 +282,7 @@ namespace Beldazo.Helpers
         {
             get
             {
-                if (language == 1)
+                if (language == UILanguageFormatter.GERMAN)
                 {
                     // {0} is the number of values downloaded and {1} the total. Keep the same
                     // placeholders in both languages.
@@ -296,7 +296,7 @@ namespace Beldazo.Helpers
         {
             get
             {
-                if (language == 1)
+                if (language == UILanguageFormatter.GERMAN)
                 {
                     return "Herunterladen abgebrochen";
                 }
@@ -308,7 +308,7 @@ namespace Beldazo.Helpers
         {
             get
             {
-                if (language == 1)
+                if (language == UILanguageFormatter.GERMAN)
                 {
                     return "Druck";
                 }
@@ -320,7 +320,7 @@ namespace Beldazo.Helpers
         {
             get
             {
-                if (language == 1)
+                if (language == UILanguageFormatter.GERMAN)
                 {
                     return "Temperatur";
                 }
@@ -332,7 +332,7 @@ namespace Beldazo.Helpers
         {
             get
             {
-                if (language == 1)
+                if (language == UILanguageFormatter.GERMAN)
                 {
                     // Both captions end in spaces because the save dialog title puts the timestamp
                     // directly after them with no separator.
@@ -346,7 +346,7 @@ namespace Beldazo.Helpers
         {
             get
             {
-                if (language == 1)
+                if (language == UILanguageFormatter.GERMAN)
                 {
                     return "Ende: ";
                 }
@@ -360,7 +360,7 @@ namespace Beldazo.Helpers
             {
                 // These captions become the first column of the CSV header lines. A semicolon in
                 // them would split that column, and any rewording changes the file content.
-                if (language == 1)
+                if (language == UILanguageFormatter.GERMAN)
                 {
                     return "Druckeinheit Modul";
                 }
@@ -372,7 +372,7 @@ namespace Beldazo.Helpers
         {
             get
             {
-                if (language == 1)
+                if (language == UILanguageFormatter.GERMAN)
                 {
                     return "Druckeinheit DM01";
                 }
@@ -384,7 +384,7 @@ namespace Beldazo.Helpers
         {
             get
             {
-                if (language == 1)
+                if (language == UILanguageFormatter.GERMAN)
                 {
                     return "Seriennummer Modul";
                 }
@@ -398,7 +398,7 @@ namespace Beldazo.Helpers
         {
             get
             {
-                if (language == 1)
+                if (language == UILanguageFormatter.GERMAN)
                 {
                     return "Seriennummer DM01";
                 }
@@ -410,7 +410,7 @@ namespace Beldazo.Helpers
         {
             get
             {
-                if (language == 1)
+                if (language == UILanguageFormatter.GERMAN)
                 {
                     return "Temperatureinheit";
                 }
@@ -422,7 +422,7 @@ namespace Beldazo.Helpers
         {
             get
             {
-                if (language == 1)
+                if (language == UILanguageFormatter.GERMAN)
                 {
                     return "Druckbereichsanfang Modul";
                 }
@@ -434,7 +434,7 @@ namespace Beldazo.Helpers
         {
             get
             {
-                if (language == 1)
+                if (language == UILanguageFormatter.GERMAN)
                 {
                     return "Druckbereichsende Modul";
                 }
@@ -450,7 +450,7 @@ namespace Beldazo.Helpers
         {
             get
             {
-                if (language == 1)
+                if (language == UILanguageFormatter.GERMAN)
                 {
                     return "Modul";
                 }
@@ -462,7 +462,7 @@ namespace Beldazo.Helpers
         {
             get
             {
-                if (language == 1)
+                if (language == UILanguageFormatter.GERMAN)
                 {
                     // {0} is the number of values and {1} the module serial number.
                     return "{0} Werte von Module SN {1} in binäre Datei speichern";
@@ -475,7 +475,7 @@ namespace Beldazo.Helpers
         {
             get
             {
-                if (language == 1)
+                if (language == UILanguageFormatter.GERMAN)
                 {
                     return "Speicher unter";
                 }
@@ -487,7 +487,7 @@ namespace Beldazo.Helpers
         {
             get
             {
-                if (language == 1)
+                if (language == UILanguageFormatter.GERMAN)
                 {
                     return "Aufzeichnungsstart";
                 }
@@ -499,7 +499,7 @@ namespace Beldazo.Helpers
         {
             get
             {
-                if (language == 1)
+                if (language == UILanguageFormatter.GERMAN)
                 {
                     return "Druck bei Start d. Leckagemessung";
                 }
@@ -511,7 +511,7 @@ namespace Beldazo.Helpers
         {
             get
             {
-                if (language == 1)
+                if (language == UILanguageFormatter.GERMAN)
                 {
                     return "Unterer Grenzwert für Leckageauswertung";
                 }
@@ -523,7 +523,7 @@ namespace Beldazo.Helpers
         {
             get
             {
-                if (language == 1)
+                if (language == UILanguageFormatter.GERMAN)
                 {
                     return "Oberer Grenzwert für Leckageauswertung";
                 }
@@ -535,7 +535,7 @@ namespace Beldazo.Helpers
         {
             get
             {
-                if (language == 1)
+                if (language == UILanguageFormatter.GERMAN)
                 {
                     return "Messstelle";
                 }
@@ -547,7 +547,7 @@ namespace Beldazo.Helpers
         {
             get
             {
-                if (language == 1)
+                if (language == UILanguageFormatter.GERMAN)
                 {
                     return "Ergebnis der Leckageauswertung";
                 }
@@ -559,7 +559,7 @@ namespace Beldazo.Helpers
         {
             get
             {
-                if (language == 1)
+                if (language == UILanguageFormatter.GERMAN)
                 {
                     return "Minimaldruck während der Messung";
                 }
@@ -571,7 +571,7 @@ namespace Beldazo.Helpers
         {
             get
             {
-                if (language == 1)
+                if (language == UILanguageFormatter.GERMAN)
                 {
                     return "Maximaldruck während der Messung";
                 }
@@ -583,7 +583,7 @@ namespace Beldazo.Helpers
         {
             get
             {
-                if (language == 1)
+                if (language == UILanguageFormatter.GERMAN)
                 {
                     return "Aufzeichnungsende";
                 }
@@ -595,7 +595,7 @@ namespace Beldazo.Helpers
         {
             get
             {
-                if (language == 1)
+                if (language == UILanguageFormatter.GERMAN)
                 {
                     return "Werte löschen";
                 }
@@ -607,7 +607,7 @@ namespace Beldazo.Helpers
         {
             get
             {
-                if (language == 1)
+                if (language == UILanguageFormatter.GERMAN)
                 {
                     // {0} is the number of values loaded before the abort.
                     return "Laden unterbrochen! {0} Werte anzeigen?";
@@ -620,7 +620,7 @@ namespace Beldazo.Helpers
         {
             get
             {
-                if (language == 1)
+                if (language == UILanguageFormatter.GERMAN)
                 {
                     return "Laden unterbrochen";
                 }
@@ -632,7 +632,7 @@ namespace Beldazo.Helpers
         {
             get
             {
-                if (language == 1)
+                if (language == UILanguageFormatter.GERMAN)
                 {
                     // The "R" format prints the RFC1123 pattern with English day and month names,
                     // whatever the selected language. {0} is the number of values.
@@ -646,7 +646,7 @@ namespace Beldazo.Helpers
         {
             get
             {
-                if (language == 1)
+                if (language == UILanguageFormatter.GERMAN)
                 {
                     // {0} is the serial number.
                     return "Messdaten für SN {0} löschen";
@@ -662,7 +662,7 @@ namespace Beldazo.Helpers
         {
             get
             {
-                if (language == 1)
+                if (language == UILanguageFormatter.GERMAN)
                 {
                     return "Alle gespeicherten Werte werden gelöscht!\rMöchten Sie die Werte wirklich löschen?";
                 }
@@ -677,7 +677,7 @@ namespace Beldazo.Helpers
         {
             get
             {
-                if (language == 1)
+                if (language == UILanguageFormatter.GERMAN)
                 {
                     return "Die Versionen von LANBEREX|LOG ab Versionsnummer 2.0 oder höher erfordern \reine Gerätesoftware mit ebenfalls Version 2.0 oder höher.\rBitte verwenden Sie für dieses Gerät die aktuelle Version von LANBEREX|LOG 1.xx";
                 }
@@ -689,7 +689,7 @@ namespace Beldazo.Helpers
         {
             get
             {
-                if (language == 1)
+                if (language == UILanguageFormatter.GERMAN)
                 {
                     return "CRC Fehler beim Empfang!";
                 }
@@ -701,7 +701,7 @@ namespace Beldazo.Helpers
         {
             get
             {
-                if (language == 1)
+                if (language == UILanguageFormatter.GERMAN)
                 {
                     return "Der verwendete Comport ist geschlossen!";
                 }
@@ -713,7 +713,7 @@ namespace Beldazo.Helpers
         {
             get
             {
-                if (language == 1)
+                if (language == UILanguageFormatter.GERMAN)
                 {
                     return "Kommunikationsfehler";
                 }
@@ -725,7 +725,7 @@ namespace Beldazo.Helpers
         {
             get
             {
-                if (language == 1)
+                if (language == UILanguageFormatter.GERMAN)
                 {
                     return "Keine Einstellungen können vom Module gelesen werden";
                 }
@@ -737,7 +737,7 @@ namespace Beldazo.Helpers
         {
             get
             {
-                if (language == 1)
+                if (language == UILanguageFormatter.GERMAN)
                 {
                     return "Vom Gerät können keine Einstellungen gelesen werden";
                 }
@@ -749,7 +749,7 @@ namespace Beldazo.Helpers
         {
             get
             {
-                if (language == 1)
+                if (language == UILanguageFormatter.GERMAN)
                 {
                     return "Gerät ist kennwortgeschützt! Heben Sie zuerst den Schutz auf!";
                 }
@@ -761,7 +761,7 @@ namespace Beldazo.Helpers
         {
             get
             {
-                if (language == 1)
+                if (language == UILanguageFormatter.GERMAN)
                 {
                     return "Eingabefehler";
                 }
@@ -773,7 +773,7 @@ namespace Beldazo.Helpers
         {
             get
             {
-                if (language == 1)
+                if (language == UILanguageFormatter.GERMAN)
                 {
                     return "Fehler";
                 }
@@ -785,7 +785,7 @@ namespace Beldazo.Helpers
         {
             get
             {
-                if (language == 1)
+                if (language == UILanguageFormatter.GERMAN)
                 {
                     return "Rahmenfehler im Low Level Command";
                 }
@@ -797,7 +797,7 @@ namespace Beldazo.Helpers
         {
             get
             {
-                if (language == 1)
+                if (language == UILanguageFormatter.GERMAN)
                 {
                     return "Der Low Level Frame hat die maximale Länge überschritten!";
                 }
@@ -809,7 +809,7 @@ namespace Beldazo.Helpers
         {
             get
             {
-                if (language == 1)
+                if (language == UILanguageFormatter.GERMAN)
                 {
                     return "Eingabefehler im Feld für das Zeitintervall des Datenloggers.\nGültige Werte müssen > 1 s liegen";
                 }
@@ -829,7 +829,7 @@ namespace Beldazo.Helpers
         {
             get
             {
-                if (language == 1)
+                if (language == UILanguageFormatter.GERMAN)
                 {
                     // The date pattern comes from the current Windows culture at call time, not
                     // from Language. A German text can therefore show a non-German pattern.
@@ -843,7 +843,7 @@ namespace Beldazo.Helpers
         {
             get
             {
-                if (language == 1)
+                if (language == UILanguageFormatter.GERMAN)
                 {
                     return "Ungültige Uhrzeit! Bitte geben Sie die Uhrzeit im Format hh:mm ein!";
                 }
@@ -855,7 +855,7 @@ namespace Beldazo.Helpers
         {
             get
             {
-                if (language == 1)
+                if (language == UILanguageFormatter.GERMAN)
                 {
                     return "Bitte wählen Sie einen Wert aus!";
                 }
@@ -867,7 +867,7 @@ namespace Beldazo.Helpers
         {
             get
             {
-                if (language == 1)
+                if (language == UILanguageFormatter.GERMAN)
                 {
                     return "Wählen Sie einen Port aus um eine Verbindung damit aufzubauen!";
                 }
@@ -879,7 +879,7 @@ namespace Beldazo.Helpers
         {
             get
             {
-                if (language == 1)
+                if (language == UILanguageFormatter.GERMAN)
                 {
                     return "Die Software ist mit diesem Gerät nicht kompatibel!";
                 }
@@ -891,7 +891,7 @@ namespace Beldazo.Helpers
         {
             get
             {
-                if (language == 1)
+                if (language == UILanguageFormatter.GERMAN)
                 {
                     return "Der Datenlogger zeichnet im Moment Werte auf.\nUm diese Werte auslesen zu können, beenden Sie bitte die laufende Datenaufzeichnung!";
                 }
