@@ -106,7 +106,7 @@ namespace Beldazo.Dataframes
 
         public Command ToCommand()
         {
-            return this as Command;
+            return this;
         }
 
         /// <summary>

@@ -252,11 +252,11 @@ namespace Beldazo.Helpers
                 writer.WriteLine(ErrorMessageGenerator.Instance.SerialNumberModule + ValueSeparator + entry.SerialNumberModul);
                 writer.WriteLine(ErrorMessageGenerator.Instance.StartOfRecording + ValueSeparator + entry.StartValue.TimeStamp);
                 writer.WriteLine(ErrorMessageGenerator.Instance.EndOfRecording + ValueSeparator + entry.EndValue.TimeStamp);
-                // The unit enums are cast to int and used as indexes into HartUnit.Units. A value
-                // outside that array throws IndexOutOfRangeException.
-                writer.WriteLine(ErrorMessageGenerator.Instance.UnitPressureDm01 + ValueSeparator + HartUnit.Units[(int)entry.HartPressureUnitDm01]);
-                writer.WriteLine(ErrorMessageGenerator.Instance.UnitPressureModule + ValueSeparator + HartUnit.Units[(int)entry.HartPressureUnitModule]);
-                writer.WriteLine(ErrorMessageGenerator.Instance.UnitTemperature + ValueSeparator + HartUnit.Units[(int)entry.HartTemperatureUnitDm01]);
+                // The unit bytes are indexes into HartUnit.Units. A value outside that array
+                // throws IndexOutOfRangeException.
+                writer.WriteLine(ErrorMessageGenerator.Instance.UnitPressureDm01 + ValueSeparator + HartUnit.Units[entry.HartPressureUnitDm01]);
+                writer.WriteLine(ErrorMessageGenerator.Instance.UnitPressureModule + ValueSeparator + HartUnit.Units[entry.HartPressureUnitModule]);
+                writer.WriteLine(ErrorMessageGenerator.Instance.UnitTemperature + ValueSeparator + HartUnit.Units[entry.HartTemperatureUnitDm01]);
                 writer.WriteLine(ErrorMessageGenerator.Instance.LowerPressureRangeModule + ValueSeparator + entry.LowerPressureRangeModule);
                 writer.WriteLine(ErrorMessageGenerator.Instance.UpperPressureRangeModule + ValueSeparator + entry.UpperPressureRangeModule);
                 writer.WriteLine(ErrorMessageGenerator.Instance.LeakageStartPressure + ValueSeparator + entry.LeakageStartPressure);

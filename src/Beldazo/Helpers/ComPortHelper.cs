@@ -30,7 +30,7 @@ namespace Beldazo.Helpers
             clLog.Debug("Try to add {0} ports to {1}", tmpComPorts.Length, spezTarget.Name);
             // Appends without clearing, so calling this twice on the same box lists each port
             // twice.
-            spezTarget.Items.AddRange((object[])tmpComPorts);
+            spezTarget.Items.AddRange(tmpComPorts);
         }
 
         /// <summary>

@@ -51,12 +51,12 @@ namespace Beldazo.TypeConversions
             // InvalidCastException.
             if (destinationType == typeof(string))
             {
-                DataloggerValue spezValue = (DataloggerValue)value;
+                DataloggerValue tmpValue = (DataloggerValue)value;
                 culture = culture ?? CultureInfo.CurrentCulture;
                 // The culture's full date/time pattern is inserted into a composite format item,
                 // so the stamp follows that culture, e.g. "dddd, MMMM d, yyyy h:mm:ss tt" for
                 // en-US.
-                return string.Format(culture, "{0:" + culture.DateTimeFormat.FullDateTimePattern + "}", spezValue.TimeStamp);
+                return string.Format(culture, "{0:" + culture.DateTimeFormat.FullDateTimePattern + "}", tmpValue.TimeStamp);
             }
             // Any destination type other than string is handed to the base TypeConverter.
             return base.ConvertTo(context, culture, value, destinationType);

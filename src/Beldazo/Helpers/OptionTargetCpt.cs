@@ -3,7 +3,7 @@ using System;
 namespace Beldazo.Helpers
 {
     /// <summary>
-    /// Attribut-Klasse ?OptionsCaption?. Enthält eine Zeichenkette
+    /// Attribut-Klasse "OptionTargetCpt". Enthält eine Zeichenkette
     /// </summary>
     public class OptionTargetCpt : Attribute
     {
@@ -13,7 +13,7 @@ namespace Beldazo.Helpers
         private string _cpt;
 
         /// <summary>
-        /// Konstruktor der Klasse OptionsCaption. Setzt die Zeichenkette.
+        /// Konstruktor der Klasse OptionTargetCpt. Setzt die Zeichenkette.
         /// </summary>
         /// <param name="spezCpt">Text der im Attribut gespeichert werden soll</param>
         public OptionTargetCpt(string spezCpt)
