@@ -74,16 +74,16 @@ namespace Beldazo.Datalogger
             if (!spezIsGen1)
             {
                 // Offset within the page, e.g. 0x0000_0310 (784) gives 784 % 512 = 272.
-                uint lvCompareAdress = (uint)spezAddress % DataloggerValue.DATALOGGER_LENGTH_FLASH_PAGE;
+                uint lvCompareAdress = spezAddress % DataloggerValue.DATALOGGER_LENGTH_FLASH_PAGE;
                 clLog.Debug("Check if address {0:X8} - {1:x8} is in GAP area", spezAddress, lvCompareAdress);
                 // Offsets from GAP (264) on lie inside the gap.
-                if (lvCompareAdress >= (uint)DataloggerValue.DATALOGGER_LENGTH_GAP)
+                if (lvCompareAdress >= DataloggerValue.DATALOGGER_LENGTH_GAP)
                 {
-                    uint lvPage = (uint)spezAddress / (uint)DataloggerValue.DATALOGGER_LENGTH_FLASH_PAGE;
+                    uint lvPage = spezAddress / DataloggerValue.DATALOGGER_LENGTH_FLASH_PAGE;
                     clLog.Debug("Address {0:X8} is in the {1}. page", spezAddress, lvPage);
                     if (spezForNext)
                     {
-                        spezAddress = (lvPage + 1) * (uint)DataloggerValue.DATALOGGER_LENGTH_FLASH_PAGE;
+                        spezAddress = (lvPage + 1) * DataloggerValue.DATALOGGER_LENGTH_FLASH_PAGE;
                         // The overshoot past the gap start carries into the next page; offset 272
                         // gives 272 - 264 = 8, so 784 moves to 1024 + 8 = 1032.
                         int lvOffset = (int)lvCompareAdress - DataloggerValue.DATALOGGER_LENGTH_GAP;
@@ -93,7 +93,7 @@ namespace Beldazo.Datalogger
                     {
                         // Stepping backwards places the address so a full entry ends right at the
                         // gap: page 1 gives 512 + 264 - 53 = 723.
-                        spezAddress = lvPage * (uint)DataloggerValue.DATALOGGER_LENGTH_FLASH_PAGE + (uint)DataloggerValue.DATALOGGER_LENGTH_GAP - (uint)DataloggerLeakageTableEntry.EntryInternalSize;
+                        spezAddress = lvPage * DataloggerValue.DATALOGGER_LENGTH_FLASH_PAGE + DataloggerValue.DATALOGGER_LENGTH_GAP - DataloggerLeakageTableEntry.EntryInternalSize;
                     }
                     clLog.Debug("Adjusted address to return {0:X8}", spezAddress);
                     return false;

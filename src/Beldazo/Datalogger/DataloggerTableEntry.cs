@@ -99,7 +99,7 @@ namespace Beldazo.Datalogger
             // 12 + 1 = 4 values.
             if (dm01.IsGenFirst)
             {
-              return (endAddress - startAddress) / 12 + 1;
+              return (endAddress - startAddress) / DataloggerValue.DATALOGGER_LENGTH_ENTRY + 1;
             }
             else
             {
@@ -107,12 +107,12 @@ namespace Beldazo.Datalogger
               {
                 // Walks the area in 12-byte steps. CheckValueAddress may move the address by ref,
                 // and on false that step is not counted.
-                uint spezStartAdress = startAddress;
+                uint lvAddress = startAddress;
                 do 
                 {
-                  if (dm01.CheckValueAddress(true, ref spezStartAdress))
+                  if (dm01.CheckValueAddress(true, ref lvAddress))
                   {
-                    spezStartAdress += 12;
+                    lvAddress += DataloggerValue.DATALOGGER_LENGTH_ENTRY;
                   }
                   else
                   {
@@ -120,7 +120,7 @@ namespace Beldazo.Datalogger
                       count--;
                   }
                   count++;
-                } while ( spezStartAdress < endAddress );
+                } while ( lvAddress < endAddress );
               }
               // Counts the value at the end address. When end is not above start, the loop is
               // skipped and Count is 1.
@@ -131,7 +131,7 @@ namespace Beldazo.Datalogger
           {
             // With start address zero, the count is the distance divided by 12, with no extra
             // value for the end.
-            count = (endAddress - startAddress) / 12;
+            count = (endAddress - startAddress) / DataloggerValue.DATALOGGER_LENGTH_ENTRY;
           }
         }
         return count; 
@@ -282,21 +282,21 @@ namespace Beldazo.Datalogger
     {
       if (!spezIsGen1)
       {
-        clLog.Debug("Check if address {0:X8} - {1:x8} is in GAP area", spezAddress, spezAddress % 512);
-        // For example, address 928 has 928 % 512 = 416, which is above 263, so it lies in block 1.
-        // With spezForNext it becomes 1024, the start of block 2. Otherwise it becomes 512 + 264 -
-        // 24 = 752.
-        if (spezAddress % 512 > 263)
+        clLog.Debug("Check if address {0:X8} - {1:x8} is in GAP area", spezAddress, spezAddress % DataloggerValue.DATALOGGER_LENGTH_FLASH_PAGE);
+        // For example, address 928 has 928 % 512 = 416, which is past the gap start at 264, so it
+        // lies in block 1. With spezForNext it becomes 1024, the start of block 2. Otherwise it
+        // becomes 512 + 264 - 24 = 752.
+        if (spezAddress % DataloggerValue.DATALOGGER_LENGTH_FLASH_PAGE >= DataloggerValue.DATALOGGER_LENGTH_GAP)
         {
-          uint spezStartAddress = spezAddress / 512;
-          clLog.Debug("Address {0:X8} is in the {1}. page", spezAddress, spezStartAddress);
+          uint lvPage = spezAddress / DataloggerValue.DATALOGGER_LENGTH_FLASH_PAGE;
+          clLog.Debug("Address {0:X8} is in the {1}. page", spezAddress, lvPage);
           if (spezForNext)
           {
-            spezAddress = (spezStartAddress + 1) * 512;
+            spezAddress = (lvPage + 1) * DataloggerValue.DATALOGGER_LENGTH_FLASH_PAGE;
           }
           else
           {
-            spezAddress = (spezStartAddress * 512) + 264 - 24;
+            spezAddress = (lvPage * DataloggerValue.DATALOGGER_LENGTH_FLASH_PAGE) + DataloggerValue.DATALOGGER_LENGTH_GAP - DATALOGGER_LENGTH_TABLE_ENTRY;
           }
           clLog.Debug("Adjusted address to return {0:X8}", spezAddress);
           return false;

@@ -74,7 +74,7 @@ namespace Beldazo.Datalogger
         public DataloggerValue(byte[] spezByteArray, byte spezStartIndex)
         {
             clLog.Debug("(DataloggerValue.ctor) Buffer read: {0}; {1}; {2}; {3}; {4}; {5}; {6}; {7}; {8}; {9}; {10}; {11}", spezByteArray[spezStartIndex + 0], spezByteArray[spezStartIndex + 1], spezByteArray[spezStartIndex + 2], spezByteArray[spezStartIndex + 3], spezByteArray[spezStartIndex + 4], spezByteArray[spezStartIndex + 5], spezByteArray[spezStartIndex + 6], spezByteArray[spezStartIndex + 7], spezByteArray[spezStartIndex + 8], spezByteArray[spezStartIndex + 9], spezByteArray[spezStartIndex + 10], spezByteArray[spezStartIndex + 11]);
-            int lvIndex = (int)spezStartIndex;
+            int lvIndex = spezStartIndex;
             if (spezByteArray.Length == 16 || spezByteArray.Length == 12)
             {
                 clLog.Trace("Try to parse {0}. byte [0x{1:X2}] as Date.Day", lvIndex, spezByteArray[lvIndex]);
@@ -94,7 +94,7 @@ namespace Beldazo.Datalogger
                 // DateTime.MinValue instead of throwing.
                 try
                 {
-                    timeStamp = new DateTime((int)year, (int)month, (int)day, (int)hour, (int)minute, (int)second);
+                    timeStamp = new DateTime(year, month, day, hour, minute, second);
                     clLog.Trace("Datalog date parsed {0} {1}", timeStamp.ToShortDateString(), timeStamp.ToLongTimeString());
                 }
                 catch
@@ -129,7 +129,7 @@ namespace Beldazo.Datalogger
                 second = spezByteArray[5];
                 try
                 {
-                    timeStamp = new DateTime((int)year, (int)month, (int)day, (int)hour, (int)minute, (int)second);
+                    timeStamp = new DateTime(year, month, day, hour, minute, second);
                 }
                 catch
                 {

@@ -230,8 +230,7 @@ namespace Beldazo.PressureDevices
                 sReq.Data.Add(0x00);/// 015h byte
                 // Gen1 stores the period as 16 bits, so values above 32767 are truncated by the
                 // cast. Gen2 sends the full 32-bit value instead.
-                Int16 intens = (Int16)spezLeakageLength;
-                sReq.Data.AddRange(BitConverter.GetBytes(intens));
+                sReq.Data.AddRange(BitConverter.GetBytes((Int16)spezLeakageLength));
             }
             else
                 sReq.Data.AddRange(BitConverter.GetBytes(spezLeakageLength));
@@ -472,7 +471,7 @@ namespace Beldazo.PressureDevices
             sIdx += LEAKAGE_TAG_LENGTH;
 
             // Any nonzero byte counts as true. The index moves past this single flag byte.
-            bool sIsLeakageMeasurement = BitConverter.ToBoolean(ar_values, sIdx++);
+            bool sLeakageResult = BitConverter.ToBoolean(ar_values, sIdx++);
 
             // Single.MinValue stands in if the read throws, for example when the block is too
             // short.
@@ -502,7 +501,7 @@ namespace Beldazo.PressureDevices
             // prepare next entry: same function can be used sequentially to read an entire logger table
             spezLastAddress += DataloggerLeakageTableEntry.EntryInternalSize;
 
-            return (T)Convert.ChangeType(new DataloggerLeakageTableEntry(sValuesStartAdr, sValuesEndAdr, sDataloggerSerialNumber, sFirstValue, sLastValue, sModulePressureUnitIndex, sDM01TemperatureUnitIndex, sDM01PressureUnitIndex, sModulePressureKindIndex, sLowerPressureRange, sUpperPressureRange, sLeakageStartPressureSingle, sLeakageLowerLimitInPercent, sLeakageUpperLimitInPercent, sLeakageTag, sIsLeakageMeasurement, sLeakageMinPress, sLeakageMaxPress), typeof(T));
+            return (T)Convert.ChangeType(new DataloggerLeakageTableEntry(sValuesStartAdr, sValuesEndAdr, sDataloggerSerialNumber, sFirstValue, sLastValue, sModulePressureUnitIndex, sDM01TemperatureUnitIndex, sDM01PressureUnitIndex, sModulePressureKindIndex, sLowerPressureRange, sUpperPressureRange, sLeakageStartPressureSingle, sLeakageLowerLimitInPercent, sLeakageUpperLimitInPercent, sLeakageTag, sLeakageResult, sLeakageMinPress, sLeakageMaxPress), typeof(T));
         }
         /// <summary>
         /// Overridden. Read datalogger entry from device by previously re-indexed position

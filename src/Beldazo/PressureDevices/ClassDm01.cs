@@ -13,8 +13,7 @@ namespace Beldazo.PressureDevices
     public class ClassDm01
     {
         /// <summary>
-        /// Byte addresses in device memory. The read and write methods below repeat these values as
-        /// literals (for example 0x0d, 0x4d, 0x3f), so a change here must be mirrored there.
+        /// Byte addresses in device memory.
         /// </summary>
         private const byte ADR_LOWER_RANGE_FACTORY = 0;
         private const byte ADR_UPPER_RANGE_FACTORY = 4;
@@ -65,14 +64,13 @@ namespace Beldazo.PressureDevices
 
         public ClassDm01()
         {
-            ADR_START_DATALOGGER_VALUES = 512;
-            ADR_START_INDEX_TABLE = 13982720;
+            ADR_START_DATALOGGER_VALUES = ADR_START_DATALOGGER_VALUES_GEN_2;
+            ADR_START_INDEX_TABLE = ADR_START_INDEX_TABLE_GEN_2;
             // Starts with an empty settings object so DeviceSettings is never null before the
             // first read.
             deviceSettings = new ClassDeviceSettings(new byte[0]);
             DATALOGGER_POOL_LENGTH = 4;
-            // 0x9600 is 38400.
-            DEFAULT_BAUDRATE = 0x9600;
+            DEFAULT_BAUDRATE = 38400;
             loadedData = new LoadedData();
             sw = new Stopwatch();
             clLog = NLog.LogManager.GetCurrentClassLogger();
@@ -292,12 +290,12 @@ namespace Beldazo.PressureDevices
                 }
                 else
                 {
-                    recordedValuesCount = (uint)BitConverter.ToUInt16(ll.Data.ToArray(), 0);
+                    recordedValuesCount = BitConverter.ToUInt16(ll.Data.ToArray(), 0);
                 }
             }
             catch (ECommunicationTimeout x)
             {
-                clLog.Debug("while reading data from EEPROM address 0x{0:X2}: {1}", (byte)0x52, x.ToString());
+                clLog.Debug("while reading data from EEPROM address 0x{0:X2}: {1}", ADR_DATALOGGER_RECORDED_VALUES, x.ToString());
                 throw;
             }
             return recordedValuesCount;
@@ -305,7 +303,7 @@ namespace Beldazo.PressureDevices
 
         public ushort GetEntriesCount()
         {
-            ushort num1 = 0;
+            ushort entryCount = 0;
             // For the mock device, the second OpenComm argument equals the command code sent next.
             if (comm is Beldazo.Helpers.ClassMockCommDevice)
             {
@@ -319,15 +317,15 @@ namespace Beldazo.PressureDevices
                 // A reply shorter than two bytes throws here, before parsing.
                 clLog.Debug("Try to parse [{0:X2} {1:X2}] as UInt16",
                     ll.Data[0], ll.Data[1]);
-                num1 = System.BitConverter.ToUInt16(ll.Data.ToArray(), 0);
-                clLog.Debug("{0} entries in logger table", num1);
+                entryCount = System.BitConverter.ToUInt16(ll.Data.ToArray(), 0);
+                clLog.Debug("{0} entries in logger table", entryCount);
             }
             catch (ECommunicationTimeout x)
             {
-                clLog.Debug("while reading data from EEPROM address 0x{0:X2}: {1}", (byte)0x56, x.ToString());
+                clLog.Debug("while reading data from EEPROM address 0x{0:X2}: {1}", ADR_DATALOGGER_INDEX_TABLE_COUNT, x.ToString());
                 throw;
             }
-            return num1;
+            return entryCount;
         }
 
         public virtual void FillDataloggerTableIndizes<T>(List<T> spezList, ProgressBar spezProgressBar)
@@ -341,16 +339,16 @@ namespace Beldazo.PressureDevices
                 spezProgressBar.Step = 1;
                 spezProgressBar.Maximum = (int)entriesCount;
             }
-            uint num2 = ADR_START_INDEX_TABLE;
+            uint entryAddress = ADR_START_INDEX_TABLE;
             for(int i = 0; i < entriesCount; i++)
             {
-                // num2 is advanced by the call, and a read timeout here ends the whole fill.
-                DataloggerTableEntry entry = ReadDataloggerTableEntryByAddress<DataloggerTableEntry>(ref num2);
+                // entryAddress is advanced by the call, and a read timeout here ends the whole fill.
+                DataloggerTableEntry entry = ReadDataloggerTableEntryByAddress<DataloggerTableEntry>(ref entryAddress);
                 try
                 {
-                    T local = default(T);
-                    local = (T)Convert.ChangeType(entry, typeof(T));
-                    spezList.Add(local);
+                    T typedEntry = default(T);
+                    typedEntry = (T)Convert.ChangeType(entry, typeof(T));
+                    spezList.Add(typedEntry);
                     spezProgressBar?.PerformStep();
                     // DoEvents lets other UI events run in the middle of the transfer.
                     Application.DoEvents();
@@ -369,11 +367,11 @@ namespace Beldazo.PressureDevices
         public virtual List<T> ReadDataloggerTableIndizes<T>(ProgressBar spezProgressBar)
         {
             sw.Start();
-            List<DataloggerTableEntry> list = new List<DataloggerTableEntry>();
-            FillDataloggerTableIndizes(list, spezProgressBar);
+            List<DataloggerTableEntry> entries = new List<DataloggerTableEntry>();
+            FillDataloggerTableIndizes(entries, spezProgressBar);
             // The result is non-null only for T equal to DataloggerTableEntry, because List<T>
             // does not convert to a list of another element type.
-            return (list as List<T>);
+            return (entries as List<T>);
         }
 
         public virtual T ReadDataloggerTableEntryByAddress<T>(ref uint spezLastAddress)
@@ -408,14 +406,14 @@ namespace Beldazo.PressureDevices
                 new object[] { spezLastAddress, addressFirst, bytes[4], bytes[5], bytes[6], bytes[7], addressFirst >> 9, addressFirst & 0x1ff }
                 );
 
-            uint AddressLast = BitConverter.ToUInt32(bytes, 8);
-            checkAddress = AddressLast;
+            uint addressLast = BitConverter.ToUInt32(bytes, 8);
+            checkAddress = addressLast;
             CheckValueAddress(false, ref checkAddress);
-            clLog.Debug("Check end address: 0x{0:X6} - 0x{1:X6}", AddressLast, checkAddress);
-            AddressLast = checkAddress;
+            clLog.Debug("Check end address: 0x{0:X6} - 0x{1:X6}", addressLast, checkAddress);
+            addressLast = checkAddress;
             clLog.Debug(
                 "End address for entry @ {0:X8} [{2:X2} {3:X2} {4:X2} {5:X2}] encoded as 0x{1:X6} - {1} - page {6} - byte {7}",
-                new object[] { spezLastAddress, AddressLast, bytes[8], bytes[9], bytes[10], bytes[11], AddressLast >> 9, AddressLast & 0x1ff }
+                new object[] { spezLastAddress, addressLast, bytes[8], bytes[9], bytes[10], bytes[11], addressLast >> 9, addressLast & 0x1ff }
                 );
             uint itemCount = BitConverter.ToUInt32(bytes, 12);
 
@@ -439,13 +437,13 @@ namespace Beldazo.PressureDevices
             {
                 this.clLog.Debug(
                     "Try to read last value for entry @ {0} from address 0x{1:X6}",
-                    spezLastAddress, AddressLast
+                    spezLastAddress, addressLast
                     );
-                last = ReadDataloggerValue(ref AddressLast);
+                last = ReadDataloggerValue(ref addressLast);
             }
             catch (ECommunicationTimeout ex)
             {
-                clLog.Debug("while reading data from EEPROM address 0x{0:X2}: {1}", AddressLast, ex.ToString());
+                clLog.Debug("while reading data from EEPROM address 0x{0:X2}: {1}", addressLast, ex.ToString());
                 throw;
             }
 
@@ -455,15 +453,15 @@ namespace Beldazo.PressureDevices
             clLog.Debug("Module pressure unit (hart index) {0} read", unitPressure);
             byte kindPressure = bytes[0x19];
             clLog.Debug("Module pressure kind (hart index) {0} read", kindPressure);
-            byte unitPressureGen1 = bytes[0x1a];
-            clLog.Debug("DM01 pressure unit (hart index) {0} read", unitPressureGen1);
+            byte unitPressureDm01 = bytes[0x1a];
+            clLog.Debug("DM01 pressure unit (hart index) {0} read", unitPressureDm01);
             byte unitTemperature = bytes[0x1b];
             clLog.Debug("DM01 temperature unit (hart index) {0} read", unitTemperature);
 
             // Moves the caller's address past this entry, so repeated calls walk the index table
             // in order.
             spezLastAddress += DataloggerTableEntry.EntryInternalSize;
-            return (T)Convert.ChangeType(new DataloggerTableEntry(addressFirst, AddressLast, itemCount, first, last, unitPressure, unitTemperature, unitPressureGen1, kindPressure, pressureLowerRange, pressureUpperRange), typeof(T));
+            return (T)Convert.ChangeType(new DataloggerTableEntry(addressFirst, addressLast, itemCount, first, last, unitPressure, unitTemperature, unitPressureDm01, kindPressure, pressureLowerRange, pressureUpperRange), typeof(T));
         }
 
         public virtual T ReadDataloggerTableEntryByIndex<T>(int spezIndex)
@@ -514,7 +512,7 @@ namespace Beldazo.PressureDevices
 
         public bool CheckDeviceProtection()
         {
-            bool flag = false;
+            bool isProtected = false;
             try
             {
                 if (OnCommunication != null)
@@ -524,7 +522,7 @@ namespace Beldazo.PressureDevices
                 LowLevelCommand ll = new LowLevelCommand(0x10);
                 ll = (LowLevelCommand)comm.SendCommand(ll);
                 // Any nonzero first byte means protection is on.
-                flag = ll.Data[0] > 0;
+                isProtected = ll.Data[0] > 0;
             }
             finally
             {
@@ -534,7 +532,7 @@ namespace Beldazo.PressureDevices
                     OnCommunication(this, new CommunicationEventArgs(CommunicationType.CommunicationStoped));
                 }
             }
-            return flag;
+            return isProtected;
         }
 
         public void SetUserOffset()
@@ -622,7 +620,7 @@ namespace Beldazo.PressureDevices
                     OnCommunication(this, new CommunicationEventArgs(CommunicationType.FactorySettingsWrite));
                 }
                 clLog.Debug("Try to set {0} as device serial", spezSerial);
-                UInt24 address = (UInt24)(byte)0x0d;
+                UInt24 address = ADR_SERIAL_NUMBER;
                 HighLevelCommand hl = new HighLevelCommand(7);
                 // A write (command 7) carries a 3-byte address, a length byte, then the data, so
                 // the payload starts at index 4, as the debug read-back shows.
@@ -634,7 +632,7 @@ namespace Beldazo.PressureDevices
                 hl = (HighLevelCommand)comm.SendCommand(hl);
                 // The serial is already written if this second write fails.
                 clLog.Debug("Try to set {0} as device production date", spezProductionDate);
-                address = (UInt24)(byte)0x4d;
+                address = ADR_DEV_PRODUCTION_DATE_TIME;
                 hl = new HighLevelCommand(7);
                 hl.Data.AddRange(address.GetBytes());
                 hl.Data.Add(5);
@@ -942,7 +940,7 @@ namespace Beldazo.PressureDevices
                 {
                     OnCommunication(this, new CommunicationEventArgs(CommunicationType.SerialNumberWrite));
                 }
-                UInt24 address = (UInt24)(byte)0x0d;
+                UInt24 address = ADR_SERIAL_NUMBER;
                 HighLevelCommand hl = new HighLevelCommand(7);
                 hl.Data.AddRange(address.GetBytes());
                 hl.Data.Add(4);
@@ -966,13 +964,13 @@ namespace Beldazo.PressureDevices
                 {
                     OnCommunication(this, new CommunicationEventArgs(CommunicationType.SerialNumberWrite));
                 }
-                UInt24 address = (UInt24)(byte)0x4d;
+                UInt24 address = ADR_DEV_PRODUCTION_DATE_TIME;
                 HighLevelCommand hl = new HighLevelCommand(7);
                 hl.Data.AddRange(address.GetBytes());
                 hl.Data.Add(5);
                 hl.Data.Add((byte)spezProductionDate.Day);
                 hl.Data.Add((byte)spezProductionDate.Month);
-                hl.Data.Add((byte)(spezProductionDate.Year - 0x7d0));
+                hl.Data.Add((byte)(spezProductionDate.Year - 2000));
                 hl.Data.Add((byte)spezProductionDate.Hour);
                 hl.Data.Add((byte)spezProductionDate.Minute);
                 hl = (HighLevelCommand)comm.SendCommand(hl);
@@ -994,7 +992,7 @@ namespace Beldazo.PressureDevices
                 {
                     OnCommunication(this, new CommunicationEventArgs(CommunicationType.SerialNumberWrite));
                 }
-                UInt24 address = (UInt24)(byte)0;
+                UInt24 address = ADR_LOWER_RANGE_FACTORY;
                 HighLevelCommand hl = new HighLevelCommand(7);
                 hl.Data.AddRange(address.GetBytes());
                 hl.Data.Add(4);
@@ -1018,7 +1016,7 @@ namespace Beldazo.PressureDevices
                 {
                     OnCommunication(this, new CommunicationEventArgs(CommunicationType.SerialNumberWrite));
                 }
-                UInt24 address = (UInt24)(byte)4;
+                UInt24 address = ADR_UPPER_RANGE_FACTORY;
                 HighLevelCommand hl = new HighLevelCommand(7);
                 hl.Data.AddRange(address.GetBytes());
                 hl.Data.Add(4);
@@ -1036,16 +1034,16 @@ namespace Beldazo.PressureDevices
 
         public uint ReadSerialNumber()
         {
-            uint num = 0;
+            uint serialNumber = 0;
             try
             {
-                UInt24 address = (UInt24)(byte)13;
+                UInt24 address = ADR_SERIAL_NUMBER;
                 HighLevelCommand hl = new HighLevelCommand(6);
                 hl.Data.AddRange(address.GetBytes());
                 hl.Data.Add(4);
                 hl = (HighLevelCommand)comm.SendCommand(hl);
                 // The reply echoes the 4-byte request header, so the value starts at index 4.
-                num = BitConverter.ToUInt32(hl.Data.ToArray(), 4);
+                serialNumber = BitConverter.ToUInt32(hl.Data.ToArray(), 4);
             }
             catch (Exception ex)
             {
@@ -1053,16 +1051,16 @@ namespace Beldazo.PressureDevices
                 ErrorMessageGenerator.Instance.SendEmailOnException("while reading device serial number", ex.Message + Environment.NewLine + ex.StackTrace);
                 throw;
             }
-            return num;
+            return serialNumber;
         }
 
         public DateTime ReadProductionDate()
         {
-            DateTime time = DateTime.MinValue;
-            clLog.Debug("Try to read device production date from address 0x{0:8X}", (byte)0x4d);
+            DateTime productionDate = DateTime.MinValue;
+            clLog.Debug("Try to read device production date from address 0x{0:8X}", ADR_DEV_PRODUCTION_DATE_TIME);
             try
             {
-                UInt24 address = (UInt24)(byte)0x4d;
+                UInt24 address = ADR_DEV_PRODUCTION_DATE_TIME;
                 HighLevelCommand hl = new HighLevelCommand(6);
                 hl.Data.AddRange(address.GetBytes());
                 hl.Data.Add(5);
@@ -1072,14 +1070,14 @@ namespace Beldazo.PressureDevices
                 // Bytes 4 to 8 follow the layout written by WriteProductionDate, and seconds are
                 // always 0. Out-of-range bytes make the DateTime constructor throw, and that is
                 // reported and rethrown.
-                time = new DateTime(data[6] + 0x7d0, data[5], data[4], data[7], data[8], 0);
+                productionDate = new DateTime(data[6] + 2000, data[5], data[4], data[7], data[8], 0);
             }
             catch (Exception ex)
             {
                 ErrorMessageGenerator.Instance.SendEmailOnException("while reading production date", ex.Message + Environment.NewLine + ex.StackTrace);
                 throw;
             }
-            return time;
+            return productionDate;
         }
 
         public float ReadLowerRange()
@@ -1131,9 +1129,9 @@ namespace Beldazo.PressureDevices
 
         public string ReadTestPointTag()
         {
-            UInt24 address = (UInt24)(byte)0x3f;
-            string str = "";
-            clLog.Debug("Try to read test point tag from address 0x{0:X8}", (byte)0x3f);
+            UInt24 address = ADR_TEST_POINT_TAG;
+            string testPointTag = "";
+            clLog.Debug("Try to read test point tag from address 0x{0:X8}", ADR_TEST_POINT_TAG);
             try
             {
                 if (OnCommunication != null)
@@ -1150,7 +1148,7 @@ namespace Beldazo.PressureDevices
                 clLog.Debug("Try to encode {0} bytes for test point tag", count);
                 byte[] bytes = new byte[count];
                 Array.Copy(hl.Data.ToArray(), 4, bytes, 0, bytes.Length);
-                str = System.Text.Encoding.ASCII.GetString(bytes);
+                testPointTag = System.Text.Encoding.ASCII.GetString(bytes);
             }
             finally
             {
@@ -1159,13 +1157,13 @@ namespace Beldazo.PressureDevices
                     OnCommunication(this, new CommunicationEventArgs(CommunicationType.CommunicationStoped));
                 }
             }
-            return str;
+            return testPointTag;
         }
 
         public string ReadUserUnit()
         {
-            UInt24 address = (UInt24)(byte)0x26;
-            string str = "";
+            UInt24 address = ADR_USER_UNIT;
+            string userUnit = "";
             try
             {
                 if (OnCommunication != null)
@@ -1184,7 +1182,7 @@ namespace Beldazo.PressureDevices
 
                 Array.Copy(hl.Data.ToArray(), 4, bytes, 0, bytes.Length);
 
-                str = System.Text.Encoding.ASCII.GetString(bytes);
+                userUnit = System.Text.Encoding.ASCII.GetString(bytes);
             }
             finally
             {
@@ -1193,13 +1191,13 @@ namespace Beldazo.PressureDevices
                     OnCommunication(this, new CommunicationEventArgs(CommunicationType.CommunicationStoped));
                 }
             }
-            return str;
+            return userUnit;
         }
 
         public float ReadUserUnitCorrectionFactor()
         {
-            float single = float.NegativeInfinity;
-            UInt24 address = (UInt24)(byte)0x2e;
+            float correctionFactor = float.NegativeInfinity;
+            UInt24 address = ADR_USER_UNIT_CORRECTION_FACTOR;
             try
             {
                 if (OnCommunication != null)
@@ -1213,7 +1211,7 @@ namespace Beldazo.PressureDevices
 
                 hl = (HighLevelCommand)comm.SendCommand(hl);
 
-                single = BitConverter.ToSingle(hl.Data.ToArray(), 4);
+                correctionFactor = BitConverter.ToSingle(hl.Data.ToArray(), 4);
             }
             finally
             {
@@ -1222,18 +1220,18 @@ namespace Beldazo.PressureDevices
                     OnCommunication(this, new CommunicationEventArgs(CommunicationType.CommunicationStoped));
                 }
             }
-            return single;
+            return correctionFactor;
         }
 
         public DataloggerValue ReadDataloggerValue(ushort spezNumber)
         {
             // Records are 12 bytes, so record 3 in generation 2 is read from 512 + 36 = 548. A
             // generation 2 page holds 22 records, so record 22 starts the next page at 1024.
-            UInt24 address = (UInt24)(IsGenFirst ? ADR_START_DATALOGGER_VALUES + (spezNumber * 12) : ADR_START_DATALOGGER_VALUES + (spezNumber / 22 * 512) + (spezNumber % 22 * 12));
+            UInt24 address = IsGenFirst ? ADR_START_DATALOGGER_VALUES + (spezNumber * DataloggerValue.DATALOGGER_LENGTH_ENTRY) : ADR_START_DATALOGGER_VALUES + (spezNumber / 22 * DataloggerValue.DATALOGGER_LENGTH_FLASH_PAGE) + (spezNumber % 22 * DataloggerValue.DATALOGGER_LENGTH_ENTRY);
             HighLevelCommand hl = new HighLevelCommand(6);
 
             hl.Data.AddRange(address.GetBytes());
-            hl.Data.Add(12);
+            hl.Data.Add(DataloggerValue.DATALOGGER_LENGTH_ENTRY);
 
             hl = (HighLevelCommand)comm.SendCommand(hl);
             return new DataloggerValue(hl.Data.ToArray(), 4);
@@ -1241,11 +1239,11 @@ namespace Beldazo.PressureDevices
 
         public DataloggerValue ReadDataloggerValue(ref uint spezAddress)
         {
-            UInt24 address = (UInt24)spezAddress;
+            UInt24 address = spezAddress;
             HighLevelCommand hl = new HighLevelCommand(6);
 
             hl.Data.AddRange(address.GetBytes());
-            hl.Data.Add(12);
+            hl.Data.Add(DataloggerValue.DATALOGGER_LENGTH_ENTRY);
 
             hl = (HighLevelCommand)comm.SendCommand(hl);
             return new DataloggerValue(hl.Data.ToArray(), 4);
@@ -1253,17 +1251,17 @@ namespace Beldazo.PressureDevices
 
         public DataloggerValue[] ReadDataloggerValues(ref uint spezAddress, byte spezCount)
         {
-            UInt24 address = (UInt24)spezAddress;
+            UInt24 address = spezAddress;
             // The length travels in one byte, so spezCount must be at most 21. At 22, 12 * 22 =
             // 264 wraps to 8.
-            byte count = (byte)(12 * spezCount);
+            byte count = (byte)(DataloggerValue.DATALOGGER_LENGTH_ENTRY * spezCount);
             clLog.Trace("Try to read {0} values from address 0x{1:X6}", spezCount, spezAddress);
             byte[] buffer = new byte[0];
-            int num2 = 0;
+            int attempt = 0;
             sw.Reset();
             // Makes at most 5 attempts. The fifth failure is thrown to the caller, and spezAddress
             // is left unchanged.
-            while (num2 < 5)
+            while (attempt < 5)
             {
                 try
                 {
@@ -1274,40 +1272,40 @@ namespace Beldazo.PressureDevices
                     hl = (HighLevelCommand)comm.SendCommand(hl);
 
                     buffer = new byte[hl.Data.ToArray().Length];
-                    clLog.Trace("Try to parse {0} values from address 0x{1:X6} (page {2} - byte {3})", new object[] { ((int)hl.Data.Count - 4) / 12, spezAddress, spezAddress >> 9, spezAddress & 0x1ff });
+                    clLog.Trace("Try to parse {0} values from address 0x{1:X6} (page {2} - byte {3})", new object[] { (hl.Data.Count - 4) / DataloggerValue.DATALOGGER_LENGTH_ENTRY, spezAddress, spezAddress >> 9, spezAddress & 0x1ff });
                     Array.Copy(hl.Data.ToArray(), buffer, buffer.Length);
-                    num2 = 5;
+                    attempt = 5;
 
                 }
                 catch (Exception exception)
                 {
-                    clLog.Debug("(in {2} s) Error while {1}. reading next values: {0}", new object[] { exception.ToString(), num2, sw.ElapsedMilliseconds * 0.001 });
-                    num2++;
-                    if (num2 == 5)
+                    clLog.Debug("(in {2} s) Error while {1}. reading next values: {0}", new object[] { exception.ToString(), attempt, sw.ElapsedMilliseconds * 0.001 });
+                    attempt++;
+                    if (attempt == 5)
                     {
                         throw;
                     }
                 }
             }
-            List<DataloggerValue> list = new List<DataloggerValue>();
-            byte[] destinationArray = new byte[12];
+            List<DataloggerValue> values = new List<DataloggerValue>();
+            byte[] record = new byte[DataloggerValue.DATALOGGER_LENGTH_ENTRY];
             // The reply starts with a 4-byte header (address and length echo), so records begin at
             // index 4.
-            for (int i = 4; i < buffer.Length; i += 12)
+            for (int i = 4; i < buffer.Length; i += DataloggerValue.DATALOGGER_LENGTH_ENTRY)
             {
-                Array.Copy(buffer, i, destinationArray, 0, 12);
-                list.Add(new DataloggerValue(destinationArray, 0));
+                Array.Copy(buffer, i, record, 0, DataloggerValue.DATALOGGER_LENGTH_ENTRY);
+                values.Add(new DataloggerValue(record, 0));
             }
-            clLog.Trace("{0} values parsed from address 0x{1:X6} (in {2} s)", new object[] { list.Count, spezAddress, sw.ElapsedMilliseconds * 0.001 });
+            clLog.Trace("{0} values parsed from address 0x{1:X6} (in {2} s)", new object[] { values.Count, spezAddress, sw.ElapsedMilliseconds * 0.001 });
 
             // Advances spezAddress by one record for each parsed value, following generation 2
             // page gaps. When CheckValueAddress has to jump to the next page, i-- repeats the step
             // so the jump does not count as a record.
-            for (int i = 0; i < list.Count; i++)
+            for (int i = 0; i < values.Count; i++)
             {
                 if (CheckValueAddress(true, ref spezAddress))
                 {
-                    spezAddress += 12;
+                    spezAddress += DataloggerValue.DATALOGGER_LENGTH_ENTRY;
                 }
                 else
                 {
@@ -1317,13 +1315,13 @@ namespace Beldazo.PressureDevices
 
             clLog.Trace("New address to read: {0} - 0x{0:X6}", spezAddress);
 
-            return list.ToArray();
+            return values.ToArray();
 
         }
 
         public byte[] ReadBytesFromEeprom(uint spezAddress, byte spezCount)
         {
-            UInt24 address = (UInt24)spezAddress;
+            UInt24 address = spezAddress;
             byte[] buffer = new byte[0];
             clLog.Trace("Try to read {0} bytes from 0x{1:X4}", spezCount, spezAddress);
             HighLevelCommand hl = new HighLevelCommand(6);
@@ -1373,14 +1371,14 @@ namespace Beldazo.PressureDevices
             {
                 if ((spezAddress & 0x1ff) > 0x107)
                 {
-                    uint num2 = spezAddress >> 9;
+                    uint page = spezAddress >> 9;
                     if (spezForNext)
                     {
-                        spezAddress = (num2 + 1) << 9;
+                        spezAddress = (page + 1) << 9;
                     }
                     else
                     {
-                        spezAddress = ((num2 << 9) + 0x108) - 12;
+                        spezAddress = ((page << 9) + DataloggerValue.DATALOGGER_LENGTH_GAP) - DataloggerValue.DATALOGGER_LENGTH_ENTRY;
                     }
                     return false;
                 }
@@ -1406,7 +1404,7 @@ namespace Beldazo.PressureDevices
 
         public float ReadPressureValue()
         {
-            float single = float.NegativeInfinity;
+            float pressure = float.NegativeInfinity;
             try
             {
                 if (OnCommunication != null)
@@ -1417,7 +1415,7 @@ namespace Beldazo.PressureDevices
 
                 hl = (HighLevelCommand)comm.SendCommand(hl);
 
-                single = BitConverter.ToSingle(hl.Data.ToArray(), 0);
+                pressure = BitConverter.ToSingle(hl.Data.ToArray(), 0);
             }
             finally
             {
@@ -1426,12 +1424,12 @@ namespace Beldazo.PressureDevices
                     OnCommunication(this, new CommunicationEventArgs(CommunicationType.CommunicationStoped));
                 }
             }
-            return single;
+            return pressure;
         }
 
         public float ReadTemperatureValue()
         {
-            float single = float.NegativeInfinity;
+            float temperature = float.NegativeInfinity;
             try
             {
                 if (OnCommunication != null)
@@ -1442,7 +1440,7 @@ namespace Beldazo.PressureDevices
 
                 hl = (HighLevelCommand)comm.SendCommand(hl);
 
-                single = BitConverter.ToSingle(hl.Data.ToArray(), 0);
+                temperature = BitConverter.ToSingle(hl.Data.ToArray(), 0);
             }
             finally
             {
@@ -1451,7 +1449,7 @@ namespace Beldazo.PressureDevices
                     OnCommunication(this, new CommunicationEventArgs(CommunicationType.CommunicationStoped));
                 }
             }
-            return single;
+            return temperature;
         }
 
         public void Reset()
@@ -1464,33 +1462,33 @@ namespace Beldazo.PressureDevices
         /// </summary>
         public ushort ConvertDataloggerAddressToIndex(uint spezAddress)
         {
-            ushort num = 0;
-            uint num2 = spezAddress - ADR_START_DATALOGGER_VALUES;
+            ushort index = 0;
+            uint offset = spezAddress - ADR_START_DATALOGGER_VALUES;
             // This tests the index-table start, while IsGenFirst tests the value start. The
             // constructor always sets both together, so the two tests agree.
             if (ADR_START_INDEX_TABLE == ADR_START_INDEX_TABLE_GEN_2)
             {
-                clLog.Debug("(gen2) Try to calc index from address 0x{0:X6}", num2);
-                if (num2 != 0)
+                clLog.Debug("(gen2) Try to calc index from address 0x{0:X6}", offset);
+                if (offset != 0)
                 {
-                    uint num3 = num2 % 0x200;
-                    clLog.Debug("Page count up to address {0}", num3);
+                    uint offsetInPage = offset % DataloggerValue.DATALOGGER_LENGTH_FLASH_PAGE;
+                    clLog.Debug("Page count up to address {0}", offsetInPage);
                     // Generation 2 counts 22 records per full page, plus the records before the
                     // offset inside the page. Example: offset 536 is 1 page (22 records) plus 24
                     // bytes (2 records), so 24 records, and the result is 25.
-                    num2 = ((num2 / 0x200) * 0x16)
-                        + (num3 / 12);
+                    offset = ((offset / DataloggerValue.DATALOGGER_LENGTH_FLASH_PAGE) * 22)
+                        + (offsetInPage / DataloggerValue.DATALOGGER_LENGTH_ENTRY);
                 }
-                num = (ushort)(num2 + 1);
+                index = (ushort)(offset + 1);
             }
             else
             {
-                clLog.Debug("(gen1) Try to calc index from address 0x{0:X6}", num2);
+                clLog.Debug("(gen1) Try to calc index from address 0x{0:X6}", offset);
                 // Generation 1 records are packed back to back, so offset 36 gives index 4.
-                num = (ushort)((num2 / 12) + 1);
+                index = (ushort)((offset / DataloggerValue.DATALOGGER_LENGTH_ENTRY) + 1);
             }
-            clLog.Debug("Index to return {0}", num);
-            return num;
+            clLog.Debug("Index to return {0}", index);
+            return index;
         }
 
         public uint EntriesCount
