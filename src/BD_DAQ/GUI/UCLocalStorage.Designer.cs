@@ -37,8 +37,7 @@ namespace BD_DAQ.GUI
 
 		protected override void Dispose(bool disposing)
 		{
-			bool flag = disposing && this.components != null;
-			if (flag)
+			if (disposing && this.components != null)
 			{
 				this.components.Dispose();
 			}
@@ -126,7 +125,7 @@ namespace BD_DAQ.GUI
 			this.buttonStopLoading.TabIndex = 21;
 			this.buttonStopLoading.Text = "Stop loading";
 			this.buttonStopLoading.UseVisualStyleBackColor = true;
-			this.buttonStopLoading.Click += new System.EventHandler(this.Button1Click);
+			this.buttonStopLoading.Click += new System.EventHandler(this.ButtonStopLoadingClick);
 			// 
 			// buttonShowCurve
 			// 

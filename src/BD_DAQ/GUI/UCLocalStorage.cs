@@ -54,8 +54,7 @@ namespace BD_DAQ.GUI
 					// The event following EntryDownloadingDevice re-reads the folder, so a
 					// recording saved by the download appears; lastChange is updated only
 					// afterwards.
-					bool flag = this.lastChange == CommunicationType.EntryDownloadingDevice;
-					if (flag)
+					if (this.lastChange == CommunicationType.EntryDownloadingDevice)
 					{
 						this.LoadLocalStorageFiles(false);
 					}
@@ -71,8 +70,7 @@ namespace BD_DAQ.GUI
 					this.buttonDeleteFrom.Enabled = (e.CommType == CommunicationType.CommunicationStoped);
 					this.buttonShowCurve.Enabled = (e.CommType == CommunicationType.CommunicationStoped);
 					this.buttonStopLoading.Enabled = (e.CommType != CommunicationType.CommunicationStoped);
-					bool flag2 = this.lastChange == CommunicationType.EntryDownloadingDevice;
-					if (flag2)
+					if (this.lastChange == CommunicationType.EntryDownloadingDevice)
 					{
 						this.LoadLocalStorageFiles(false);
 					}
@@ -106,8 +104,7 @@ namespace BD_DAQ.GUI
 		{
 			if (spezFirst)
 			{
-				bool flag = this.savedEntries.Count == 0;
-				if (flag)
+				if (this.savedEntries.Count == 0)
 				{
 					// The tree is detached before the worker clears and refills savedEntries on
 					// its own thread.
@@ -129,8 +126,7 @@ namespace BD_DAQ.GUI
 		{
 			FolderBrowserDialog folderBrowserDialog = new FolderBrowserDialog();
 			folderBrowserDialog.SelectedPath = Settings.Default.LocalStoragePath;
-			bool flag = folderBrowserDialog.ShowDialog() == DialogResult.OK;
-			if (flag)
+			if (folderBrowserDialog.ShowDialog() == DialogResult.OK)
 			{
 				Settings.Default.LocalStoragePath = folderBrowserDialog.SelectedPath;
 				Settings.Default.Save();
@@ -142,19 +138,15 @@ namespace BD_DAQ.GUI
 		private void TreeListLocalStorageGetNodeDisplayValue(object sender, GetNodeDisplayValueEventArgs e)
 		{
 			string fieldName = e.Column.FieldName;
-			bool flag = fieldName != null;
-			if (flag)
+			if (fieldName != null)
 			{
-				bool flag2 = fieldName == "EndValue" || fieldName == "StartValue";
-				if (flag2)
+				if (fieldName == "EndValue" || fieldName == "StartValue")
 				{
 					// Only a DataloggerValue cell in these two fields is replaced, by its
 					// timestamp text.
-					bool flag3 = e.Value.GetType() == typeof(DataloggerValue);
-					if (flag3)
+					if (e.Value.GetType() == typeof(DataloggerValue))
 					{
-						DataloggerValue dataloggerValue = (DataloggerValue)e.Value;
-						e.Value = string.Format("{0}", dataloggerValue.TimeStamp);
+						e.Value = string.Format("{0}", ((DataloggerValue)e.Value).TimeStamp);
 					}
 				}
 			}
@@ -167,9 +159,8 @@ namespace BD_DAQ.GUI
 		private void TreeListLocalStorageBeforeCheckNode(object sender, CheckNodeEventArgs e)
 		{
 			TreeList treeList = (TreeList)sender;
-			foreach (object obj in treeList.Nodes)
+			foreach (TreeListNode treeListNode in treeList.Nodes)
 			{
-				TreeListNode treeListNode = (TreeListNode)obj;
 				treeListNode.Checked = false;
 			}
 			treeList.Invalidate();
@@ -184,23 +175,19 @@ namespace BD_DAQ.GUI
 			// Node Ids are used as indexes into savedEntries, and only the first checked recording
 			// is loaded.
 			List<int> lstIndex = new List<int>();
-			foreach (object obj in this.treeListLocalStorage.Nodes)
+			foreach (TreeListNode treeListNode in this.treeListLocalStorage.Nodes)
 			{
-				TreeListNode treeListNode = (TreeListNode)obj;
-				bool @checked = treeListNode.Checked;
-				if (@checked)
+				if (treeListNode.Checked)
 				{
 					lstIndex.Add(treeListNode.Id);
 				}
 			}
-			bool flag = lstIndex.Count != 0;
-			if (flag)
+			if (lstIndex.Count != 0)
 			{
 				this.progressBarShowCurves.Minimum = 0;
 				this.progressBarShowCurves.Maximum = (int)this.savedEntries[lstIndex[0]].Count;
 				// Values from an earlier load are removed so the curve holds only this recording.
-				bool flag2 = this.dm01.LoadedData.Data.Count > 0;
-				if (flag2)
+				if (this.dm01.LoadedData.Data.Count > 0)
 				{
 					this.dm01.LoadedData.Data.Clear();
 				}
@@ -213,68 +200,59 @@ namespace BD_DAQ.GUI
 
 		private void BackgroundWorkerDownloadDoWork(object sender, DoWorkEventArgs e)
 		{
-			int num = (int)e.Argument;
+			int entryIndex = (int)e.Argument;
 			DataloggerValue dataloggerValue = new DataloggerValue();
 			IProtocol protocol = new ClassBinaryProtocol();
-			uint num2 = 0U;
-			protocol.ReadEntryContentFromFile<DataloggerTableEntry>(this.savedEntries[num].TargetFileName, ref num2, ref this.tmpEntry);
+			uint serial = 0U;
+			protocol.ReadEntryContentFromFile(this.savedEntries[entryIndex].TargetFileName, ref serial, ref this.tmpEntry);
 			this.dm01.LoadedEntry = this.tmpEntry;
 			try
 			{
-				int num3 = 0;
+				int sameStampCount = 0;
 				while (protocol.ReadNextDataloggerValue(ref dataloggerValue))
 				{
 					// The count is taken before the value is added, so the first value and then
 					// every 20th cause a 2 ms pause.
-					bool flag = this.dm01.LoadedData.Data.Count % 20 == 0;
-					if (flag)
+					if (this.dm01.LoadedData.Data.Count % 20 == 0)
 					{
 						Thread.Sleep(2);
 					}
 					this.dm01.AddLoadedValue(dataloggerValue);
-					bool flag2 = this.dm01.LoadedData.Data.Count > 1;
-					if (flag2)
+					if (this.dm01.LoadedData.Data.Count > 1)
 					{
-						int num4 = this.dm01.LoadedData.Data.Count - 2;
+						int prevIndex = this.dm01.LoadedData.Data.Count - 2;
 						// A run of equal timestamps is spread once a different timestamp arrives:
 						// walking back from the previous value, the last duplicate gets +980 ms,
 						// the one before +960 ms, and so on, while the run's first value keeps its
 						// stamp. Example: stamps T, T, T, U become T, T+0.96 s, T+0.98 s, U.
-						bool flag3 = this.dm01.LoadedData.Data[num4].TimeStamp.Subtract(dataloggerValue.TimeStamp).TotalSeconds.CompareTo(0.0) == 0;
-						if (flag3)
+						if (this.dm01.LoadedData.Data[prevIndex].TimeStamp.Subtract(dataloggerValue.TimeStamp).TotalSeconds.CompareTo(0.0) == 0)
 						{
-							num3++;
+							sameStampCount++;
 						}
 						else
 						{
-							double num5 = 980.0;
-							while (num3 > 0)
+							double offsetMs = 980.0;
+							while (sameStampCount > 0)
 							{
-								DateTime dateTime = this.dm01.LoadedData.Data[num4].TimeStamp;
-								dateTime = dateTime.AddMilliseconds(num5);
-								double num6 = dateTime.ToOADate();
-								this.dm01.LoadedData.Data[num4].SetTimeStamp(num6);
-								bool cancellationPending = this.backgroundWorkerDownload.CancellationPending;
-								if (cancellationPending)
+								DateTime dateTime = this.dm01.LoadedData.Data[prevIndex].TimeStamp;
+								dateTime = dateTime.AddMilliseconds(offsetMs);
+								this.dm01.LoadedData.Data[prevIndex].SetTimeStamp(dateTime.ToOADate());
+								if (this.backgroundWorkerDownload.CancellationPending)
 								{
 									e.Cancel = true;
-									this.clLog.Debug("Canceled after {0} values loaded", new object[]
-									{
-										this.dm01.LoadedData.Data.Count
-									});
+									this.clLog.Debug("Canceled after {0} values loaded", this.dm01.LoadedData.Data.Count);
 									protocol.CloseFile();
 									// This break leaves only the inner while; the cancellation
 									// check below then ends the outer read loop.
 									break;
 								}
-								num5 -= 20.0;
-								num4--;
-								num3--;
+								offsetMs -= 20.0;
+								prevIndex--;
+								sameStampCount--;
 							}
 						}
 					}
-					bool cancellationPending2 = this.backgroundWorkerDownload.CancellationPending;
-					if (cancellationPending2)
+					if (this.backgroundWorkerDownload.CancellationPending)
 					{
 						e.Cancel = true;
 						protocol.CloseFile();
@@ -313,8 +291,7 @@ namespace BD_DAQ.GUI
 			// The result is discarded only when the load was cancelled and the user does not
 			// answer Yes; a full load, or a cancel kept with Yes, marks the partly filled entry as
 			// loaded.
-			bool flag = e.Cancelled && MessageBox.Show(string.Format(ErrorMessageGenerator.Instance.ConfirmationLoadingAbortedMsg, this.dm01.LoadedData.Data.Count), ErrorMessageGenerator.Instance.ConfirmationLoadingAbortedCpt, MessageBoxButtons.YesNo) != DialogResult.Yes;
-			if (flag)
+			if (e.Cancelled && MessageBox.Show(string.Format(ErrorMessageGenerator.Instance.ConfirmationLoadingAbortedMsg, this.dm01.LoadedData.Data.Count), ErrorMessageGenerator.Instance.ConfirmationLoadingAbortedCpt, MessageBoxButtons.YesNo) != DialogResult.Yes)
 			{
 				this.progressBarShowCurves.Value = 0;
 				this.dm01.LoadedEntry.Loaded = false;
@@ -334,8 +311,7 @@ namespace BD_DAQ.GUI
 		{
 			this.savedEntries.Clear();
 			string[] allFilesFromLocalStorage = OperationSystemInfo.Instance.GetAllFilesFromLocalStorage();
-			bool invokeRequired = base.InvokeRequired;
-			if (invokeRequired)
+			if (base.InvokeRequired)
 			{
 				base.Invoke(new MethodInvoker(delegate()
 				{
@@ -343,24 +319,16 @@ namespace BD_DAQ.GUI
 					this.progressBarShowCurves.Maximum = allFilesFromLocalStorage.Length;
 				}));
 			}
-			this.clLog.Trace("{0} files found in local storage", new object[]
+			this.clLog.Trace("{0} files found in local storage", allFilesFromLocalStorage.Length);
+			foreach (string filePath in allFilesFromLocalStorage)
 			{
-				allFilesFromLocalStorage.Length
-			});
-			string[] array = allFilesFromLocalStorage;
-			for (int i = 0; i < array.Length; i++)
-			{
-				string text = array[i];
 				IProtocol protocol = new ClassBinaryProtocol();
-				uint num = 0U;
+				uint serial = 0U;
 				try
 				{
 					DataloggerLeakageTableEntry dataloggerLeakageTableEntry = new DataloggerLeakageTableEntry();
-					this.clLog.Trace("Try to read entry data from [{0}]", new object[]
-					{
-						text
-					});
-					protocol.ReadEntryContentFromFile<DataloggerLeakageTableEntry>(text, ref num, ref dataloggerLeakageTableEntry);
+					this.clLog.Trace("Try to read entry data from [{0}]", filePath);
+					protocol.ReadEntryContentFromFile(filePath, ref serial, ref dataloggerLeakageTableEntry);
 					this.savedEntries.Add(dataloggerLeakageTableEntry);
 					this.backgroundWorkerEnumerateFiles.ReportProgress(this.savedEntries.Count);
 					protocol.CloseFile();
@@ -394,10 +362,9 @@ namespace BD_DAQ.GUI
 		/// Cancelling is only requested here; the loader stops at its next check, after the current
 		/// value.
 		/// </summary>
-		private void Button1Click(object sender, EventArgs e)
+		private void ButtonStopLoadingClick(object sender, EventArgs e)
 		{
-			bool isBusy = this.backgroundWorkerDownload.IsBusy;
-			if (isBusy)
+			if (this.backgroundWorkerDownload.IsBusy)
 			{
 				this.backgroundWorkerDownload.CancelAsync();
 			}
@@ -406,28 +373,23 @@ namespace BD_DAQ.GUI
 		private void ButtonDeleteFromClick(object sender, EventArgs e)
 		{
 			List<int> lstIndex = new List<int>();
-			foreach (object obj in this.treeListLocalStorage.Nodes)
+			foreach (TreeListNode treeListNode in this.treeListLocalStorage.Nodes)
 			{
-				TreeListNode treeListNode = (TreeListNode)obj;
-				bool @checked = treeListNode.Checked;
-				if (@checked)
+				if (treeListNode.Checked)
 				{
 					lstIndex.Add(treeListNode.Id);
 				}
 			}
-			bool flag = lstIndex.Count > 0;
-			if (flag)
+			if (lstIndex.Count > 0)
 			{
 				// Only the first checked recording is deleted; No is the default button, a failed
 				// delete is ignored, and the list is re-read in every case.
-				int num = lstIndex[0];
+				int entryIndex = lstIndex[0];
 				string targetFileName = this.savedEntries[lstIndex[0]].TargetFileName;
-				bool flag2 = !string.IsNullOrEmpty(targetFileName);
-				if (flag2)
+				if (!string.IsNullOrEmpty(targetFileName))
 				{
-					string text = string.Format(ErrorMessageGenerator.Instance.ConfirmDeleteLoggerEntryFromLocalCpt, this.savedEntries[num].SerialNumberModul);
-					bool flag3 = MessageBox.Show(string.Format(ErrorMessageGenerator.Instance.ConfirmDeleteLoggerEntryFromLocalMsg, this.savedEntries[num].Count, this.savedEntries[num].StartValue.TimeStamp, this.savedEntries[num].EndValue.TimeStamp), text, MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button2) == DialogResult.Yes;
-					if (flag3)
+					string caption = string.Format(ErrorMessageGenerator.Instance.ConfirmDeleteLoggerEntryFromLocalCpt, this.savedEntries[entryIndex].SerialNumberModul);
+					if (MessageBox.Show(string.Format(ErrorMessageGenerator.Instance.ConfirmDeleteLoggerEntryFromLocalMsg, this.savedEntries[entryIndex].Count, this.savedEntries[entryIndex].StartValue.TimeStamp, this.savedEntries[entryIndex].EndValue.TimeStamp), caption, MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
 					{
 						try
 						{
@@ -449,7 +411,7 @@ namespace BD_DAQ.GUI
 		private void ButtonGenerateTestsClick(object sender, EventArgs e)
 		{
 			Random random = new Random();
-			uint[] array = new uint[]
+			uint[] dm01Serials = new uint[]
 			{
 				100145285U,
 				100748596U,
@@ -457,8 +419,8 @@ namespace BD_DAQ.GUI
 				100142536U,
 				100485967U
 			};
-			DateTime t = new DateTime(2012, 11, 2, 14, 32, 45);
-			double[] array2 = new double[]
+			DateTime baseDate = new DateTime(2012, 11, 2, 14, 32, 45);
+			double[] intervalsMs = new double[]
 			{
 				20.0,
 				1000.0,
@@ -466,7 +428,7 @@ namespace BD_DAQ.GUI
 				30000.0,
 				3600000.0
 			};
-			string[] array3 = new string[]
+			string[] pressureUnits = new string[]
 			{
 				"mbar",
 				"bar",
@@ -474,7 +436,7 @@ namespace BD_DAQ.GUI
 				"mbar",
 				"bar"
 			};
-			string[] array4 = new string[]
+			string[] pressureKinds = new string[]
 			{
 				"relativ / gauge",
 				"absolut / absolute",
@@ -482,7 +444,7 @@ namespace BD_DAQ.GUI
 				"relativ / gauge",
 				"relativ / gauge"
 			};
-			double[] array5 = new double[]
+			double[] basePressures = new double[]
 			{
 				100.0,
 				0.965,
@@ -490,7 +452,7 @@ namespace BD_DAQ.GUI
 				1000.0,
 				1.0
 			};
-			double[] array6 = new double[]
+			double[] pressureSteps = new double[]
 			{
 				0.1,
 				0.01,
@@ -498,7 +460,7 @@ namespace BD_DAQ.GUI
 				1.0,
 				0.01
 			};
-			float[] array7 = new float[]
+			float[] lowerRanges = new float[]
 			{
 				0f,
 				800f,
@@ -506,7 +468,7 @@ namespace BD_DAQ.GUI
 				0f,
 				0f
 			};
-			float[] array8 = new float[]
+			float[] upperRanges = new float[]
 			{
 				100f,
 				1200f,
@@ -514,8 +476,8 @@ namespace BD_DAQ.GUI
 				1000f,
 				1000f
 			};
-			float[] array9 = new float[5];
-			float[] array10 = new float[]
+			float[] startPressures = new float[5];
+			float[] lowerLimitsPercent = new float[]
 			{
 				5f,
 				10f,
@@ -523,7 +485,7 @@ namespace BD_DAQ.GUI
 				25f,
 				80f
 			};
-			float[] array11 = new float[]
+			float[] upperLimitsPercent = new float[]
 			{
 				25f,
 				90f,
@@ -531,7 +493,7 @@ namespace BD_DAQ.GUI
 				75f,
 				20f
 			};
-			float[] array12 = new float[]
+			float[] minimumPressures = new float[]
 			{
 				-0.0023f,
 				0.0012f,
@@ -539,7 +501,7 @@ namespace BD_DAQ.GUI
 				-0.0018f,
 				-0.0027f
 			};
-			float[] array13 = new float[]
+			float[] maximumPressures = new float[]
 			{
 				0.0042f,
 				0.0023f,
@@ -547,7 +509,7 @@ namespace BD_DAQ.GUI
 				-0.0002f,
 				-0.0007f
 			};
-			string[] array14 = new string[]
+			string[] leakageTags = new string[]
 			{
 				"tag1",
 				"tag 2",
@@ -555,7 +517,7 @@ namespace BD_DAQ.GUI
 				"tagta4",
 				"tag 6ta"
 			};
-			bool[] array15 = new bool[]
+			bool[] leakageResults = new bool[]
 			{
 				false,
 				true,
@@ -563,55 +525,54 @@ namespace BD_DAQ.GUI
 				false,
 				false
 			};
-			for (int i = 0; i < array2.Length; i++)
+			for (int i = 0; i < intervalsMs.Length; i++)
 			{
 				DataloggerLeakageTableEntry dataloggerLeakageTableEntry = new DataloggerLeakageTableEntry();
 				// A unit text missing from HartUnit.Units gives -1, which the byte cast stores as
 				// 255.
-				dataloggerLeakageTableEntry.HartPressureKindModule = (byte)Array.IndexOf<string>(HartUnit.Units, array4[i]);
-				dataloggerLeakageTableEntry.HartPressureUnitDm01 = (byte)Array.IndexOf<string>(HartUnit.Units, array3[i]);
-				dataloggerLeakageTableEntry.HartPressureUnitModule = (byte)Array.IndexOf<string>(HartUnit.Units, "mbar");
-				dataloggerLeakageTableEntry.HartTemperatureUnitDm01 = (byte)Array.IndexOf<string>(HartUnit.Units, "°C");
+				dataloggerLeakageTableEntry.HartPressureKindModule = (byte)Array.IndexOf(HartUnit.Units, pressureKinds[i]);
+				dataloggerLeakageTableEntry.HartPressureUnitDm01 = (byte)Array.IndexOf(HartUnit.Units, pressureUnits[i]);
+				dataloggerLeakageTableEntry.HartPressureUnitModule = (byte)Array.IndexOf(HartUnit.Units, "mbar");
+				dataloggerLeakageTableEntry.HartTemperatureUnitDm01 = (byte)Array.IndexOf(HartUnit.Units, "°C");
 				dataloggerLeakageTableEntry.StartAddress = 0U;
-				dataloggerLeakageTableEntry.EndAddress = (uint)(12 * random.Next(200000, 500000));
+				dataloggerLeakageTableEntry.EndAddress = (uint)(DataloggerValue.DATALOGGER_LENGTH_ENTRY * random.Next(200000, 500000));
 				IProtocol protocol = new ClassBinaryProtocol();
 				// EndAddress is set before InitFilePath; nothing is written when InitFilePath
 				// returns false.
-				bool flag = protocol.InitFilePath<DataloggerLeakageTableEntry>(dataloggerLeakageTableEntry);
-				if (flag)
+				if (protocol.InitFilePath(dataloggerLeakageTableEntry))
 				{
 					dataloggerLeakageTableEntry.SerialNumberModul = (uint)random.Next(100415263, 100748596);
-					dataloggerLeakageTableEntry.LowerPressureRangeModule = array7[i];
-					dataloggerLeakageTableEntry.UpperPressureRangeModule = array8[i];
-					dataloggerLeakageTableEntry.LeakageStartPressure = array9[i];
-					dataloggerLeakageTableEntry.LeakageLowerLimitInPercent = array10[i];
-					dataloggerLeakageTableEntry.LeakageUpperLimitInPercent = array11[i];
-					dataloggerLeakageTableEntry.MinimumPressure = array12[i];
-					dataloggerLeakageTableEntry.MaximumPressure = array13[i];
-					dataloggerLeakageTableEntry.LeakageTag = array14[i];
-					dataloggerLeakageTableEntry.LeakageResult = array15[i];
+					dataloggerLeakageTableEntry.LowerPressureRangeModule = lowerRanges[i];
+					dataloggerLeakageTableEntry.UpperPressureRangeModule = upperRanges[i];
+					dataloggerLeakageTableEntry.LeakageStartPressure = startPressures[i];
+					dataloggerLeakageTableEntry.LeakageLowerLimitInPercent = lowerLimitsPercent[i];
+					dataloggerLeakageTableEntry.LeakageUpperLimitInPercent = upperLimitsPercent[i];
+					dataloggerLeakageTableEntry.MinimumPressure = minimumPressures[i];
+					dataloggerLeakageTableEntry.MaximumPressure = maximumPressures[i];
+					dataloggerLeakageTableEntry.LeakageTag = leakageTags[i];
+					dataloggerLeakageTableEntry.LeakageResult = leakageResults[i];
 					// The start moves between 200 days before and 199 days after the base date.
-					DateTime dateTime = t.AddDays(1.0 * (double)random.Next(-200, 200));
+					DateTime dateTime = baseDate.AddDays(random.Next(-200, 200));
 					dataloggerLeakageTableEntry.StartValue.SetTimeStamp(dateTime.ToOADate());
 					// Sample spacing times Count gives the end stamp; the first value is written
 					// one spacing after the start, so the last one falls on the end stamp.
 					// Example: 1000 ms spacing and Count 600 end 600 s after the start.
-					DateTime dateTime2 = dateTime.AddMilliseconds(array2[i] * dataloggerLeakageTableEntry.Count);
-					dataloggerLeakageTableEntry.EndValue.SetTimeStamp(dateTime2.ToOADate());
-					protocol.AppendEntryContent<DataloggerLeakageTableEntry>(array[i], dataloggerLeakageTableEntry);
+					DateTime endStamp = dateTime.AddMilliseconds(intervalsMs[i] * dataloggerLeakageTableEntry.Count);
+					dataloggerLeakageTableEntry.EndValue.SetTimeStamp(endStamp.ToOADate());
+					protocol.AppendEntryContent(dm01Serials[i], dataloggerLeakageTableEntry);
 					// Pending window messages are processed between writes so the form keeps
 					// redrawing during generation.
 					Application.DoEvents();
 					DataloggerValue dataloggerValue = new DataloggerValue();
-					for (int j = 0; (long)j < (long)((ulong)dataloggerLeakageTableEntry.Count); j++)
+					for (int j = 0; j < dataloggerLeakageTableEntry.Count; j++)
 					{
-						dateTime = dateTime.AddMilliseconds(array2[i]);
+						dateTime = dateTime.AddMilliseconds(intervalsMs[i]);
 						dataloggerValue.SetTimeStamp(dateTime.ToOADate());
 						// Random.Next excludes its upper bound, so the first entry's pressure
 						// ranges from 95.0 to 104.9 around 100.
-						dataloggerValue.ScaledPressure = (float)(array5[i] + array6[i] * (double)random.Next(-50, 50));
+						dataloggerValue.ScaledPressure = (float)(basePressures[i] + pressureSteps[i] * random.Next(-50, 50));
 						// Temperature ranges from 21.2 to 25.1 in 0.1 steps.
-						dataloggerValue.ScaledTemperature = 23.2f + (float)(0.1 * (double)random.Next(-20, 20));
+						dataloggerValue.ScaledTemperature = 23.2f + (float)(0.1 * random.Next(-20, 20));
 						protocol.AppendDataloggerValue(dataloggerValue);
 						Application.DoEvents();
 					}
