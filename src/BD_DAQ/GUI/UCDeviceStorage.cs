@@ -126,14 +126,14 @@ namespace BD_DAQ.GUI
 			try
 			{
 				clLog.Debug("Try to get entries count");
-				progressBarDownload.Maximum = (int)dm01.GetEntriesCount();				
+				progressBarDownload.Maximum = dm01.GetEntriesCount();				
 			}
 			catch (ECommunicationTimeout ex)
 			{
 				// Retried once after 200 ms; a second timeout propagates out of this handler.
 				clLog.Debug("(first fail) while reading entries count! retry in 200 ms: {0}", ex.ToString());
 				Thread.Sleep(200);
-				progressBarDownload.Maximum = (int)dm01.GetEntriesCount();
+				progressBarDownload.Maximum = dm01.GetEntriesCount();
 			}
 			// The device stays in Remote state until the worker's completed handler sets Run
 			// again.
@@ -390,13 +390,13 @@ namespace BD_DAQ.GUI
 
 					// Prozessieren des gelesene Pool-Block
 					var timeSpan = maxTime.Subtract(minTime);
-					var diffMsecs = Convert.ToInt32(timeSpan.TotalSeconds);
+					var diffSecs = Convert.ToInt32(timeSpan.TotalSeconds);
 					// Branches on the whole-second span between the oldest buffered and the newest
 					// read timestamp. Convert.ToInt32 rounds, so 0.6 s counts as 1 and 0.4 s as 0.
 					// In case 0 the block is written only once it holds every outstanding value.
 					// Until then, continue reads more and skips the progress report, the cancel
 					// check and the pause.
-					switch (diffMsecs)
+					switch (diffSecs)
 					{
 						// Zeit bei allen Daten gleich!
 						case 0:
@@ -408,8 +408,7 @@ namespace BD_DAQ.GUI
 							// Zeitstempel schreiben!!!!
 							if (buffList.Count == 1)
 							{
-								var leftValLog = buffList[0];
-								spezProtocol.AppendDataloggerValue(leftValLog);
+								spezProtocol.AppendDataloggerValue(buffList[0]);
 							}
 							else
 							{
@@ -592,9 +591,9 @@ namespace BD_DAQ.GUI
 			uint endAddr = (uint)(dm01.ADR_START_DATALOGGER_VALUES + 15360);
 			if (!dm01.IsGenFirst)
 			{
-				endAddr -= 512; // letzte Page löschen
-				endAddr += 264; // letzte Page belegt alle 512 Byte
-				endAddr -= 12; // am Adressende entsteht ein kleiner überhang, der abgezogen wird!					
+				endAddr -= DataloggerValue.DATALOGGER_LENGTH_FLASH_PAGE; // letzte Page löschen
+				endAddr += DataloggerValue.DATALOGGER_LENGTH_GAP; // letzte Page belegt alle 512 Byte
+				endAddr -= DataloggerValue.DATALOGGER_LENGTH_ENTRY; // am Adressende entsteht ein kleiner überhang, der abgezogen wird!					
 			}
 			// die Adresse für den Start der lesenden Adresse auf den Datalogger-Value Start setzen!
 			uint startAddr = dm01.ADR_START_DATALOGGER_VALUES;
@@ -605,14 +604,14 @@ namespace BD_DAQ.GUI
 				// ADR_START_DATALOGGER_VALUES. Pages are 512 bytes, so 10 pages move the start
 				// 5120 bytes in.
 				if (checkBoxTestOrigin.Checked)
-					startAddr = (uint)((27310 - numericUpDownPageCount.Value) * 512);
+					startAddr = (uint)((DataloggerValue.DATALOGGER_FLASH_PAGES_COUNT - numericUpDownPageCount.Value) * DataloggerValue.DATALOGGER_LENGTH_FLASH_PAGE);
 				else
-					startAddr += (uint)(numericUpDownPageCount.Value * 512);
+					startAddr += (uint)(numericUpDownPageCount.Value * DataloggerValue.DATALOGGER_LENGTH_FLASH_PAGE);
 			}
 			var filename = string.Empty;
 			using (IProtocol protocol = new ClassTextfileProtocol())
 			{
-				var dataPages = checkBoxTestOrigin.Checked ? (ushort)numericUpDownPageCount.Value : (ushort)(27310 - numericUpDownPageCount.Value);
+				var dataPages = checkBoxTestOrigin.Checked ? (ushort)numericUpDownPageCount.Value : (ushort)(DataloggerValue.DATALOGGER_FLASH_PAGES_COUNT - numericUpDownPageCount.Value);
 				if (protocol.InitFilePath(startAddr, endAddr, dataPages))
 				{
 					// For the mock device, the argument is the code of the memory read (HL 6).
@@ -621,7 +620,7 @@ namespace BD_DAQ.GUI
 					while (startAddr <= endAddr)
 					{
 						dm01.CheckValueAddress(true, ref startAddr);
-						clLog.Debug("Try to read logged value from address 0x{0:X6} ({1} page - {2} byte)", startAddr, startAddr / 512, startAddr % 512);
+						clLog.Debug("Try to read logged value from address 0x{0:X6} ({1} page - {2} byte)", startAddr, startAddr / DataloggerValue.DATALOGGER_LENGTH_FLASH_PAGE, startAddr % DataloggerValue.DATALOGGER_LENGTH_FLASH_PAGE);
 						// Kept before the read because ReadDataloggerValues advances startAddr.
 						var readValsFromAdrr = startAddr;
 						var data = dm01.ReadDataloggerValues(ref startAddr, 1);
@@ -638,10 +637,10 @@ namespace BD_DAQ.GUI
 
 					// pages von dm01
 					startAddr = dm01.ADR_START_INDEX_TABLE;
-					endAddr = dm01.ADR_START_INDEX_TABLE + 10 * 512;
+					endAddr = dm01.ADR_START_INDEX_TABLE + 10 * DataloggerValue.DATALOGGER_LENGTH_FLASH_PAGE;
 					while (startAddr < endAddr)
 					{
-						clLog.Debug("Try to read logger datalogger entry from address 0x{0:X6} ({1} page - {2} byte)", startAddr, startAddr / 512, startAddr % 512);
+						clLog.Debug("Try to read logger datalogger entry from address 0x{0:X6} ({1} page - {2} byte)", startAddr, startAddr / DataloggerValue.DATALOGGER_LENGTH_FLASH_PAGE, startAddr % DataloggerValue.DATALOGGER_LENGTH_FLASH_PAGE);
 						var tableEntry = dm01.ReadDataloggerTableEntryByAddress<DataloggerLeakageTableEntry>(ref startAddr);
 						// The table scan stops at the first entry whose start address is
 						// uint.MaxValue, or after 10 pages.
