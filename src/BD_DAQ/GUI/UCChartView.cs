@@ -728,12 +728,12 @@ namespace BD_DAQ.GUI
 
                 // First throws on an empty list. The exception is caught below, so axis setup is
                 // skipped, but the legend annotation is still built.
-                var temp = this.dm01.LoadedData.Data.First();
-                this.clLog.Debug("AxisX start point set to {0}", temp.TimeStamp);
+                var firstValue = this.dm01.LoadedData.Data.First();
+                this.clLog.Debug("AxisX start point set to {0}", firstValue.TimeStamp);
 
-                var temp2 = this.dm01.LoadedData.Data.LastOrDefault();
-                this.clLog.Debug("AxisX end point set to {0}", temp2.TimeStamp);
-                this.diagram.AxisX.VisualRange.SetMinMaxValues(temp.TimeStamp, temp2.TimeStamp);
+                var lastValue = this.dm01.LoadedData.Data.LastOrDefault();
+                this.clLog.Debug("AxisX end point set to {0}", lastValue.TimeStamp);
+                this.diagram.AxisX.VisualRange.SetMinMaxValues(firstValue.TimeStamp, lastValue.TimeStamp);
 
                 // Y scrolling and zooming are turned off here, overriding the designer setting, so
                 // the Y branches of the Zoom and Scroll handlers do not run.
@@ -961,8 +961,8 @@ namespace BD_DAQ.GUI
             VisualRange actRange = this.diagram.AxisX.VisualRange;
             // The range is shifted in internal scale units so its width stays the same: visible
             // 100..200, mid 150, target at 180, shift 30, new range 130..230.
-            double wholeMid = actRange.MinValueInternal + (actRange.MaxValueInternal - actRange.MinValueInternal) / 2;
-            double shift = this.diagram.AxisX.GetScaleInternalValue(spezMiddle) - wholeMid;
+            double visibleMid = actRange.MinValueInternal + (actRange.MaxValueInternal - actRange.MinValueInternal) / 2;
+            double shift = this.diagram.AxisX.GetScaleInternalValue(spezMiddle) - visibleMid;
             actRange.SetMinMaxValues(actRange.MinValueInternal + shift, actRange.MaxValueInternal + shift);
         }
 
@@ -1003,17 +1003,17 @@ namespace BD_DAQ.GUI
             // to keep secondary axis from shrinking
             void CorrectTempYAxis()
             {
-                double actPressureRngMax = Convert.ToDouble(this.rangeControlTemperature.SelectedRange.Maximum);
-                double actPressureRngMin = Convert.ToDouble(this.rangeControlTemperature.SelectedRange.Minimum);
+                double actTempRngMax = Convert.ToDouble(this.rangeControlTemperature.SelectedRange.Maximum);
+                double actTempRngMin = Convert.ToDouble(this.rangeControlTemperature.SelectedRange.Minimum);
                 // The temperature slider's selection is reapplied to the secondary axis after each
                 // pressure axis change. Either order of the ends is accepted.
-                if (actPressureRngMax - actPressureRngMin > double.Epsilon)
+                if (actTempRngMax - actTempRngMin > double.Epsilon)
                 {
                     this.diagram.SecondaryAxesY[0].VisualRange.SetMinMaxValues(this.rangeControlTemperature.SelectedRange.Minimum, this.rangeControlTemperature.SelectedRange.Maximum);
                 }
                 else
                 {
-                    if (actPressureRngMin - actPressureRngMax > double.Epsilon)
+                    if (actTempRngMin - actTempRngMax > double.Epsilon)
                     {
                         this.diagram.SecondaryAxesY[0].VisualRange.SetMinMaxValues(this.rangeControlTemperature.SelectedRange.Maximum, this.rangeControlTemperature.SelectedRange.Minimum);
                     }

@@ -52,7 +52,7 @@ namespace BD_DAQ.GUI
 		private System.Windows.Forms.Label labelBacklightBrightness;
 		private System.Windows.Forms.Panel panelBacklightBrightness;
 		private System.Windows.Forms.Label labelBachlightBrightnessMax;
-		private System.Windows.Forms.Label label3;
+		private System.Windows.Forms.Label labelBacklightBrightnessMin;
 		private System.Windows.Forms.TrackBar trackBarBacklightBrightness;
 		private System.Windows.Forms.Label labelDampingTime;
 		private System.Windows.Forms.Panel panelDampingTime;
@@ -147,7 +147,7 @@ namespace BD_DAQ.GUI
 	        this.labelBacklightBrightness = new System.Windows.Forms.Label();
 	        this.panelBacklightBrightness = new System.Windows.Forms.Panel();
 	        this.labelBachlightBrightnessMax = new System.Windows.Forms.Label();
-	        this.label3 = new System.Windows.Forms.Label();
+	        this.labelBacklightBrightnessMin = new System.Windows.Forms.Label();
 	        this.labelDampingTime = new System.Windows.Forms.Label();
 	        this.panelDampingTime = new System.Windows.Forms.Panel();
 	        this.labelDampingTimeMax = new System.Windows.Forms.Label();
@@ -842,7 +842,7 @@ namespace BD_DAQ.GUI
 	        // panelBacklightBrightness
 	        // 
 	        this.panelBacklightBrightness.Controls.Add(this.labelBachlightBrightnessMax);
-	        this.panelBacklightBrightness.Controls.Add(this.label3);
+	        this.panelBacklightBrightness.Controls.Add(this.labelBacklightBrightnessMin);
 	        this.panelBacklightBrightness.Controls.Add(this.trackBarBacklightBrightness);
 	        this.panelBacklightBrightness.Location = new System.Drawing.Point(135, 519);
 	        this.panelBacklightBrightness.Margin = new System.Windows.Forms.Padding(5, 5, 5, 3);
@@ -860,15 +860,15 @@ namespace BD_DAQ.GUI
 	        this.labelBachlightBrightnessMax.Text = "100%";
 	        this.labelBachlightBrightnessMax.TextAlign = System.Drawing.ContentAlignment.TopCenter;
 	        // 
-	        // label3
+	        // labelBacklightBrightnessMin
 	        // 
-	        this.label3.Font = new System.Drawing.Font("Microsoft Sans Serif", 6.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-	        this.label3.Location = new System.Drawing.Point(3, 0);
-	        this.label3.Name = "label3";
-	        this.label3.Size = new System.Drawing.Size(22, 10);
-	        this.label3.TabIndex = 162;
-	        this.label3.Text = "0%";
-	        this.label3.TextAlign = System.Drawing.ContentAlignment.TopCenter;
+	        this.labelBacklightBrightnessMin.Font = new System.Drawing.Font("Microsoft Sans Serif", 6.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+	        this.labelBacklightBrightnessMin.Location = new System.Drawing.Point(3, 0);
+	        this.labelBacklightBrightnessMin.Name = "labelBacklightBrightnessMin";
+	        this.labelBacklightBrightnessMin.Size = new System.Drawing.Size(22, 10);
+	        this.labelBacklightBrightnessMin.TabIndex = 162;
+	        this.labelBacklightBrightnessMin.Text = "0%";
+	        this.labelBacklightBrightnessMin.TextAlign = System.Drawing.ContentAlignment.TopCenter;
 	        // 
 	        // labelDampingTime
 	        // 

@@ -254,15 +254,15 @@ namespace BD_DAQ.GUI
 			trackBarBacklightBrightness.Value = dm01.DeviceSettings.BacklightBrightness;
 			clLog.Trace("Try to set {0} as damping time", dm01.DeviceSettings.DampingTime);
 			trackBarDamping.Value = dm01.DeviceSettings.DampingTime;
-			ClassDeviceLeakageSettings Settings = (dm01 as ClassDl01).LeakageSettings;
-			clLog.Trace("Try to set {0} as leakage length", Settings.LeakageLength);
-			numericUpDownLeakageLength.Value = Settings.LeakageLength;
-			clLog.Trace("Try to set {0} as leakage TAG", Settings.LeakageTag);
+			ClassDeviceLeakageSettings leakageSettings = (dm01 as ClassDl01).LeakageSettings;
+			clLog.Trace("Try to set {0} as leakage length", leakageSettings.LeakageLength);
+			numericUpDownLeakageLength.Value = leakageSettings.LeakageLength;
+			clLog.Trace("Try to set {0} as leakage TAG", leakageSettings.LeakageTag);
 			textBoxLeakageTag.Text = (dm01 as ClassDl01).LeakageSettings.LeakageTag;
-			clLog.Trace("Try to set {0} as leakage lower limit", Settings.LeakageLowerLimit);
-			numericUpDownLeakageLowerLimitInPercent.Value = Convert.ToDecimal(Settings.LeakageLowerLimit);
-			clLog.Trace("Try to set {0} as leakage upper limit", Settings.LeakageUpperLimit);
-			numericUpDownLeakageUpperLimitInPercent.Value = Convert.ToDecimal(Settings.LeakageUpperLimit);
+			clLog.Trace("Try to set {0} as leakage lower limit", leakageSettings.LeakageLowerLimit);
+			numericUpDownLeakageLowerLimitInPercent.Value = Convert.ToDecimal(leakageSettings.LeakageLowerLimit);
+			clLog.Trace("Try to set {0} as leakage upper limit", leakageSettings.LeakageUpperLimit);
+			numericUpDownLeakageUpperLimitInPercent.Value = Convert.ToDecimal(leakageSettings.LeakageUpperLimit);
 
 			this.ResumeLayout();
 		}
@@ -287,10 +287,10 @@ namespace BD_DAQ.GUI
 		{
 			CultureInfo.CurrentCulture.
 				DateTimeFormat.DateSeparator.ToCharArray();
-			byte bValue = 1;
-			byte bValue2 = 1;
-			byte bValue3 = 12;
-			byte bValue4 = 12;
+			byte bDay = 1;
+			byte bMonth = 1;
+			byte bYear = 12;
+			byte bHour = 12;
 			byte bMinute = 0;
 			byte bSecond = 0;
 			byte bUnitPressure = 0;
@@ -332,14 +332,14 @@ namespace BD_DAQ.GUI
 			// Try to convert date
 			try
 			{
-				bValue = Convert.ToByte(dateTimePickerLoggerDate.Value.Day);
-				bValue2 = Convert.ToByte(dateTimePickerLoggerDate.Value.Month);
+				bDay = Convert.ToByte(dateTimePickerLoggerDate.Value.Day);
+				bMonth = Convert.ToByte(dateTimePickerLoggerDate.Value.Month);
 				Int16 Year = Convert.ToInt16(dateTimePickerLoggerDate.Value.Year);
 				// 2024 becomes 24. A year outside 2001..2999 is kept, so Convert.ToByte overflows,
-				// the exception is only logged, and bValue3 stays 12.
+				// the exception is only logged, and bYear stays 12.
 				if ((Year > 2000) && (Year < 3000)) Year = (Int16)(Year - 2000);
-				bValue3 = Convert.ToByte(Year);
-				clLog.Debug("Date {0:D2}.{1:D2}.{2:D4} will be written to device", bValue, bValue2, bValue3);
+				bYear = Convert.ToByte(Year);
+				clLog.Debug("Date {0:D2}.{1:D2}.{2:D4} will be written to device", bDay, bMonth, bYear);
 			}
 			catch (Exception ex)
 			{
@@ -349,9 +349,9 @@ namespace BD_DAQ.GUI
 			// Try to convert time
 			try
 			{
-				bValue4 = Convert.ToByte(dateTimePickerTime.Value.Hour);
+				bHour = Convert.ToByte(dateTimePickerTime.Value.Hour);
 				bMinute = Convert.ToByte(dateTimePickerTime.Value.Minute);
-				clLog.Debug("Time {0:D2}:{1:D2}:{2:D2} will be written to device", bValue4, bMinute, bSecond);
+				clLog.Debug("Time {0:D2}:{1:D2}:{2:D2} will be written to device", bHour, bMinute, bSecond);
 			}
 			catch (Exception ex)
 			{
@@ -420,8 +420,8 @@ namespace BD_DAQ.GUI
 			clLog.Debug("Write `{0}` (raw {1}) as backlight brightness", trackBarBacklightBrightness.Value, bBacklightBrightness);
 			
 			// Dcm_Datalogger_event_Multiplier
-			byte EventMultiplier = (byte)(numericUpDownDataloggerEventMultiplier.Value);
-			clLog.Debug("Write {0} as datalogger multiplier", EventMultiplier);
+			byte bEventMultiplier = (byte)(numericUpDownDataloggerEventMultiplier.Value);
+			clLog.Debug("Write {0} as datalogger multiplier", bEventMultiplier);
 			
 			// Dcm_Damping_Time
 			bDampingTime = (byte)trackBarDamping.Value;
@@ -432,12 +432,12 @@ namespace BD_DAQ.GUI
 				dm01.WakeUp();
 				
 				// Start writing of configuration
-				dm01.WriteMenuSettings(bValue, bValue2, bValue3, bValue4,
+				dm01.WriteMenuSettings(bDay, bMonth, bYear, bHour,
 				                       bMinute, bSecond, bUnitPressure, bUnitTemp,
 				                       bLanguage, bMeasRate, bSwitchOfTime, bDataloggerMode,
 				                       bDataloggerIntervall, bLogTimeHour, bLogTimeMinute, bDeleteLogValues,
 				                       bFunctionButtonLeft, bFunctionButtonRight, bBacklightOnTime,
-				                       bBacklightBrightness, EventMultiplier, bDampingTime);
+				                       bBacklightBrightness, bEventMultiplier, bDampingTime);
 				
 				// Try to save Leakage values
 				Int16 leakageLength = Convert.ToInt16(this.numericUpDownLeakageLength.Value);
