@@ -206,7 +206,7 @@ namespace BD_DAQ.GUI
             if (this.InvokeRequired)
             {
                 SetControlsOnCommunicationState d = new SetControlsOnCommunicationState(SetControlsStateAfterCommunicationStateChanged);
-                this.Invoke(d, new object[] { e.CommType });
+                this.Invoke(d, e.CommType);
                 return;
             }
             #endregion

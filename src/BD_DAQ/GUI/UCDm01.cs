@@ -135,7 +135,6 @@ namespace BD_DAQ.GUI
         private System.Windows.Forms.CheckBox checkBoxVertLayout;
         private System.Windows.Forms.TextBox textBoxBaudRate;
 
-        // Methods
         public void ShowMainView(bool spezWithLocalStorage)
         {
             // Shows the port, module info and entry lists, and hides the other views. Expects
@@ -500,7 +499,7 @@ namespace BD_DAQ.GUI
                     {
                         if (mDelta > 1439)
                         {
-                            formatString = System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.ShortDatePattern + " " + System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.ShortTimePattern; ;
+                            formatString = System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.ShortDatePattern + " " + System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.ShortTimePattern;
                         }
                         else
                         {
@@ -638,8 +637,7 @@ namespace BD_DAQ.GUI
             // Invoke blocks the raising thread until the UI thread has applied the state.
             if (this.InvokeRequired == true)
             {
-                SetControlsOnCommunicationState state = new SetControlsOnCommunicationState(this.ResetControlsStateOnCommunication);
-                this.Invoke(state, new object[] { e.CommType });
+                this.Invoke(new SetControlsOnCommunicationState(this.ResetControlsStateOnCommunication), new object[] { e.CommType });
             }
             else
             {
@@ -847,12 +845,12 @@ namespace BD_DAQ.GUI
             // rate text in int.Parse, shows its message in the status strip and closes the port.
             try
             {
-                this.statusStripMain.Items[0].Text = "";
+                this.toolStripStatusLabelExceptionText.Text = "";
                 // SelectedIndex is -1 when the saved port name was not found among the listed
                 // ports.
                 if (this.comboBoxPortName.SelectedIndex < 0)
                 {
-                    this.statusStripMain.Items[0].Text = ErrorMessageGenerator.Instance.NoComPortSelected;
+                    this.toolStripStatusLabelExceptionText.Text = ErrorMessageGenerator.Instance.NoComPortSelected;
                     return;
                 }
                 else
@@ -883,14 +881,13 @@ namespace BD_DAQ.GUI
                 // device clock, so the flag sent to the device follows the device time, not the
                 // box as the user left it before opening.
                 this.dm01.DeviceSettings.SynchronizeDateTime = this.checkBoxSynchronize.Checked;
-                uint num = this.dm01.ReadDataloggerRecordedValues();
-                this.textBoxValuesCount.Text = num.ToString();
+                this.textBoxValuesCount.Text = this.dm01.ReadDataloggerRecordedValues().ToString();
             }
             catch (Exception ex)
             {
                 // meldung ausgeben
                 this.clLog.Debug(ex.ToString());
-                this.statusStripMain.Items[0].Text = ex.Message;
+                this.toolStripStatusLabelExceptionText.Text = ex.Message;
                 this.dm01.ClosePort();
             }
         }
@@ -955,7 +952,7 @@ namespace BD_DAQ.GUI
         private void ComboBoxLanguageDropDownClosed(object sender, System.EventArgs e)
         {
             // When hosted, the whole parent is translated; otherwise only this control.
-            Control control = (this.Parent == null) ? (Control)this : this.Parent;
+            Control control = (this.Parent == null) ? this : this.Parent;
 
             Properties.Settings.Default.GUILanguage = (byte)comboBoxLanguage.SelectedIndex;
             Properties.Settings.Default.Save();
@@ -1007,7 +1004,7 @@ namespace BD_DAQ.GUI
                 case Keys.PageUp:
                 case Keys.PageDown:
                 case Keys.Tab:
-                    Control control = (this.Parent == null) ? (Control)this : this.Parent;
+                    Control control = (this.Parent == null) ? this : this.Parent;
                     TranslateView(control);
                     break;
             }
@@ -1381,55 +1378,55 @@ namespace BD_DAQ.GUI
 
         private void cmsiColor_Click(object sender, EventArgs e)
         {
-            ColorDialog fd = new ColorDialog();
+            ColorDialog cd = new ColorDialog();
             // Uses the same label names and the same save rule as cmsiFont_Click.
             switch ((cmsExtraOptionProps.SourceControl as Label).Name)
             {
                 case "labelComment":
-                    fd.Color = Properties.Settings.Default.CommentColor;
-                    if (fd.ShowDialog() == DialogResult.OK)
+                    cd.Color = Properties.Settings.Default.CommentColor;
+                    if (cd.ShowDialog() == DialogResult.OK)
                     {
-                        Properties.Settings.Default.CommentColor = fd.Color;
+                        Properties.Settings.Default.CommentColor = cd.Color;
                         Properties.Settings.Default.Save();
                     }
                     break;
                 case "labelModuleSerial":
-                    fd.Color = Properties.Settings.Default.SerialNumberColor;
-                    if (fd.ShowDialog() == DialogResult.OK)
+                    cd.Color = Properties.Settings.Default.SerialNumberColor;
+                    if (cd.ShowDialog() == DialogResult.OK)
                     {
-                        Properties.Settings.Default.SerialNumberColor = fd.Color;
+                        Properties.Settings.Default.SerialNumberColor = cd.Color;
                         Properties.Settings.Default.Save();
                     }
                     break;
                 case "labelTestPoint":
-                    fd.Color = Properties.Settings.Default.TestPointColor;
-                    if (fd.ShowDialog() == DialogResult.OK)
+                    cd.Color = Properties.Settings.Default.TestPointColor;
+                    if (cd.ShowDialog() == DialogResult.OK)
                     {
-                        Properties.Settings.Default.TestPointColor = fd.Color;
+                        Properties.Settings.Default.TestPointColor = cd.Color;
                         Properties.Settings.Default.Save();
                     }
                     break;
                 case "labelTestDate":
-                    fd.Color = Properties.Settings.Default.TestDateColor;
-                    if (fd.ShowDialog() == DialogResult.OK)
+                    cd.Color = Properties.Settings.Default.TestDateColor;
+                    if (cd.ShowDialog() == DialogResult.OK)
                     {
-                        Properties.Settings.Default.TestDateColor = fd.Color;
+                        Properties.Settings.Default.TestDateColor = cd.Color;
                         Properties.Settings.Default.Save();
                     }
                     break;
                 case "labelRangeCaption":
-                    fd.Color = Properties.Settings.Default.RangeCaptionColor;
-                    if (fd.ShowDialog() == DialogResult.OK)
+                    cd.Color = Properties.Settings.Default.RangeCaptionColor;
+                    if (cd.ShowDialog() == DialogResult.OK)
                     {
-                        Properties.Settings.Default.RangeCaptionColor = fd.Color;
+                        Properties.Settings.Default.RangeCaptionColor = cd.Color;
                         Properties.Settings.Default.Save();
                     }
                     break;
                 case "labelUserName":
-                    fd.Color = Properties.Settings.Default.UserNameColor;
-                    if (fd.ShowDialog() == DialogResult.OK)
+                    cd.Color = Properties.Settings.Default.UserNameColor;
+                    if (cd.ShowDialog() == DialogResult.OK)
                     {
-                        Properties.Settings.Default.UserNameColor = fd.Color;
+                        Properties.Settings.Default.UserNameColor = cd.Color;
                         Properties.Settings.Default.Save();
                     }
                     break;
@@ -1441,8 +1438,7 @@ namespace BD_DAQ.GUI
         private void toolTipInfo_Popup(object sender, PopupEventArgs e)
         {
             System.Drawing.Graphics graphics = this.CreateGraphics();
-            string tipText = e.AssociatedControl.Name;
-            tipText = Beldazo.Helpers.UILanguageFormatter.Instance.GetToolTipText(tipText);
+            string tipText = Beldazo.Helpers.UILanguageFormatter.Instance.GetToolTipText(e.AssociatedControl.Name);
             clLog.Debug("Get size for [{0}]", tipText);
             System.Drawing.SizeF sizef = graphics.MeasureString(tipText, e.AssociatedControl.Font, (int)graphics.VisibleClipBounds.Width);
             graphics.Dispose();
