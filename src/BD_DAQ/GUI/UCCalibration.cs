@@ -370,7 +370,8 @@ namespace BD_DAQ.GUI
                     // = 10^6 is accepted; with factor 10^7 the product is 10^8 and is rejected. A
                     // factor of 0 gives log10 of -infinity and is rejected too, and a negative one
                     // gives NaN, which is rejected as well.
-                    if (Math.Log10(range * factor) > 7 || Math.Log10(range * factor) < -2 || double.IsNaN(Math.Log10(range * factor)))
+                    double magnitude = Math.Log10(range * factor);
+                    if (magnitude > 7 || magnitude < -2 || double.IsNaN(magnitude))
                     {
                         MessageBox.Show(ErrorMessageGenerator.Instance.UserUnitFactorInvalid);
                         return;
